@@ -1,0 +1,6 @@
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
+{
+    public class Replacing
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
+{
+    /// <summary>
+    /// Selects the kind of dialog shown to the user: informational or error.
+    /// </summary>
+    public enum DialogType
+    {
+        Info,
+        Error
+    }
+}

@@ -1,0 +1,41 @@
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Resources;
+using Bradavex.Welrodor.TextEditingTools.Commons;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
+{
+    /// <summary>
+    /// Reads an embedded image; returns null when the resource name is not found.
+    /// </summary>
+    public class ImageResourceReader : ResourceReaderBase
+    {
+        public Bitmap Read(string resourceName, Assembly assembly)
+        {
+            Guard.ArgumentNotNull(nameof(assembly), assembly);
+            Guard.ArgumentNotNullOrEmpty(nameof(resourceName), resourceName);
+
+            // The lookup ignores case, but GetManifestResourceStream needs the exact case and
+            // throws MissingManifestResourceException on a case-only difference.
+            if (ResourceExists(resourceName, assembly))
+            {
+                return ReadImageResourceToBitmap(resourceName, assembly);
+            }
+
+            return (null);
+        }
+
+        private Bitmap ReadImageResourceToBitmap(string resourceName, Assembly assembly)
+        {
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName) ?? throw new MissingManifestResourceException())
+            {
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                    // Bitmap holds on to its source stream, and this stream is disposed on return.
+                    return (new Bitmap(reader.BaseStream));
+                }
+            }
+        }
+    }
+}

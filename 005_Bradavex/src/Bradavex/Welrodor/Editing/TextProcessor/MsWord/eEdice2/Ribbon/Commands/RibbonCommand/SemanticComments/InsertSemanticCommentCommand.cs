@@ -1,0 +1,62 @@
+using Microsoft.Office.Interop.Word;
+using System;
+using System.Windows;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification.Inserting;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
+using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.EeContentControl;
+using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification.Inserting.Factory;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.SemanticComments {
+    public class InsertSemanticCommentCommand : RibbonCommandBase {
+
+        public InsertSemanticCommentCommand(TemplateRibbon templateRibbon, ITemplateChecker templateChecker) : base(templateRibbon, templateChecker) { }
+
+        /// <summary>
+        /// Unlike the other commands, this returns the ribbon even when the template check fails.
+        /// It always disables the delete-locked-comment button afterwards, whatever the outcome.
+        /// </summary>
+        public TemplateRibbon InsertSemanticComment(string controlTag) {
+            if (CheckIfTemplateIseEdice()) {
+                InsertSemanticCommentImpl(controlTag);
+            }
+            TemplateRibbon.ButtonDeleteLockedSemanticCommenGetEnabledCallbackValue = false;
+            return TemplateRibbon;
+        }
+
+        private void InsertSemanticCommentImpl(string controlTag) {
+            // A null tag reuses the previously chosen comment item, so repeating the last
+            // insertion needs no tag. In that case LastCommentItem must already be set.
+            if (controlTag != null) {
+                TemplateRibbon.LastCommentItem = TemplateRibbon.SemanticCommentItemManager.GetSemanticCommentItemById(controlTag);
+            }
+            TemplateRibbon.LastCommentItem.CopySelection = true;
+            try {
+                IInsertCommentsAndContentControls defaultopertation = Create(TemplateRibbon.WordApplication);
+                defaultopertation.InsertSemanticComment(TemplateRibbon.LastCommentItem);
+            } catch (ArgumentNullException) {
+                MessageBox.Show("Nepodařilo se vložit sémantický komentář. (NullReferenceException)", @"Chyba - Vložit sémantický komentář");
+                return;
+            }
+            // Invalidating makes Word query these controls' callbacks again, so their state
+            // reflects the newly inserted comment.
+            InvalidateSemmanticCommentsDependendControls();
+        }
+
+        private void InvalidateSemmanticCommentsDependendControls() {
+            TemplateRibbon.RibbonUI.InvalidateControl("ZnakyVlozitSemantickeKomentareNabidka");
+            TemplateRibbon.RibbonUI.InvalidateControl("GenerateSemanticCommentsDocument");
+            TemplateRibbon.RibbonUI.InvalidateControl("ReloadSemanticCommentsTexts");
+            TemplateRibbon.RibbonUI.InvalidateControl("ShowSemanticCommentsSettings");
+            TemplateRibbon.RibbonUI.InvalidateControl("ShowSemanticCommentsView");
+            TemplateRibbon.RibbonUI.InvalidateControl("ReviewShowComments");
+        }
+
+        /// <summary>
+        /// Ribbon entry point. The control's Tag carries the id of the semantic comment item to
+        /// insert.
+        /// </summary>
+        public void InsertSemanticComment(Microsoft.Office.Core.IRibbonControl control) {
+            InsertSemanticComment(control.Tag);
+        }
+    }
+}

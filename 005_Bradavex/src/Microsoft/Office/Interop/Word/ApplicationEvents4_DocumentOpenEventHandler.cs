@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.Word
+{
+    /// <summary>
+    /// Raised after Word opens an existing document.
+    /// </summary>
+    [TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentOpenEventHandler")]
+    public delegate void ApplicationEvents4_DocumentOpenEventHandler([In][MarshalAs(UnmanagedType.Interface)] Document
+    Doc);
+}

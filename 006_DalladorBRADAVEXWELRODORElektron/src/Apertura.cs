@@ -1,0 +1,296 @@
+using NLog;
+using System;
+using System.Diagnostics;
+
+namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
+{
+    [DebuggerDisplay("Označení = {Oznaceni} ({Cislo}, {Doplneni}, {FormatKnihy})")]
+    public class Apertura : Stranka
+    {
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
+        /// <summary>
+        /// Starting label for the constructors that take no label. It must match
+        /// OznaceniOblasti.Apertura, or construction throws.
+        /// </summary>
+        private const string PrvniApertura = "A1r";
+
+        /// <summary>
+        /// Nastaví hodnoty pro formát kvart a 1. apertura.
+        /// </summary>
+        public Apertura() : this(PrvniApertura, FormatKnihy.Kvart) {
+
+        }
+
+        /// <summary>
+        /// Nastaví hodnoty pro 1. aperturu.
+        /// </summary>
+        public Apertura(FormatKnihy formatKnihy) : this(PrvniApertura, formatKnihy)
+        {
+
+        }
+
+
+        /// <summary>
+        /// Parses the label set by the base constructor. A label that does not match
+        /// OznaceniOblasti.Apertura throws ArgumentException. List and Folio throw
+        /// ArgumentOutOfRangeException before parsing starts.
+        /// </summary>
+        public Apertura(string oznaceni, FormatKnihy formatKnihy) : base(oznaceni)
+        {
+            m_formatKnihy = formatKnihy;
+            NasobitelPosloupnosti = ZjistiNasobek(formatKnihy);
+            ParsujOznaceni();
+        }
+
+        public Apertura(string oznaceni, FormatKnihy formatKnihy, byte nasobitelPosloupnosti)
+            : this(oznaceni, formatKnihy)
+        {
+            // Runs after the chained constructor, so this explicit value replaces the one derived
+            // from the format.
+            NasobitelPosloupnosti = nasobitelPosloupnosti;
+        }
+
+        public Apertura(PismenaApertury pismenaApertury, CeleCislo cislo, StranaListu stranaListu, FormatKnihy formatKnihy) : this(pismenaApertury, cislo, stranaListu, null, formatKnihy)
+        { }
+
+        public Apertura(PismenaApertury pismenaApertury, CeleCislo cislo, StranaListu stranaListu, string doplneni, FormatKnihy formatKnihy, byte nasobitelPosloupnosti) 
+            : this(pismenaApertury, cislo, stranaListu, doplneni, formatKnihy)
+        {
+            NasobitelPosloupnosti = nasobitelPosloupnosti;
+        }
+
+
+        /// <summary>
+        /// Builds the label from its parts instead of parsing it. The part instances are stored as
+        /// given.
+        /// </summary>
+        public Apertura(PismenaApertury pismenaApertury, CeleCislo cislo, StranaListu stranaListu, string doplneni, FormatKnihy formatKnihy)
+        {
+            Cislo = cislo;
+            Pismena = pismenaApertury;
+            Doplneni = doplneni;
+            this.StranaListu = stranaListu;
+
+            m_formatKnihy = formatKnihy;
+            NasobitelPosloupnosti = ZjistiNasobek(formatKnihy);
+
+            // Letters, number and side come first, then the suffix after a space. Trim drops the
+            // trailing space when Doplneni is null, e.g. "B", 3 and "v" give "B3v".
+            Oznaceni = string.Format($"{Pismena}{Cislo}{this.StranaListu} {Doplneni}").Trim();
+        }
+
+        /// <summary>
+        /// Highest number within one set of letters for each format. Passing it moves the next step
+        /// to the next letters. List and Folio are logged and rejected, and their messages point to
+        /// Pagina and Folio.
+        /// </summary>
+        private static byte ZjistiNasobek(FormatKnihy formatKnihy)
+        {
+            byte nasobek;
+
+            switch (formatKnihy)
+            {
+                case FormatKnihy.List:
+                    var ex = new ArgumentOutOfRangeException(nameof(formatKnihy), "List není podporovaný formát u apertury. Využijte třídu Pagina.");
+                    Logger.Error(ex, "List není podporovaný formát u apertury. Využijte třídu Pagina.");
+                    throw ex;
+                case FormatKnihy.Folio:
+                    var ex1 = new ArgumentOutOfRangeException(nameof(formatKnihy), "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
+                    Logger.Error(ex1, "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
+                    throw ex1;
+                case FormatKnihy.Kvart:
+                    nasobek = 4;
+                    break;
+                case FormatKnihy.Osmerka:
+                    nasobek = 8;
+                    break;
+                case FormatKnihy.Dvanacterka:
+                    nasobek = 6;
+                    break;
+                case FormatKnihy.Sestnacterka:
+                    nasobek = 16;
+                    break;
+                case FormatKnihy.Ctyriadvacitka:
+                    nasobek = 24;
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(formatKnihy));
+            }
+
+            return nasobek;
+        }
+
+        private void ParsujOznaceni()
+        {
+            if (OznaceniOblasti.Apertura.IsMatch(Oznaceni))
+            {
+                var shody = OznaceniOblasti.Apertura.Matches(Oznaceni);
+                if (shody.Count > 1)
+                {
+                    throw new ArgumentException();
+                }
+                var skupiny = shody[0].Groups;
+                
+                // The capital and any lowercase letters after it form one value, e.g. "Aa" from
+                // "Aa3r".
+                Pismena = new PismenaApertury($"{skupiny[OznaceniOblasti.Pismeno].Value}{skupiny[OznaceniOblasti.Pismena].Value}");
+                Cislo = new CeleCislo(skupiny[OznaceniOblasti.Cislo].Value);
+                // Without a suffix the current Doplneni is kept.
+                if (!string.IsNullOrEmpty(skupiny[OznaceniOblasti.Doplneni].Value))
+                {
+                    Doplneni = skupiny[OznaceniOblasti.Doplneni].Value;
+                }
+                StranaListu = new StranaListu(skupiny[OznaceniOblasti.Strana].Value);
+            }
+            else
+            {
+                throw new ArgumentException();
+            }
+        }
+
+        public PismenaApertury Pismena { get; set;  }
+        
+        /// <summary>Strana listu, na které se apertura nachází</summary>
+        public StranaListu StranaListu { get; set; }
+
+        /// <summary>Zjišťuje, zda je daný řetězec parsovaný na instanci apertury</summary>
+        public static bool JeValidni(string strOznaceni)
+        {
+            return OznaceniOblasti.Apertura.IsMatch(strOznaceni);
+        }
+
+        /// <summary>
+        /// Returns a new label for the next side. This instance's StranaListu is advanced too. The
+        /// ++ operators also change the Cislo and Pismena instances shared with this object.
+        /// </summary>
+        public override Stranka Nasledujici()
+        {
+            var staraStrana = this.StranaListu;
+            this.StranaListu++;
+
+            var stranaListu = (StranaListu) staraStrana;
+            var cisloApertury = Cislo;
+            // The number moves only when the side being left was the first of its leaf.
+            if (stranaListu.JePrvni)
+            {
+                cisloApertury++;
+            }
+
+            var pismenaApertury = Pismena;
+            // Past the per-format count the number restarts at 1 under the next letters. In Kvart
+            // a number that would become 5 becomes 1, and "A" turns into "B".
+            if (cisloApertury > NasobitelPosloupnosti)
+            {
+                cisloApertury.Hodnota = 1;
+                pismenaApertury++;
+            }
+
+            // The multiplier is passed explicitly so a custom value survives the step.
+            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
+
+            return apertura;
+        }
+
+        /// <summary>
+        /// Mirror of Nasledujici: the number drops only when the side being left was the last of
+        /// its leaf.
+        /// </summary>
+        public override Stranka Predchozi()
+        {
+            var staraStrana = this.StranaListu;
+            this.StranaListu--;
+            var stranaListu = (StranaListu)staraStrana;
+            var cisloApertury = Cislo;
+            if (stranaListu.JePosledni)
+            {
+                cisloApertury--;
+            }
+
+            var pismenaApertury = Pismena;
+            if (cisloApertury < 0)
+            {
+                cisloApertury.Hodnota = 1;
+                pismenaApertury.Oznaceni = PrvniApertura;
+            }
+
+            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy);
+
+            return apertura;
+        }
+
+        /// <summary>
+        /// Each step copies the neighbouring label's values into this instance. A positive count
+        /// steps forward one side at a time.
+        /// </summary>
+        protected override void Pridat(int pocetJednotek)
+        {
+            Stranka apertura;
+            if (pocetJednotek > 0)
+            {
+                for (var i = 0; i < pocetJednotek; i++)
+                {
+                    apertura = Nasledujici();
+                    PrevzitHodnotyInstance(apertura);
+                }
+            }
+            else
+            {
+                for (var i = pocetJednotek - 1; i < 0; i++)
+                {
+                    apertura = Predchozi();
+                    PrevzitHodnotyInstance(apertura);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Pismena is not reassigned here. The ++ operator changes the shared letters instance,
+        /// which keeps it current.
+        /// </summary>
+        private void PrevzitHodnotyInstance(Stranka apertura)
+        {
+            Cislo = apertura.Cislo;
+            Doplneni = apertura.Doplneni;
+            NasobitelPosloupnosti = apertura.NasobitelPosloupnosti;
+            StranaListu = ((Apertura)apertura).StranaListu;
+            Oznaceni = apertura.Oznaceni;
+        }
+
+        private readonly FormatKnihy m_formatKnihy;
+        public override FormatKnihy FormatKnihy => m_formatKnihy;
+
+        /// <summary>
+        /// The side is compared through Oznaceni. NasobitelPosloupnosti takes no part in equality.
+        /// </summary>
+        public override bool Equals(Stranka other)
+        {
+            if (other == null)
+            {
+                return false;
+            }
+
+            if (ReferenceEquals(this, other))
+            {
+                return true;
+            }
+
+            if (other is Apertura)
+            {
+                var apertura = other as Apertura;
+                return object.Equals(Cislo, apertura.Cislo) &&
+                       object.Equals(Doplneni, apertura.Doplneni) &&
+                       object.Equals(FormatKnihy, apertura.FormatKnihy) &&
+                       object.Equals(Oznaceni, apertura.Oznaceni) &&
+                       object.Equals(Pismena, apertura.Pismena);
+            }
+
+            return false;
+        }
+
+        public override string ToString()
+        {
+            return Oznaceni;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Format
+{
+    public sealed class Dvanacterka : Apertura
+    {
+        public Dvanacterka() : base() { }
+
+        /// <summary>
+        /// Fixes the format to Dvanacterka for the base parser.
+        /// </summary>
+        public Dvanacterka(string oznaceni) : base(oznaceni, FormatKnihy.Dvanacterka)
+        {
+            Oznaceni = Oznaceni;
+        }
+
+        public Dvanacterka(string oznaceni, byte nasobitelPosloupnosti) : base(oznaceni, FormatKnihy.Dvanacterka, nasobitelPosloupnosti)
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
+{
+    public partial class Rozsah<T> : IEnumerable<T>, IListovani<T> where T:class,IStranka<T>
+    {
+        private bool pocetStranZadanVKonstruktoru;
+
+        /// <summary>
+        /// Builds a range from a start and a page count. The count loop in the enumerator runs only
+        /// for ranges made by this constructor.
+        /// </summary>
+        public Rozsah(Oblast<T> zacatek, int pocetStran)
+        {
+            Zacatek = zacatek;
+            PocetStran = pocetStran;
+            pocetStranZadanVKonstruktoru = true;
+        }
+
+        public Rozsah(Oblast<T> zacatek, Oblast<T> konec)
+        {
+            Zacatek = zacatek;
+            Konec = konec;
+        }
+
+        public Oblast<T> Zacatek { get; set; }
+        public Oblast<T> Konec { get; set; }
+        public int PocetStran { get; private set; }
+        public int PocetSloupcu { get; private set; }
+        public int PocetArchu { get; private set; }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            var uplnyZacatek = true;
+            var uplnyKonec = false;
+            // For a count of N, the start page is yielded once and the range then steps forward
+            // N-1 times, giving N pages. A count of 1 or less yields nothing from this loop.
+            if (pocetStranZadanVKonstruktoru)
+            {
+                var oblast = Zacatek;
+                for (var i = 0; i < PocetStran - 1; i++)
+                {
+                    if (uplnyZacatek)
+                    {
+                        uplnyZacatek = false;
+                        yield return oblast.Stranka;
+                    }
+                    oblast = oblast.Vpred();
+                    yield return oblast.Stranka;
+                }
+            }
+
+            var obZacatek = Zacatek;
+            // If either the start or the end is missing, nothing further is yielded.
+            if (obZacatek == null || Konec == null) yield break;
+            // When the start equals the end, the range holds that single page.
+            if (obZacatek.Equals(Konec))
+            {
+                yield return obZacatek.Stranka;
+                yield break;
+            }
+
+            do
+            {
+                if (uplnyZacatek)
+                {
+                    uplnyZacatek = false;
+                    yield return obZacatek.Stranka;
+                }
+
+                // The return value of Nasledujici is not kept, so the loop depends on that call
+                // moving the start area itself.
+                obZacatek.Nasledujici();
+                // The loop ends only when the stepped area equals Konec, so Konec must be
+                // reachable by stepping forward from Zacatek.
+                uplnyKonec = Konec.Equals(obZacatek);
+                yield return obZacatek.Stranka;
+            } while (!uplnyKonec);
+        }
+    }
+}
