@@ -75,9 +75,9 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             m_formatKnihy = formatKnihy;
             NasobitelPosloupnosti = ZjistiNasobek(formatKnihy);
 
-            // Letters, number and side come first, then the suffix after a space. Trim drops the
-            // trailing space when Doplneni is null, e.g. "B", 3 and "v" give "B3v".
-            Oznaceni = string.Format($"{Pismena}{Cislo}{this.StranaListu} {Doplneni}").Trim();
+            // Letters and number, then the suffix after a space, then the side, as
+            // OznaceniOblasti.Apertura reads it: "B", 3 and "v" give "B3v", with "bis" "B3 bisv".
+            Oznaceni = string.IsNullOrEmpty(Doplneni) ? $"{Pismena}{Cislo}{this.StranaListu}" : $"{Pismena}{Cislo} {Doplneni}{this.StranaListu}";
         }
 
         /// <summary>
@@ -161,23 +161,21 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         }
 
         /// <summary>
-        /// Returns a new label for the next side. This instance's StranaListu is advanced too. The
-        /// ++ operators also change the Cislo and Pismena instances shared with this object.
+        /// Returns a new label for the next side; the side, number and letters are copies, so this
+        /// instance stays as it is.
         /// </summary>
         public override Stranka Nasledujici()
         {
-            var staraStrana = this.StranaListu;
-            this.StranaListu++;
-
-            var stranaListu = (StranaListu) staraStrana;
-            var cisloApertury = Cislo;
+            var stranaListu = new StranaListu(this.StranaListu.Oznaceni);
+            stranaListu++;
+            var cisloApertury = new CeleCislo(Cislo.Hodnota, Cislo.JeRadove, Cislo.FormatCisla);
             // The number moves only when the side being left was the first of its leaf.
             if (stranaListu.JePrvni)
             {
                 cisloApertury++;
             }
 
-            var pismenaApertury = Pismena;
+            var pismenaApertury = new PismenaApertury(Pismena.Oznaceni);
             // Past the per-format count the number restarts at 1 under the next letters. In Kvart
             // a number that would become 5 becomes 1, and "A" turns into "B".
             if (cisloApertury > NasobitelPosloupnosti)
@@ -193,30 +191,58 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         }
 
         /// <summary>
-        /// Mirror of Nasledujici: the number drops only when the side being left was the last of
-        /// its leaf.
+        /// Mirror of Nasledujici: the number drops when the side reached is the last of its leaf,
+        /// and below 1 it moves to the last number of the previous letters. Before the first
+        /// letters the first aperture is returned.
         /// </summary>
         public override Stranka Predchozi()
         {
-            var staraStrana = this.StranaListu;
-            this.StranaListu--;
-            var stranaListu = (StranaListu)staraStrana;
-            var cisloApertury = Cislo;
+            var stranaListu = new StranaListu(this.StranaListu.Oznaceni);
+            stranaListu--;
+            var cisloApertury = new CeleCislo(Cislo.Hodnota, Cislo.JeRadove, Cislo.FormatCisla);
             if (stranaListu.JePosledni)
             {
                 cisloApertury--;
             }
 
-            var pismenaApertury = Pismena;
-            if (cisloApertury < 0)
+            var pismenaApertury = new PismenaApertury(Pismena.Oznaceni);
+            if (cisloApertury < 1)
             {
-                cisloApertury.Hodnota = 1;
-                pismenaApertury.Oznaceni = PrvniApertura;
+                var predchoziPismena = DejPredchoziPismena(pismenaApertury.Oznaceni);
+                if (predchoziPismena == null)
+                    return new Apertura(PrvniApertura, FormatKnihy, NasobitelPosloupnosti);
+                cisloApertury.Hodnota = NasobitelPosloupnosti;
+                pismenaApertury = new PismenaApertury(predchoziPismena);
             }
 
-            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy);
+            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
 
             return apertura;
+        }
+
+        /// <summary>
+        /// Opak PismenaApertury.operator ++: vynechává j, u a w, "Aa" dává "Z" a "Aaa" dává "Zz".
+        /// Před "A" žádná písmena nejsou (null).
+        /// </summary>
+        private static string DejPredchoziPismena(string pismena)
+        {
+            var pocet = pismena.Length;
+            var pismeno = char.ToLower(pismena[0]);
+            if (pismeno == 'a')
+            {
+                if (pocet == 1)
+                    return null;
+                pismeno = 'z';
+                pocet--;
+            }
+            else
+            {
+                pismeno--;
+                if (pismeno == 'j' || pismeno == 'u' || pismeno == 'w')
+                    pismeno--;
+            }
+
+            return char.ToUpper(pismeno) + new string(pismeno, pocet - 1);
         }
 
         /// <summary>
@@ -236,7 +262,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             }
             else
             {
-                for (var i = pocetJednotek - 1; i < 0; i++)
+                for (var i = pocetJednotek; i < 0; i++)
                 {
                     apertura = Predchozi();
                     PrevzitHodnotyInstance(apertura);
@@ -244,12 +270,9 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             }
         }
 
-        /// <summary>
-        /// Pismena is not reassigned here. The ++ operator changes the shared letters instance,
-        /// which keeps it current.
-        /// </summary>
         private void PrevzitHodnotyInstance(Stranka apertura)
         {
+            Pismena = ((Apertura)apertura).Pismena;
             Cislo = apertura.Cislo;
             Doplneni = apertura.Doplneni;
             NasobitelPosloupnosti = apertura.NasobitelPosloupnosti;

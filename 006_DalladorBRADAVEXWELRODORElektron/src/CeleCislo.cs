@@ -146,6 +146,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             {
                 Hodnota = cislo.Hodnota;
                 JeRadove = cislo.JeRadove;
+                FormatCisla = cislo.FormatCisla;
             }
         }
 

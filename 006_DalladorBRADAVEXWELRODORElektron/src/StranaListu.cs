@@ -123,6 +123,16 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             return other != null && Oznaceni == other.Oznaceni && ZpusobOznaceni == other.ZpusobOznaceni;
         }
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as StranaListu);
+        }
+
+        public override int GetHashCode()
+        {
+            return Oznaceni.GetHashCode();
+        }
+
         #endregion
     }
 }

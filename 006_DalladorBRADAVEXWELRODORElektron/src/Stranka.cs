@@ -87,6 +87,16 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
 
         public abstract bool Equals(Stranka other);
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as Stranka);
+        }
+
+        public override int GetHashCode()
+        {
+            return Oznaceni == null ? 0 : Oznaceni.GetHashCode();
+        }
+
         #endregion
 
         /// <summary>

@@ -2,10 +2,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 {
     public sealed class Ctyriadvacitka : Apertura
     {
-        /// <summary>
-        /// Relies entirely on the Apertura parameterless constructor.
-        /// </summary>
-        public Ctyriadvacitka():base() 
+        public Ctyriadvacitka():base(FormatKnihy.Ctyriadvacitka) 
         {
         }
 

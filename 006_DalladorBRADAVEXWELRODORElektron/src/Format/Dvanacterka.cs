@@ -2,7 +2,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 {
     public sealed class Dvanacterka : Apertura
     {
-        public Dvanacterka() : base() { }
+        public Dvanacterka() : base(FormatKnihy.Dvanacterka) { }
 
         /// <summary>
         /// Fixes the format to Dvanacterka for the base parser.

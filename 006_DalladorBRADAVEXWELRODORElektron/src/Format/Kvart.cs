@@ -2,9 +2,6 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 {
     public sealed class Kvart : Apertura
     {
-        /// <summary>
-        /// Relies entirely on the Apertura parameterless constructor.
-        /// </summary>
-        public Kvart() :base() { }
+        public Kvart() :base(FormatKnihy.Kvart) { }
     }
 }

@@ -3,7 +3,7 @@ using NLog;
 
 namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Format
 {
-    public sealed partial class List : Stranka
+    public sealed partial class List : Pagina
     {
     }
 }

@@ -2,9 +2,6 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 {
     public sealed class Osmerka : Apertura
     {
-        /// <summary>
-        /// Relies entirely on the Apertura parameterless constructor.
-        /// </summary>
-        public Osmerka() :base() { }
+        public Osmerka() :base(FormatKnihy.Osmerka) { }
     }
 }

@@ -8,7 +8,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
     /// Reprezentuje stránku strankované knihy ve formátu pagina
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("Označení = {Oznaceni} ({Cislo}, {Doplneni}, {FormatKnihy})")]
-    public sealed class Pagina : Stranka, IStranka<Stranka>
+    public class Pagina : Stranka, IStranka<Stranka>
     {
         /// <summary>
         /// The default page is arabic 1 with a multiplier of 1.
@@ -80,15 +80,13 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
         public override Stranka Nasledujici()
         {
             var stranka = Cislo;
-            Cislo = Cislo + 1;
-            return new Pagina((int) stranka, NasobitelPosloupnosti, Cislo.FormatCisla);
+            return new Pagina((int) stranka + 1, NasobitelPosloupnosti, Cislo.FormatCisla);
         }
 
         public override Stranka Predchozi()
         {
             var stranka = Cislo;
-            Cislo = Cislo - 1;
-            return new Pagina((int) stranka, NasobitelPosloupnosti, Cislo.FormatCisla);
+            return new Pagina((int) stranka - 1, NasobitelPosloupnosti, Cislo.FormatCisla);
         }
 
         /// <summary>

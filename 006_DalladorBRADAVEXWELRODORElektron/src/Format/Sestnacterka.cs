@@ -2,9 +2,6 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 {
     public sealed class Sestnacterka : Apertura
     {
-        /// <summary>
-        /// Relies entirely on the Apertura parameterless constructor.
-        /// </summary>
-        public Sestnacterka() :base() { }
+        public Sestnacterka() :base(FormatKnihy.Sestnacterka) { }
     }
 }

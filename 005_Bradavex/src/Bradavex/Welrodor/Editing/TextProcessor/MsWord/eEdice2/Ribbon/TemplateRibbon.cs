@@ -1543,7 +1543,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             break;
 
                         case 1:
-                            m_formatKnihy = PaginationFormatKnihy.Pagina;
+                            m_formatKnihy = PaginationFormatKnihy.List;
                             break;
 
                         case 2:
@@ -1857,7 +1857,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             switch (m_formatKnihy)
             {
-                case PaginationFormatKnihy.Pagina:
+                case PaginationFormatKnihy.List:
                     m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = "PaginaceNabidkaPagina";
                     break;
 
