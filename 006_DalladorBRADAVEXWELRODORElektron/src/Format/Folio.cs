@@ -103,7 +103,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
             if (stranaListu.JePosledni)
             {
                 doplneni = null;
-                cisloFolia = --Cislo;
+                cisloFolia = (int)Cislo - 1;
             }
 
             // Leaf numbers below 1 throw, so 1r has no predecessor.
