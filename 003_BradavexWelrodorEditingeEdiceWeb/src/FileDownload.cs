@@ -80,6 +80,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                     try
                     {
                         webClient.DownloadFile(m_uri, m_fileInfo.FullName);
+                        m_timeoutThread.Abort();
                         const string message = "File downloaded.";
                         var result = FileDownloadResult.Factory.Create(false, false, message, m_fileInfo,
                             m_uri);

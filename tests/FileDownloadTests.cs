@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using UpdateFeed;
+using Xunit;
+using N40 = Bradavex.Welrodor.Net40.WebClient;
+using Ee = Bradavex.Welrodor.Editing.eEdice.WebClient;
+
+namespace Bradavex.Welrodor.Tests
+{
+    public class FileDownloadTests
+    {
+        private const int Port = 47302;
+
+        private static string Slozka()
+        {
+            var slozka = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(slozka);
+            File.WriteAllText(Path.Combine(slozka, "setup.msi"), "instalátor");
+            return slozka;
+        }
+
+        private class Pozorovatel : IObserver<N40.FileDownloadResult>
+        {
+            public readonly List<string> Udalosti = new List<string>();
+            public readonly ManualResetEventSlim Hotovo = new ManualResetEventSlim();
+            public void OnNext(N40.FileDownloadResult value) => Udalosti.Add(value.Message);
+            public void OnError(Exception error) { Udalosti.Add(error.GetType().Name); Hotovo.Set(); }
+            public void OnCompleted() { Udalosti.Add("hotovo"); Hotovo.Set(); }
+        }
+
+        [Fact]
+        public void Net40FileDownloadFetchesFileForSubscribedObserversOnly()
+        {
+            var cil = new FileInfo(Path.GetTempFileName());
+            using (new UpdateFeedServer(Slozka(), Port))
+            {
+                var stazeni = new N40.FileDownload(new Uri($"http://localhost:{Port}/setup.msi"), cil);
+                var pozorovatel = new Pozorovatel();
+                var odhlaseny = new Pozorovatel();
+                stazeni.Subscribe(pozorovatel);
+                stazeni.Subscribe(odhlaseny).Dispose();
+                stazeni.DownloadAsync();
+
+                Assert.True(pozorovatel.Hotovo.Wait(20000));
+                Assert.Equal(new[] { "File downloaded.", "hotovo" }, pozorovatel.Udalosti);
+                Assert.Empty(odhlaseny.Udalosti);
+                Assert.Equal("instalátor", File.ReadAllText(cil.FullName));
+            }
+        }
+
+        [Fact]
+        public void EEdiceFileDownloadReportsOneSuccessEvenWhenCallbackOutlastsTimeout()
+        {
+            var cil = Path.GetTempFileName();
+            var vysledky = new List<Ee.FileDownloadResult>();
+            var hotovo = new ManualResetEventSlim();
+            using (new UpdateFeedServer(Slozka(), Port + 1))
+            {
+                var stazeni = new Ee.FileDownload($"http://localhost:{Port + 1}/setup.msi", cil);
+                stazeni.AddCallback(v =>
+                {
+                    lock (vysledky) vysledky.Add(v);
+                    hotovo.Set();
+                    Thread.Sleep(3500);
+                });
+                stazeni.DownloadToTempAsync(3000);
+
+                Assert.True(hotovo.Wait(20000));
+                Thread.Sleep(4000);
+                var vysledek = Assert.Single(vysledky);
+                Assert.False(vysledek.Error || vysledek.Timeout, vysledek.ToString());
+                Assert.Equal("instalátor", File.ReadAllText(cil));
+            }
+        }
+    }
+}
