@@ -169,7 +169,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             var stranaListu = new StranaListu(this.StranaListu.Oznaceni);
             stranaListu++;
             var cisloApertury = new CeleCislo(Cislo.Hodnota, Cislo.JeRadove, Cislo.FormatCisla);
-            // The number moves only when the side being left was the first of its leaf.
+            // The number moves only when the new side is the first of its leaf (v to r).
             if (stranaListu.JePrvni)
             {
                 cisloApertury++;
