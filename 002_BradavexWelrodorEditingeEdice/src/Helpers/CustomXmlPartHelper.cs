@@ -79,7 +79,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.Helpers
         }
 
         /// <summary>
-        /// Saving replaces the stored part: the first part in the namespace is deleted and a new
+        /// Saving replaces the stored part: the part found by id or namespace is deleted and a new
         /// one is added from the current document.
         /// </summary>
         public static bool SaveCustomXmlPart(Word.Document document, string xmlPartId, XDocument xDocument, string @namespace)
@@ -88,9 +88,10 @@ namespace Bradavex.Welrodor.Editing.eEdice.Helpers
             var xmlPart = GetCustomXmlPart(document, xmlPartId, @namespace);
             if (xmlPart != null)
             {
-                document.CustomXMLParts.SelectByNamespace(@namespace)[1].Delete();
+                xmlPart.Delete();
             }
             AddCustomXmlPart(document, xDocument, @namespace);
+            returnValue = true;
 
             return returnValue;
         }

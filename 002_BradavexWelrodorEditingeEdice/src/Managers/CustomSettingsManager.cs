@@ -45,7 +45,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.Managers
             CustomXmlPartHelper.SaveCustomXmlPart(Document, XmlPartId, Items, nameSpace);
         }
 
-        public string GetValue(string propertyName, string @namespace)
+        public string GetValue(string propertyName, string @namespace = null)
         {
             // A null namespace falls back to the settings namespace.
             XNamespace ns = @namespace ?? nameSpace;

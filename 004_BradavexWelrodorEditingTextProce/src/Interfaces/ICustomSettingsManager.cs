@@ -19,7 +19,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces
         /// <summary>
         /// Values are keyed by property name within an XML namespace.
         /// </summary>
-        string GetValue(string propertyName, string @namespace);
+        string GetValue(string propertyName, string @namespace = null);
         void SetValue(string propertyName, string value, string @namespace);
     }
 }
