@@ -16,5 +16,19 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
             { "standardní písmo", WdBuiltinStyle.wdStyleDefaultParagraphFont },
             { "Normální", WdBuiltinStyle.wdStyleNormal }
         };
+
+        /// <summary>
+        /// The document's style of the given name; the localized names above are looked up as
+        /// built-in styles. Word throws for a name the document does not define.
+        /// </summary>
+        public static Style Style(this Document document, string name)
+        {
+            if (LocalizedStyleAdapter.TryGetValue(name, out WdBuiltinStyle builtinStyle))
+            {
+                return document.Styles[builtinStyle];
+            }
+
+            return document.Styles[name];
+        }
     }
 }

@@ -13,13 +13,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
         /// </summary>
         public static Range RemoveTrailingWhitespace(this Range range)
         {
-            if (range.Text != null)
+            if (!string.IsNullOrEmpty(range.Text))
             {
                 if (string.IsNullOrWhiteSpace(range.Text[range.Text.Length - 1].ToString()))
                 {
                     // Each decrement changes range.Text, so the check is run again against the
                     // shortened text.
-                    while (string.IsNullOrWhiteSpace(range.Text[range.Text.Length - 1].ToString()))
+                    while (!string.IsNullOrEmpty(range.Text) && string.IsNullOrWhiteSpace(range.Text[range.Text.Length - 1].ToString()))
                     {
                         range.End--;
                     }
@@ -35,11 +35,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
         /// </summary>
         public static Range RemoveLeadingWhitespace(this Range range)
         {
-            if (range.Text != null)
+            if (!string.IsNullOrEmpty(range.Text))
             {
                 if (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                 {
-                    while (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
+                    while (!string.IsNullOrEmpty(range.Text) && string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                     {
                         range.Start++;
                     }

@@ -26,6 +26,26 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
         public bool IsAtEndOfParagrapgh { get; set; }
 
         /// <summary>
+        /// Reads the styles, position and protection of the range. The character style of a
+        /// collapsed range is the one at the insertion point.
+        /// </summary>
+        public static RangeInfo GetInfo(Range range)
+        {
+            var info = new RangeInfo
+            {
+                Start = range.Start,
+                End = range.End,
+                IsCollapsed = IsCollapsedInternal(range),
+                IsProtectedForForms = IsProtectedForFormsInternal(range),
+            };
+            GetPagragraphInfo(range, ref info);
+            info.CharacterStyleName = (range.CharacterStyle as Style)?.NameLocal;
+            info.IsCharacterStyleMixed = IsCharacterStyleMixedInternal(range) || IsCharacterStyleMixedCheck(range, info.CharacterStyleName);
+            info.IsAtEndOfParagrapgh = range.End >= range.Paragraphs.Last.Range.End - 1;
+            return info;
+        }
+
+        /// <summary>
         /// A range whose start and end are equal selects no text.
         /// </summary>
         private static bool IsCollapsedInternal(Range range)

@@ -32,8 +32,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
             {
             using (StreamReader reader = new StreamReader(stream))
             {
-                    // Bitmap holds on to its source stream, and this stream is disposed on return.
-                    return (new Bitmap(reader.BaseStream));
+                    // Bitmap holds on to its source stream, which is disposed on return, so a copy
+                    // that owns its pixels is returned.
+                    using (var bitmap = new Bitmap(reader.BaseStream))
+                    {
+                        return (new Bitmap(bitmap));
+                    }
                 }
             }
         }

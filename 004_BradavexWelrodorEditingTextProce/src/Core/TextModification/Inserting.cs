@@ -16,7 +16,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
     /// Inserts text at the current selection and adds semantic comments. Instances are obtained
     /// only through Factory.Create.
     /// </summary>
-    public class Inserting
+    public class Inserting : IInsertCommentsAndContentControls
     {
         #region private members
 
@@ -26,6 +26,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
         private const string PASSWORD = "";
 
         private readonly WordApplication m_wordApplication;
+
+        /// <summary>
+        /// The protection UnprotectActiveDocument removed, which ProtectActiveDocument restores.
+        /// </summary>
+        private WdProtectionType m_removedProtection = WdProtectionType.wdNoProtection;
 
         #endregion
 
@@ -243,7 +248,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             }
 
             ProtectActiveDocument();
-            SpecialPane specialPane = SpecialPane.Factory.Create(m_wordApplication);
+            ISpecialPane specialPane = SpecialPane.Factory.Create(m_wordApplication);
             specialPane.HideSpecialPane();
             comment.Edit();
         }
@@ -367,12 +372,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
         private void ProtectDocument(Document document)
         {
             Guard.ArgumentNotNull(nameof(document), document, Logger);
-            WdProtectionType wdProtectionType = document.ProtectionType;
+            WdProtectionType wdProtectionType = m_removedProtection;
             if (wdProtectionType != WdProtectionType.wdNoProtection)
             {
-                // The document is protected again with its current protection type, so this does
-                // nothing when the document is unprotected.
+                // The document is protected again with the protection that was removed, so this
+                // does nothing when none was removed.
                 document.Protect(wdProtectionType, false, PASSWORD, false, true);
+                m_removedProtection = WdProtectionType.wdNoProtection;
             }
         }
 
@@ -383,6 +389,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             // Comment-only protection is left in place because comments can be added under it.
             if (wdProtectionType != WdProtectionType.wdNoProtection && wdProtectionType != WdProtectionType.wdAllowOnlyComments)
             {
+                m_removedProtection = wdProtectionType;
                 document.Unprotect(PASSWORD);
             }
         }

@@ -8,6 +8,7 @@ using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers;
 using Bradavex.Welrodor.TextEditingTools.Commons;
 using Exception = System.Exception;
+using Dialogs = Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers.Dialogs;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 {
@@ -61,8 +62,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
                 throw new SelectionProtectedException();
             }
 
-            // A character style is applied only when it differs from the current one; it goes to
-            // the application selection, not to the range argument.
+            // A character style is applied only when it differs from the current one; a collapsed
+            // range gives it to the application selection, any other range gets it itself.
             if (oNewStyle.Type == WdStyleType.wdStyleTypeCharacter && m_rangeInfo.CharacterStyleName != styleName)
             {
                 if (m_rangeInfo.IsCollapsed)
@@ -71,7 +72,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
                 }
                 else
                 {
-                    ApplyStyle(Application, oNewStyle);
+                    range.set_Style(oNewStyle);
                 }
             }
 
@@ -242,7 +243,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             {
                 // Walks left one character at a time until a form feed or a different style name
                 // (case-insensitive) is found. min becomes the start just after that boundary.
-                while ((currentText.Start > 1) || (!currentText.Sections[0].ProtectedForForms))
+                while ((currentText.Start > 1) && (!currentText.Sections[1].ProtectedForForms))
                 {
                     currentText.Start -= 1;
                     currentText.End -= 1;
@@ -267,7 +268,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 
             // Walks right the same way. When shifting the range no longer moves its end, the
             // document end is reached and max is taken there.
-            while ((currentText.End < int.MaxValue) || (!currentText.Sections[0].ProtectedForForms))
+            while ((currentText.End < int.MaxValue) || (!currentText.Sections[1].ProtectedForForms))
             {
                 int dokFinish = currentText.End;
                 currentText.Start += 1;

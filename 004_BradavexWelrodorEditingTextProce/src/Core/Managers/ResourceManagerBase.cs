@@ -1,0 +1,39 @@
+using System.IO;
+using System.Reflection;
+using System.Xml.Linq;
+using NLog;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
+{
+    /// <summary>
+    /// Základ správců vložených prostředků: načte XML prostředek AssemblyName + "." + ResourceName
+    /// ze sestavení AssemblyName.
+    /// </summary>
+    public class ResourceManagerBase : IResourceManager
+    {
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
+        public string AssemblyName { get; protected set; }
+
+        public string ResourceName { get; protected set; }
+
+        public XDocument Items { get; protected set; }
+
+        public virtual void LoadResources()
+        {
+            Assembly assembly = Assembly.ReflectionOnlyLoad(AssemblyName);
+            string fullNameResource = AssemblyName + "." + ResourceName;
+            using (Stream stream = assembly.GetManifestResourceStream(fullNameResource))
+            {
+                if (stream == null)
+                {
+                    Logger.Error($"Prostředek {fullNameResource} nebyl nalezen.");
+                    return;
+                }
+
+                Items = XDocument.Load(stream);
+            }
+        }
+    }
+}
