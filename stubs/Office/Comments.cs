@@ -37,22 +37,25 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
+    /// <summary>A live view: comments added or deleted later are seen.</summary>
     internal sealed partial class WordComments : Comments
     {
-        private readonly List<WordComment> m_items;
+        private readonly Func<IEnumerable<WordComment>> m_items;
 
-        internal WordComments(IEnumerable<WordComment> items)
+        internal WordComments(Func<IEnumerable<WordComment>> items)
         {
-            m_items = items.OrderBy(c => c.ScopeRange.StartValue).ToList();
+            m_items = items;
         }
 
-        public int Count => m_items.Count;
+        private List<WordComment> Items => m_items().OrderBy(c => c.ScopeRange.StartValue).ToList();
 
-        public Comment this[int Index] => Index >= 1 && Index <= m_items.Count
-            ? m_items[Index - 1]
+        public int Count => Items.Count;
+
+        public Comment this[int Index] => Index >= 1 && Index <= Count
+            ? Items[Index - 1]
             : throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
 
-        public IEnumerator GetEnumerator() => m_items.GetEnumerator();
+        public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
     public static partial class WordStandInExtensions
@@ -84,7 +87,7 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class Range
     {
-        public Comments Comments => new WordComments(Document.CommentList.Where(c => c.ScopeRange.Story == Story
+        public Comments Comments => new WordComments(() => Document.CommentList.Where(c => c.ScopeRange.Story == Story
             && (IsCollapsed ? c.ScopeRange.StartValue <= StartValue && StartValue <= c.ScopeRange.EndValue
                 : c.ScopeRange.StartValue < EndValue && StartValue < c.ScopeRange.EndValue)));
 

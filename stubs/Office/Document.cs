@@ -56,7 +56,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Sections Sections => Content.Sections;
 
-        public Comments Comments => new WordComments(CommentList);
+        public Comments Comments => new WordComments(() => CommentList);
 
         public ContentControls ContentControls => new ContentControls(this, Body);
 
