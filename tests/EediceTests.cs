@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using Bradavex.Welrodor.Editing.eEdice.Managers;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.NewManagers;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders;
 using Microsoft.Office.Interop.Word;
 using Xunit;
 
@@ -69,6 +70,15 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal("ad autor", author.UiName);
             Assert.Null(items.GetSemanticCommentItemById("ad-neznamy"));
             Assert.Equal(7, items.GetNames().Count);
+        }
+
+        [Fact]
+        public void RibbonImageLoadsByTheNameTheRibbonBuilds()
+        {
+            var image = new ImageResourceReader().Read("Bradavex.Welrodor.Editing.eEdice.Resources.checkStyle.png",
+                Assembly.ReflectionOnlyLoad("Bradavex.Welrodor.Editing.eEdice"));
+
+            Assert.Equal(32, image.Width);
         }
 
         [Fact]
