@@ -31,7 +31,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
         private void OnInit()
         {
             m_process = new Process();
-            m_started = true;
         }
 
         public void Execute(Application application, FileInfo executable)
@@ -60,6 +59,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
             try
             {
                 processStarted = m_process.Start();
+                m_started = processStarted;
             }
             catch (ObjectDisposedException e)
             {
