@@ -71,8 +71,7 @@ namespace Microsoft.Office.Interop.Word
             return document;
         }
 
-        /// <summary>Opens a plain text file as a document (the stand-in reads no .docx): paragraphs are its
-        /// lines.</summary>
+        /// <summary>Opens a .docx or .dotx file, or a plain text file whose lines are the paragraphs.</summary>
         public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
             object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
             object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null)
@@ -87,8 +86,10 @@ namespace Microsoft.Office.Interop.Word
             if (!File.Exists(path))
                 throw Story.Error(unchecked((int)0x800A1066), $"Sorry, we couldn't find your file. {path}");
             var document = new Document(m_application, path, null);
-            string text = File.ReadAllText(path).Replace("\r\n", "\r").Replace('\n', '\r').TrimEnd('\r');
-            document.Content.Text = text;
+            if (File.ReadAllBytes(path).Take(2).SequenceEqual(new[] { (byte)'P', (byte)'K' }))
+                ReadPackage(document, path);
+            else
+                document.Content.Text = File.ReadAllText(path).Replace("\r\n", "\r").Replace('\n', '\r').TrimEnd('\r');
             document.Saved = true;
             m_application.DocumentList.Add(document);
             return document;

@@ -26,6 +26,7 @@ namespace Microsoft.Office.Interop.Word
             m_attachedTemplate = new Template(templateName ?? "Normal.dotm");
             ActiveWindow = new Window(this);
             SelectionObject = new Selection(Body);
+            ((DocumentProperties)BuiltInDocumentProperties).Add("Author", false, MsoDocProperties.msoPropertyTypeString, application.UserName, null);
             Saved = true;
         }
 
