@@ -1,30 +1,60 @@
 using System.IO;
+using System.Linq;
+using System.Threading;
+using Bradavex.Welrodor.MsWord.AddIn.Spellchecker;
 using Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation;
 using Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Util;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
 using Xunit;
+using RegistryKey = Bradavex.Welrodor.MsWord.AddIn.Spellchecker.WindowsRegistry.RegistryKey;
 
 namespace Bradavex.Welrodor.Tests
 {
     public class SpellcheckerTests
     {
         [Fact]
-        public void LexiconIsEnabledSeenAsEnabledAndDisabledInRegistry()
+        public void ToggleSwitchesLexiconAndRestartsWordWithItsDocumentsThroughSessionRestorer()
         {
-            var key = new RegistryKeyService().Build(AppSettings.DEFAULT_REGISTRY_HIVE, @"Software\BRADAVEX\Tests\Spellchecker\Lexicon");
-            var service = new CustomLexiconService();
-            var lexiconPath = Path.Combine(Path.GetTempPath(), AppSettings.LEXICO_RELATIV_PATH);
+            var folder = Path.GetDirectoryName(typeof(SpellcheckerTests).Assembly.Location);
+            var report = Path.Combine(folder, "SessionRestorer.txt");
+            File.Delete(report);
+            var restorerKey = RegistryKey.Create(AppSettings.DEFAULT_REGISTRY_HIVE, AppSettings.SESSION_RESTORER_REGISTRY_KEY);
+            Registry.SetValue(restorerKey.FullKey, AppSettings.SESSION_REGISTRY_VALUE_NAME, Path.Combine(folder, "SessionRestorer.exe"));
+            var lexiconKey = RegistryKey.Create(AppSettings.DEFAULT_REGISTRY_HIVE, AppSettings.LEXICO_REGISTRY_KEY);
+            Registry.SetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, @"C:\jiny\slovnik.lex");
 
-            service.Enable(key, @"C:\jiny\slovnik.lex");
-            Assert.False(service.IsEnabled(key, AppSettings.LEXICO_RELATIV_PATH));
+            var application = new Application();
+            var paths = new[] { "Edice 1.txt", "Edice 2.txt" }.Select(name => Path.Combine(Path.GetTempPath(), name)).ToArray();
+            foreach (var path in paths)
+            {
+                File.WriteAllText(path, "Slovo");
+                application.Documents.Open(path);
+            }
+            var addIn = new ThisAddIn(application);
+            addIn.Startup();
+            var ribbon = (MsWord.AddIn.Spellchecker.Ribbon.Ribbon)addIn.CreateRibbonExtensibilityObject();
+            var control = new RibbonControl("StaroceskySpellchecker");
+            Assert.False(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
 
-            service.Enable(key, lexiconPath);
-            Assert.Equal(lexiconPath, Registry.GetValue(key.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
-            Assert.True(service.IsEnabled(key, AppSettings.LEXICO_RELATIV_PATH));
+            ribbon.StaroceskySpellchecker_Callback(control, true);
+            Assert.Equal(MsWord.AddIn.Spellchecker.Ribbon.Ribbon.LexiconPath, Registry.GetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
+            Assert.True(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
+            Assert.Equal(0, application.Documents.Count);
+            for (var i = 0; i < 200 && !File.Exists(report); i++)
+                Thread.Sleep(100);
+            Assert.Equal(paths.Concat(new[] { "END" }), File.ReadAllLines(report));
 
-            service.Disable(key);
-            Assert.Null(Registry.GetValue(key.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
-            Assert.False(service.IsEnabled(key, AppSettings.LEXICO_RELATIV_PATH));
+            ribbon.StaroceskySpellchecker_Callback(control, false);
+            Assert.Null(Registry.GetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
+            Assert.False(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
+        }
+
+        [Fact]
+        public void SessionRestoreFinishesWithoutWritingWhenNoHelperStarted()
+        {
+            new SessionRestoreService().Finish();
         }
     }
 }
