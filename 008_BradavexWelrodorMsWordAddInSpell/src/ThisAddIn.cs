@@ -6,11 +6,13 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker
 {
     /// <summary>
     /// The add-in's start, the class Word's add-in loader calls: it is made with the running Word
-    /// Application, Startup creates the ribbon, and CreateRibbonExtensibilityObject hands it to Word.
+    /// Application, asks for the ribbon first, then calls Startup once Word is up.
     /// </summary>
-    public partial class ThisAddIn
+    public class ThisAddIn
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
+        private Ribbon.Ribbon m_ribbon;
 
         public ThisAddIn(Application application)
         {
@@ -19,17 +21,15 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker
 
         public Application Application { get; }
 
-        public Ribbon.Ribbon Ribbon { get; private set; }
+        public IRibbonExtensibility CreateRibbonExtensibilityObject()
+        {
+            return m_ribbon ?? (m_ribbon = new Ribbon.Ribbon(Application));
+        }
 
         public void Startup()
         {
-            Ribbon = new Ribbon.Ribbon(Application);
+            CreateRibbonExtensibilityObject();
             Logger.Info("Staročeský spellchecker started.");
-        }
-
-        public IRibbonExtensibility CreateRibbonExtensibilityObject()
-        {
-            return Ribbon;
         }
     }
 }
