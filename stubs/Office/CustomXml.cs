@@ -92,8 +92,8 @@ namespace Microsoft.Office.Core
 
         internal void MapPartNamespaces(XmlDocument xml)
         {
-            var namespaces = xml.SelectNodes("//namespace::*").Cast<XmlNode>().Select(n => n.Value)
-                .Where(n => n != "http://www.w3.org/XML/1998/namespace").Distinct().ToList();
+            var namespaces = new[] { xml.DocumentElement.NamespaceURI }.Concat(xml.SelectNodes("//namespace::*").Cast<XmlNode>().Select(n => n.Value))
+                .Where(n => n.Length > 0 && n != "http://www.w3.org/XML/1998/namespace").Distinct().ToList();
             for (int i = 0; i < namespaces.Count; i++)
                 if (Manager.LookupPrefix(namespaces[i]) == null)
                     Manager.AddNamespace("ns" + i, namespaces[i]);

@@ -26,6 +26,7 @@ namespace Microsoft.Office.Interop.Word
         internal readonly StringBuilder Text = new StringBuilder();
         internal readonly List<CharFormat> Formats = new List<CharFormat>();
         private readonly List<WeakReference<Range>> m_ranges = new List<WeakReference<Range>>();
+        private int m_pruneAt = 64;
 
         internal Story(Document document, bool isMain)
         {
@@ -42,8 +43,11 @@ namespace Microsoft.Office.Interop.Word
 
         internal void Track(Range range)
         {
-            if (m_ranges.Count > 64)
+            if (m_ranges.Count >= m_pruneAt)
+            {
                 m_ranges.RemoveAll(w => !w.TryGetTarget(out _));
+                m_pruneAt = Math.Max(64, m_ranges.Count * 2);
+            }
             m_ranges.Add(new WeakReference<Range>(range));
         }
 
