@@ -23,7 +23,24 @@ namespace Microsoft.Office.Interop.Word
 
         public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
 
-        internal void RaiseWindowSelectionChange(Selection selection) => WindowSelectionChange?.Invoke(selection);
+        private bool m_raisingSelectionChange;
+
+        /// <summary>Word queues the event rather than entering a handler again: a change made by a handler
+        /// raises no second event.</summary>
+        internal void RaiseWindowSelectionChange(Selection selection)
+        {
+            if (m_raisingSelectionChange)
+                return;
+            m_raisingSelectionChange = true;
+            try
+            {
+                WindowSelectionChange?.Invoke(selection);
+            }
+            finally
+            {
+                m_raisingSelectionChange = false;
+            }
+        }
 
         public Documents Documents { get; }
 
