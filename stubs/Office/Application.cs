@@ -225,10 +225,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string CustomRecordName { get; private set; } = string.Empty;
 
-        public bool IsRecordingCustomRecord => CustomRecordLevel > 0;
-
-        internal List<string> Records { get; } = new List<string>();
-
         public void StartCustomRecord(string Name = "")
         {
             if (CustomRecordLevel++ == 0)
@@ -237,13 +233,8 @@ namespace Microsoft.Office.Interop.Word
 
         public void EndCustomRecord()
         {
-            if (CustomRecordLevel == 0)
-                return;
-            if (--CustomRecordLevel == 0)
-            {
-                Records.Add(CustomRecordName);
+            if (CustomRecordLevel > 0 && --CustomRecordLevel == 0)
                 CustomRecordName = string.Empty;
-            }
         }
     }
 }

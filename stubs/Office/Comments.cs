@@ -142,7 +142,6 @@ namespace Microsoft.Office.Interop.Word
 
         public WdContentControlType Type { get; }
         public string Tag { get; set; } = string.Empty;
-        public string Title { get; set; } = string.Empty;
         public bool LockContentControl { get; set; }
         public bool LockContents { get; set; }
     }
@@ -166,7 +165,7 @@ namespace Microsoft.Office.Interop.Word
             var anchor = (Anchor as Range ?? m_range).Duplicate;
             if (TextToDisplay is string text)
                 anchor.Text = text;
-            var hyperlink = new Hyperlink(anchor, Address as string ?? Address?.ToString() ?? string.Empty, SubAddress as string ?? string.Empty);
+            var hyperlink = new Hyperlink(anchor, Address as string ?? Address?.ToString() ?? string.Empty);
             m_range.Document.HyperlinkList.Add(hyperlink);
             return hyperlink;
         }
@@ -176,16 +175,13 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class Hyperlink
     {
-        internal Hyperlink(Range range, string address, string subAddress)
+        internal Hyperlink(Range range, string address)
         {
             Range = range;
             Address = address;
-            SubAddress = subAddress;
         }
 
         public Range Range { get; }
-        public string Address { get; set; }
-        public string SubAddress { get; set; }
-        public string TextToDisplay => Range.Text;
+        public string Address { get; }
     }
 }

@@ -22,8 +22,6 @@ namespace Microsoft.Office.Interop.Word
             ? Items[Index - 1]
             : throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
 
-        public T First => this[1];
-
         public T Last => this[Items.Count];
 
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
@@ -126,8 +124,6 @@ namespace Microsoft.Office.Interop.Word
             get => m_document.SectionProtectedForForms;
             set => m_document.SectionProtectedForForms = value;
         }
-
-        public Range Range => m_document.Content;
     }
 
     public partial class Characters : WordCollection<Range>

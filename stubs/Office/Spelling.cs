@@ -30,9 +30,6 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>A word is right when a list holds it as it is written, or in lower case.</summary>
         internal static bool IsKnown(HashSet<string> words, string word) => words.Contains(word) || words.Contains(word.ToLowerInvariant());
 
-        public bool CheckSpelling(string Word, object CustomDictionary = null, object IgnoreUppercase = null, object MainDictionary = null) =>
-            IsKnown(KnownWords(), Word);
-
         public SpellingSuggestions GetSpellingSuggestions(string Word, object CustomDictionary = null, object IgnoreUppercase = null,
             object MainDictionary = null, object SuggestionMode = null)
         {
@@ -101,8 +98,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public string FullName { get; }
-        public string Name => System.IO.Path.GetFileName(FullName);
-        public string Path => System.IO.Path.GetDirectoryName(FullName);
     }
 
     public partial class SpellingSuggestions : WordCollection<SpellingSuggestion>
@@ -210,19 +205,13 @@ namespace Microsoft.Office.Interop.Word
             m_dialogs = dialogs;
         }
 
-        public Dialog this[WdWordDialog Index] => m_dialogs.TryGetValue(Index, out var dialog) ? dialog : m_dialogs[Index] = new Dialog(Index);
+        public Dialog this[WdWordDialog Index] => m_dialogs.TryGetValue(Index, out var dialog) ? dialog : m_dialogs[Index] = new Dialog();
     }
 
     /// <summary>The find and replace dialog's fields; no one sits at this Word to press a button, so
     /// Display returns 0, as when the dialog is cancelled.</summary>
     public partial class Dialog
     {
-        internal Dialog(WdWordDialog type)
-        {
-            Type = type;
-        }
-
-        public WdWordDialog Type { get; }
         public string Find { get; set; } = string.Empty;
         public string Replace { get; set; } = string.Empty;
         public bool WholeWord { get; set; }
