@@ -1,0 +1,8 @@
+namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum
+{
+    public enum SortBy
+    {
+        Lexicographically,
+        Frequency
+    }
+}
