@@ -22,6 +22,7 @@ using NLog;
 using MessageBox = System.Windows.MessageBox;
 using MouseButtonEventArgs = System.Windows.Input.MouseButtonEventArgs;
 using UserControl = System.Windows.Controls.UserControl;
+using Window = System.Windows.Window;
 
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 {
@@ -202,7 +203,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             m_listHeader = new ListHeader();
 
             var name = m_document.Name;
-            if (Path.HasExtension(DOCX_EXTENSION) || Path.HasExtension(DOC_EXTENSION))
+            if (DOCX_EXTENSION.Equals(Path.GetExtension(name), StringComparison.OrdinalIgnoreCase) || DOC_EXTENSION.Equals(Path.GetExtension(name), StringComparison.OrdinalIgnoreCase))
             {
                 name = Path.GetFileNameWithoutExtension(name);
             }
@@ -308,6 +309,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             if (items.IsEmpty)
             {
                 StatusLabel.Content = @"V dokumentu nejsou žádné překlepy.";
+                return;
             }
 
             // Directory.Exists returns false for null, so a missing view model is rejected here
@@ -444,25 +446,32 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         public void PrepareProgressBar(int maxValue)
         {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
             ProgressBar.Visibility = Visibility.Visible;
             ProgressBar.Value = 0;
             ProgressBar.Maximum = 100;
             // Raw progress is mapped to 0–100. For example, maxValue 250 gives 2.5 per percent, so
             // a current value of 125 shows as 50.
             m_progressBarOnePercentValue = (double)maxValue / 100;
+            }));
         }
 
         public void UpdateProgressBar(double currentValue)
         {
             // Before PrepareProgressBar runs, one percent equals 1, so the value passes through
             // unchanged.
-            ProgressBar.Value = currentValue / m_progressBarOnePercentValue;
+            Dispatcher.BeginInvoke(new Action(() =>
+            ProgressBar.Value = currentValue / m_progressBarOnePercentValue));
         }
 
         public void FinishProgressBar()
         {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
             ProgressBar.Value = 0;
             ProgressBar.Visibility = Visibility.Collapsed;
+            }));
         }
 
         private void ListItemMouseLeftButtonUp_OnHandler(object sender, MouseButtonEventArgs e)
@@ -575,6 +584,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
         private void TypingErrorListView_OnClick(object sender, RoutedEventArgs e)
         {
             GridViewColumnHeader column = (e.OriginalSource as GridViewColumnHeader);
+            if (column?.Column == null)
+                return;
             // The sort key comes from the column's binding path, "Word" or "Count". The header
             // text is used only when there is no binding.
             string sortBy = (column.Column.DisplayMemberBinding as Binding)?.Path.Path ?? column.Column.Header as string;
