@@ -9,7 +9,7 @@ using Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.WindowsRegistry;
 using Bradavex.Welrodor.Software.Updating;
 using Microsoft.Office.Core;
-using Microsoft.Win32;
+using RegistryHive = Microsoft.Win32.RegistryHive;
 using NLog;
 using Application = Microsoft.Office.Interop.Word.Application;
 
