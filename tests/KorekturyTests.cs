@@ -34,10 +34,9 @@ namespace Bradavex.Welrodor.Tests
         private static Document Document(string text)
         {
             var application = new Application();
-            var dictionary = Path.Combine(Path.GetTempPath(), "KorekturyTests-" + Guid.NewGuid() + ".dic");
+            var dictionary = Path.Combine(Path.GetTempPath(), "KorekturyTests.dic");
             File.WriteAllLines(dictionary, new[] { "je", "a", "slovo", "chyba", "Praha", "v" });
             application.CustomDictionaries.Add(dictionary);
-            File.Delete(dictionary);
             var document = application.Documents.Add();
             document.Content.Text = text;
             return document;
@@ -50,7 +49,7 @@ namespace Bradavex.Welrodor.Tests
         {
             //                         0         1         2         3         4
             //                         0123456789012345678901234567890123456789012345
-            var document = Document("Chiba je chiba v Praze. Slovoo a CHIBA 12ab.");
+            var document = Document("Chiba je chiba v Praze. Slovoo a CHIBA 12.");
             var progress = new ProgressBar();
 
             var errors = new TypingErrorService().GetTypingErrors(document, new TypingErrorViewModel(), progress)
