@@ -30,9 +30,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Ribbon
         public const int SNOOZE_DAYS = 7;
 
         /// <summary>
-        /// The installer of the latest version, served on this machine.
+        /// The installer of the latest version, served on this machine by the update feed stand-in.
         /// </summary>
-        public const string INSTALLER_URL = "http://localhost:8731/korektury/Korektury.msi";
+        public const string INSTALLER_URL = "http://localhost:47301/Korektury/Korektury.msi";
 
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
@@ -144,7 +144,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Ribbon
             var installedVersion = InstalledVersion();
             var appName = new AddInNameService().Name();
             new SoftwareUpdateChecker(new WebserviceUpdaterCheckProvider(),
-                result => dispatcher.Invoke(new Action(() =>
+                result => dispatcher.BeginInvoke(new Action(() =>
                 {
                     var isNewer = result.Version.CompareTo(installedVersion) > 0;
                     if (!isNewer && !reportCurrent)
@@ -179,7 +179,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Ribbon
                 {
                     Logger.Error(string.Format("Update check failed: {0}", reason));
                     if (reportCurrent)
-                        dispatcher.Invoke(new Action(() => System.Windows.MessageBox.Show(
+                        dispatcher.BeginInvoke(new Action(() => System.Windows.MessageBox.Show(
                             "Při získávání informací o nové verzi se vyskytla chyba. Zkuste to prosím později.",
                             "Chyba aktualizace")));
                 }).Check();
