@@ -19,10 +19,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
                 case DialogType.Info:
                     icon = MessageBoxIcon.Asterisk;
                     break;
+                case DialogType.Warning:
+                    icon = MessageBoxIcon.Exclamation;
+                    break;
                 case DialogType.Error:
                     icon = MessageBoxIcon.Hand;
                     break;
-                // Any DialogType other than Info or Error throws before anything is shown.
+                // Any DialogType other than Info, Warning or Error throws before anything is shown.
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, null);
             }

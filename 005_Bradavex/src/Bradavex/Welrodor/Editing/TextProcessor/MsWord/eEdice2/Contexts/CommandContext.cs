@@ -20,8 +20,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
 
         public CommandContext(Uri fileUri)
         {
-            // Turns the file URI into a Windows path, decoding escapes such as %20 into spaces.
-            _filePath = Uri.UnescapeDataString(fileUri.AbsolutePath).Replace('/', '\\');
+            // Turns the file URI into a local path, decoding escapes such as %20 into spaces.
+            _filePath = fileUri.LocalPath;
 
             Logger.Debug($"Path to 'shortcut props': {_filePath}");
             // Loading happens in the constructor, so a missing or unreadable file stops the object

@@ -25,9 +25,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
 
         protected JsonFileDataContext(Uri fileUri)
         {
-            // The file URI is turned into a Windows path: escapes such as %20 are decoded and
-            // slashes become backslashes.
-            FilePath = Uri.UnescapeDataString(fileUri.AbsolutePath).Replace('/', '\\');
+            // The file URI is turned into a local path: escapes such as %20 are decoded and
+            // slashes become the system's separators.
+            FilePath = fileUri.LocalPath;
             Logger.Debug("Path to 'view settings': " + FilePath);
 
             // The file is read during construction; a missing file throws FileNotFoundException,

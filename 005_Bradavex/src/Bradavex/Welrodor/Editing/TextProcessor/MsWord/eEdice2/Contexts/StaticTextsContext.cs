@@ -36,10 +36,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// The URI path is unescaped and given backslashes so a file URI with spaces or percent
-        /// escapes becomes a usable Windows directory path.
+        /// The URI's local path is used, so a file URI with spaces or percent escapes becomes a
+        /// usable directory path.
         /// </summary>
-        public StaticTextsContext(Uri fileUri) => _filesPath = new DirectoryInfo(Uri.UnescapeDataString(fileUri.AbsolutePath).Replace('/', '\\'));
+        public StaticTextsContext(Uri fileUri) => _filesPath = new DirectoryInfo(fileUri.LocalPath);
 
         public void Dispose() { }
 

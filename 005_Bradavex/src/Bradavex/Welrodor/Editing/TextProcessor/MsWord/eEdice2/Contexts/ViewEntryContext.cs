@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Util;
 using Newtonsoft.Json.Linq;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts

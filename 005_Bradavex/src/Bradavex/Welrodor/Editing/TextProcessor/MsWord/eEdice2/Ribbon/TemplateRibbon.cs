@@ -32,9 +32,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
-    using Bradavex.Welrodor.Editing.TextProcessor.MsWord.NewManagers;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders;
-    using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Ribbon;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Ribbon;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.VsTools;
@@ -368,6 +366,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         internal Microsoft.Office.Interop.Word.Application CurrentApplication { get; private set; }
 
+        public Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.WordApplication WordApplication { get; private set; }
+
         internal Microsoft.Office.Core.IRibbonUI RibbonUI { get; private set; }
 
         #region Style Callbacks
@@ -695,9 +695,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             return m_semanticCommentsHighlightInTextGetEnabledCallbackValue;
         }
 
-        public void SemanticCommentsSettingsGetPressed_Callback(IRibbonControl control)
+        public bool SemanticCommentsSettingsGetPressed_Callback(IRibbonControl control)
         {
             SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(control);
+            return SemanticCommentsSettingsGetPressedCallbackValue;
         }
 
         public void ReloadSemanticCommentsTexts_Callback(IRibbonControl control)
@@ -964,6 +965,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 ResetPaginationNumberToDefault();
             }
+            SetData(m_pageNumber);
             SaveNextPaginationNumber(WordApplication.ActiveDocument);
             undo.EndCustomRecord();
             RibbonUI.InvalidateControl("ZnackovaniOdstavceBoxMain");
@@ -1543,7 +1545,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             break;
 
                         case 1:
-                            m_formatKnihy = PaginationFormatKnihy.Pagina;
+                            m_formatKnihy = PaginationFormatKnihy.List;
                             break;
 
                         case 2:
@@ -1577,7 +1579,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     break;
             }
             // The Bible position is saved to the document after every dropdown action, including
-            // the pagination dropdown.
+            // the pagination dropdown, into both stores it is read back from.
+            SetData(m_bible);
             SaveNextBibleNumber(WordApplication.ActiveDocument);
         }
 
@@ -1857,7 +1860,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             switch (m_formatKnihy)
             {
-                case PaginationFormatKnihy.Pagina:
+                case PaginationFormatKnihy.List:
                     m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = "PaginaceNabidkaPagina";
                     break;
 
@@ -2215,7 +2218,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     view.ShowTabs = isVisible;
                     return;
 
-                case NonPrintingCharacters.FieldCodes:
+                case NonPrintingCharacters.Fields:
                     view.ShowFieldCodes = isVisible;
                     return;
 
@@ -2243,7 +2246,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberKonceOdstavcu", "Konce odstavců", showAll || view.ShowParagraphs, NonPrintingCharacters.Paragraphs));
             m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberMezery", "Mezery", showAll || view.ShowSpaces, NonPrintingCharacters.Spaces));
             m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberTabulatory", "Tabulátory", showAll || view.ShowTabs, NonPrintingCharacters.Tabs));
-            m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberZvyrazneniPoli", "Zvýraznění polí", showAll || view.ShowFieldCodes, NonPrintingCharacters.FieldCodes));
+            m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberZvyrazneniPoli", "Zvýraznění polí", showAll || view.ShowFieldCodes, NonPrintingCharacters.Fields));
             m_nonPrintingViews.Add(new NonPrintingView("ZobrazeniZnakuVyberZvyrazneniKomentaru", "Zvýraznění komentářů", showAll || view.ShowComments, NonPrintingCharacters.Comments));
         }
 
@@ -2317,6 +2320,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleBookIndex, bibleStructureItem.Book.Index.ToString(), tmp);
             m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleChapterIndex, bibleStructureItem.Chapter.Index.ToString(), tmp);
             m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleVerseIndex, bibleStructureItem.Verse.Index.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SaveData();
         }
 
         private void InsertFormattedText(BibleStructureItem bibleStructureItem)
@@ -2519,7 +2523,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             if (WordApplication.GetSelectionRangeInfo().IsCollapsed)
             {
-                Dialogs.ShowMessage(Resources.Selection_IsCollapsedInfo, null, Resources.InsertEmendation_Caption);
+                Dialogs.ShowMessage(Resources.Selection_IsCollapsedInfo, null, Resources.InsertEmendation_Caption, DialogType.Info);
                 return;
             }
             string selectedText = WordApplication.Selection.Text;
@@ -2973,6 +2977,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             string tmp = null;
             m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationValue, pagebreakNumber.Oznaceni, tmp);
             m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationType, pagebreakNumber.FormatKnihy.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SaveData();
         }
 
         #endregion Pagination Ribbon Actions
@@ -2987,13 +2992,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 // Only Ctrl, Ctrl+Alt and Ctrl+Shift have labels. Any other modifier combination
                 // gives an empty label.
-                case (int)ControlModifier.Control:
+                case (int)ControlKey.Control:
                     return "Ctrl";
 
-                case (int)(ControlModifier.Alt | ControlModifier.Control):
+                case (int)(ControlKey.Alt | ControlKey.Control):
                     return "Ctrl + Alt";
 
-                case (int)(ControlModifier.Shift | ControlModifier.Control):
+                case (int)(ControlKey.Shift | ControlKey.Control):
                     return "Ctrl + Shift";
 
                 default:
@@ -3011,8 +3016,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 var ns = ((XNamespace)"http://schemas.microsoft.com/office/2006/01/customui");
                 var menu = new XElement(ns + "menu",
                                 new XAttribute("xmlns", ns));
-                // Buttons are numbered 1, 2, 3 in repository order. The tag "dedication_n" is
-                // passed to InsertDedication as the text id.
+                // Buttons are numbered 1, 2, 3 in repository order. The tag is the text id that
+                // InsertDedication looks up.
                 var counter = 1;
                 foreach (var id in _staticTextsRepository.GetTextIds())
                 {
@@ -3023,7 +3028,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                         menu.Add(new XElement(ns + "button",
                                     new XAttribute("id", String.Format("eEdice_pup_Tools_mnu_Dedication_{0}", counter)),
                                     new XAttribute("label", "vložit dedikaci: " + dedication.Label),
-                                    new XAttribute("tag", String.Format("dedication_{0}", counter)),
+                                    new XAttribute("tag", id),
                                     new XAttribute("onAction", "InsertDedication_Callback"),
                                     new XAttribute("description", "Vložit dedikaci: " + dedication.Label),
                                     new XAttribute("getScreentip", "ToolsGetScreentip_Callback")
@@ -3434,9 +3439,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <param name="text">New text in edit field.</param>
         private void EditBoxOnChange_CallbackImplementation(IRibbonControl control, string text)
         {
-            // The raw text is stored for both controls. The pagination dropdown later uses it to
-            // rebuild the page in a newly chosen format.
-            m_paginationRibbonValue = text;
             switch (control.Id)
             {
                 case VerseNumberControlId:
@@ -3454,6 +3456,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     return;
 
                 case "PaginaceCislo":
+                    // The pagination dropdown later uses the typed text to rebuild the page in a
+                    // newly chosen format.
+                    m_paginationRibbonValue = text;
                     EditPaginationNumber(text);
                     break;
             }
@@ -3725,7 +3730,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // translated through StyleManager.
             var styleWordName = textInfo.StyleWordName ?? m_resourceManager.StyleManager.GetWordName(styleUiName);
             var fm = new FormattedText(textInfo.Text, styleWordName, textInfo.Uri);
-            var newRange = Inserting.Factory.Create(WordApplication).Insert(fm);
+            Inserting.Factory.Create(WordApplication).Insert(fm);
         }
 
         /// <summary>

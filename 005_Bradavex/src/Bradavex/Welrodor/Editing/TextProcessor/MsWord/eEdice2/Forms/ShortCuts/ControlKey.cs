@@ -10,6 +10,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
         /// </summary>
         Control = 0b_0001,
         Shift = 0b_0010,
-        Alt = 0b_0100
+        Alt = 0b_0100,
+        ControlShift = Control | Shift,
+        ControlAlt = Control | Alt
     }
 }

@@ -1,18 +1,21 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Windows.Input;
 using Microsoft.Office.Interop.Word;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
 {
     /// <summary>
-    /// Finds key information by any of the three key types; callers must handle a null result when
-    /// a key is not found.
+    /// One key can be looked up by index, WinForms Keys, WPF Key, Word WdKey or a Czech keyboard
+    /// label.
     /// </summary>
     public interface IKeyMap
     {
-        KeyInfo FindByKeys(Keys key);
-
-        KeyInfo FindByWdKeys(WdKey key);
-
-        KeyInfo FindByInputKeys(System.Windows.Input.Key key);
+        IList<string> KeyList();
+        KeyInfo FindByIndex(int index);
+        KeyInfo FindByKeys(Keys keys);
+        KeyInfo FindByKey(Key key);
+        KeyInfo FindByWdKey(WdKey wdKey);
+        KeyInfo FindByCzechKeyboardLabel(string czechKeyboardLabel);
     }
 }

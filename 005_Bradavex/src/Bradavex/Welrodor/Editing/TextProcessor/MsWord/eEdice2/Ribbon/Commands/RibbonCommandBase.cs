@@ -6,6 +6,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     {
         protected readonly TemplateRibbon TemplateRibbon;
 
+        private readonly ITemplateChecker m_templateChecker;
+
         /// <summary>
         /// Both dependencies are stored unchecked; a null one fails only when
         /// CheckIfTemplateIseEdice runs.

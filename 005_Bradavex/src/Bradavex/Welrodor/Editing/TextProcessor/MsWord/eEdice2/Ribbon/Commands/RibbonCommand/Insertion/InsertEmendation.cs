@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení textu pro emendaci
 /// </summary>
 [CommandInfo(
-      groupLabel: "Vkládání - Pomůcky",
-      label: "Vložit jako text pramene",
+      category: "Vkládání - Pomůcky",
+      name: "Vložit jako text pramene",
       tag: "OznacTextProEmendaci",
-      description: "Zkopíruje vybraný text a označí ho znakovým stylem pramen.")]
+      tooltip: "Zkopíruje vybraný text a označí ho znakovým stylem pramen.")]
 public sealed class InsertEmendation(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -2,10 +2,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// <summary>
 /// Vložení delimitátoru hesel
 /// </summary>
-[CommandInfo(groupLabel: "Vkládání - Pomůcky",
-    label: "Vložit delimitátor hesel",
+[CommandInfo(category: "Vkládání - Pomůcky",
+    name: "Vložit delimitátor hesel",
     tag: "VlozDelimitatorEkvivalentu",
-    description: "Vloží svislici | označenou znakovým stylem delimitátor hesel.")]
+    tooltip: "Vloží svislici | označenou znakovým stylem delimitátor hesel.")]
 public sealed class InsertEquivalentDelimiter(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

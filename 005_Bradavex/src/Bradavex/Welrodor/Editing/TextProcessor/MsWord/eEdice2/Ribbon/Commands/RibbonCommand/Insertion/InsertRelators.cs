@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení relátorů
 /// </summary>
 [CommandInfo(
-    groupLabel: "Vkládání - Pomůcky",
-    label: "Ohraničit úsek textu ({})",
+    category: "Vkládání - Pomůcky",
+    name: "Ohraničit úsek textu ({})",
     tag: "VlozRelatory",
-    description: "Vloží znaky { a } označené stylem " +
+    tooltip: "Vloží znaky { a } označené stylem " +
                  "relátor na začátek a konec vybraného bloku textu, " +
                  "příp. na pozici kurzoru, pokud není vybrán text")]
 public sealed class InsertRelators(TemplateRibbon templateRibbon,

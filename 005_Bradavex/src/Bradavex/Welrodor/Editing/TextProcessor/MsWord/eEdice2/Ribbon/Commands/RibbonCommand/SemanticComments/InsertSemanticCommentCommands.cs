@@ -1,15 +1,5 @@
 using Microsoft.Office.Interop.Word;
 using NLog;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Context;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.TemplateFunctions.SemanticComments;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.TemplateFunctions.SemanticComments.Base;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.TemplateFunctions.SemanticComments;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Utils;
-using Bradavex.Welrodor.Editing.eEdice.Base.BaseObj.WebClient;
-using Bradavex.Welrodor.Editing.eEdice.WebClient.Exceptions;
-using Bradavex.Welrodor.TextEditingTools.Commons.Databases.XonomyDoc.Search.Context;
-using Bradavex.Welrodor.TextEditingTools.Commons.Databases.XonomyDoc.Search.SearchParams;
-using Bradavex.Welrodor.TextEditingTools.Commons.Typography.Str;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.SemanticComments
 {
@@ -18,10 +8,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     /// the common base method.
     /// </summary>
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "volný komentář",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-volne")]
     public sealed class InsertCommentAdVolneCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         /// <summary>
@@ -44,10 +34,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
     }
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "ad autor",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-author")]
     public sealed class InsertCommentAdAutorCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentAdAutorCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)
@@ -61,10 +51,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     }
 
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "ad bible",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-bible")]
     public sealed class InsertCommentAdBibleCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentAdBibleCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)
@@ -77,10 +67,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
     }
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "ad grafika",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-graphic")]
     public sealed class InsertCommentAdGrafikaCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentAdGrafikaCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)
@@ -93,10 +83,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
     }
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "ad styl",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-style")]
     public sealed class InsertCommentAdStylCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentAdStylCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)
@@ -113,10 +103,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     /// "ad-" pattern.
     /// </summary>
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "ad dilo",
     tooltip: "",
-    imageMso: null)]
+    tag: "ad-work")]
     public sealed class InsertCommentDiloCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentDiloCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)
@@ -130,10 +120,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     }
 
     [CommandInfo(
-    group: "Sémantické komentáře",
+    category: "Sémantické komentáře",
     name: "excerpce",
     tooltip: "",
-    imageMso: null)]
+    tag: "excerption")]
     public sealed class InsertCommentExcerpceCommand : InsertSemanticCommentCommand, ICommandBradavex
     {
         public InsertCommentExcerpceCommand(TemplateRibbon templateRibbon, Template.ITemplateChecker templateChecker) : base(templateRibbon, templateChecker)

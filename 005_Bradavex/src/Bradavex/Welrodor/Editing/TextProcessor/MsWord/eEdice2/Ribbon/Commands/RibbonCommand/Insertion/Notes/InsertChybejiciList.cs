@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Chybějící list",
-    "Vloží text \"Chybějící list\" označený znakovým stylem poznámka",
-    null)]
+    "chybějící list",
+    "Vloží text \"Chybějící list\" označený znakovým stylem poznámka")]
 public sealed class InsertChybejiciList(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

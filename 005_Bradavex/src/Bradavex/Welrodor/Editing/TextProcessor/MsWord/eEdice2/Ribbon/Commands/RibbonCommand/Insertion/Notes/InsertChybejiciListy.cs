@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Chybějící listy",
-    "Vloží text \"Chybějící listy\" označený znakovým stylem poznámka",
-    null)]
+    "chybějící listy",
+    "Vloží text \"Chybějící listy\" označený znakovým stylem poznámka")]
 public sealed class InsertChybejiciListy(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Chybějící text",
-    "Vloží text \"Chybějící text\" označený znakovým stylem poznámka",
-    null)]
+    "chybějící text",
+    "Vloží text \"Chybějící text\" označený znakovým stylem poznámka")]
 public sealed class InsertChybejiciText(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Zjevně chybný (zkomolený) zápis",
-    "Vloží text \"Zjevně chybný (zkomolený) zápis\" označený znakovým stylem poznámka",
-    null)]
+    "zjevně chybný (zkomolený) zápis",
+    "Vloží text \"Zjevně chybný (zkomolený) zápis\" označený znakovým stylem poznámka")]
 public sealed class InsertChybnyZapis(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Nečitelný text",
-    "Vloží text \"Nečitelný text\" označený znakovým stylem poznámka",
-    null)]
+    "nečitelný text",
+    "Vloží text \"Nečitelný text\" označený znakovým stylem poznámka")]
 public sealed class InsertNecitelnyText(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

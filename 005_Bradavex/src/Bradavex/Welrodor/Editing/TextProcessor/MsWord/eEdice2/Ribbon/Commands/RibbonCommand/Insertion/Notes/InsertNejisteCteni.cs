@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Nejisté čtení", 
-    "Vloží text \"Nejisté čtení\" označený znakovým stylem poznámka",
-    null)]
+    "nejisté čtení",
+    "Vloží text \"Nejisté čtení\" označený znakovým stylem poznámka")]
 public sealed class InsertNejisteCteni(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

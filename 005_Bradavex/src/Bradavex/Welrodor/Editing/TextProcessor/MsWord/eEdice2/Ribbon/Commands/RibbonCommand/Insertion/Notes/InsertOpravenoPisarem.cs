@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Opraveno písařem",
-    "Vloží text \"Opraveno písařem\" označený znakovým stylem poznámka",
-    null)]
+    "opraveno písařem",
+    "Vloží text \"Opraveno písařem\" označený znakovým stylem poznámka")]
 public sealed class InsertOpravenoPisarem(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

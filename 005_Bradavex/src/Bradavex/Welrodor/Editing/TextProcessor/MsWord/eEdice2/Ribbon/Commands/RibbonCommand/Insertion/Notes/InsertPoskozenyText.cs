@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Poškozený text",
-    "Vloží text \"Poškozený text\" označený znakovým stylem poznámka",
-    null)]
+    "poškozený text",
+    "Vloží text \"Poškozený text\" označený znakovým stylem poznámka")]
 public sealed class InsertPoskozenyText(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Škrtem písaře",
-    "Vloží text \"Šktrtem písaře\" označený znakovým stylem poznámka",
-    null)]
+    "škrtem písaře",
+    "Vloží text \"Šktrtem písaře\" označený znakovým stylem poznámka")]
 public sealed class InsertSkrtemPisare(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -3,8 +3,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 [CommandInfo(
     "Vkládání - poznámky",
     "Škrtnuto písařem",
-    "Vloží text \"Škrtnuto písařem\" označený znakovým stylem poznámka",
-    null)]
+    "škrtnuto písařem",
+    "Vloží text \"Škrtnuto písařem\" označený znakovým stylem poznámka")]
 public sealed class InsertSkrtnutoPisarem(TemplateRibbon templateRibbon,
     Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

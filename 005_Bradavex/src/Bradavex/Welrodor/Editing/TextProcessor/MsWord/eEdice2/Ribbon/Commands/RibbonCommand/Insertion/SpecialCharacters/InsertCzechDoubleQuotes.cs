@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení dvojitých uvozovek
 /// </summary>
 [CommandInfo(
-    groupLabel: "Vkládání znaků",
-    label: "Vložit dvojité uvozovky",
+    category: "Vkládání znaků",
+    name: "Vložit dvojité uvozovky",
     tag: "„“|1",
-    description: "Vloží dvojité uvozovky.")]
+    tooltip: "Vloží dvojité uvozovky.")]
 public sealed class InsertCzechDoubleQuotes(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

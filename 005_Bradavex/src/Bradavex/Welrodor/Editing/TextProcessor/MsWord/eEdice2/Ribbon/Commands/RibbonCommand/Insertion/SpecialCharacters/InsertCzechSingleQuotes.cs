@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení jednoduchých uvozovek
 /// </summary>
 [CommandInfo(
-    groupLabel: "Vkládání znaků",
-    label: "Vložit jednoduché uvozovky",
+    category: "Vkládání znaků",
+    name: "Vložit jednoduché uvozovky",
     tag: "‚‘|1",
-    description: "Vloží jednoduché uvozovky.")]
+    tooltip: "Vloží jednoduché uvozovky.")]
 public sealed class InsertCzechSingleQuotes(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

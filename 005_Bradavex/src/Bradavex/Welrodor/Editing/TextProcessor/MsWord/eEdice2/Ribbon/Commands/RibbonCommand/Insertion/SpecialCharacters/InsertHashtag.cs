@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení hashtagu #
 /// </summary>
 [CommandInfo(
-    groupLabel: "Vkládání znaků",
-    label: "Vložit značku pro grafiku",
+    category: "Vkládání znaků",
+    name: "Vložit značku pro grafiku",
     tag: "0x23",
-    description: "Vloží znak #")]
+    tooltip: "Vloží znak #")]
 public sealed class InsertHashtag(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {
@@ -16,7 +16,7 @@ public sealed class InsertHashtag(TemplateRibbon templateRibbon,
         // when the template check fails.
         if (CheckIfTemplateIseEdice())
         {
-            TemplateRibbon.InsertCharacter("0x23F");
+            TemplateRibbon.InsertCharacter("0x23");
             return TemplateRibbon;
         }
         else

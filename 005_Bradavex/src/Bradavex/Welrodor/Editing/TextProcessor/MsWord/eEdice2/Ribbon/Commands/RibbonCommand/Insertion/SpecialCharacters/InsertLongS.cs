@@ -3,10 +3,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Vložení s dlouhého
 /// </summary>
 [CommandInfo(
-    groupLabel: "Vkládání znaků",
-    label: "Vložit dlouhé s",
+    category: "Vkládání znaků",
+    name: "Vložit dlouhé s",
     tag: "0x17F",
-    description: "Vloží dlouhé s.")]
+    tooltip: "Vloží dlouhé s.")]
 public sealed class InsertLongS(TemplateRibbon templateRibbon,
       Template.ITemplateChecker templateChecker) : RibbonCommandBase(templateRibbon, templateChecker), ICommandBradavex
 {

@@ -1,5 +1,3 @@
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Marking;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Marking.OOXML;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
 using Microsoft.Office.Interop.Word;
 

@@ -1,11 +1,6 @@
 using Microsoft.Office.Interop.Word;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Commons;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Convertors;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Convertors.StyleIdentificator;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
-using Bradavex.Welrodor.Editing.eEdice2.Commands;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Commands;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle
 {

@@ -4,8 +4,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Nastavit znakový styl interní poznámka
 /// </summary>
 [CommandInfo(
-  groupLabel: "Značkování - znakové styly",
-  label: "Nastav znakový styl interní poznámka",
+  category: "Značkování - znakové styly",
+  name: "Nastav znakový styl interní poznámka",
   tag: "interni_poznamka")]
 public sealed class SetCharacterStyleInterniPoznamka : RibbonCommandBase, ICommandBradavex
 {

@@ -1,4 +1,3 @@
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Utilities;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
@@ -6,10 +5,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 /// Nastavit znakový styl interní poznámka, horní index
 /// </summary>
 [CommandInfo(
-  groupLabel: "Značkování - znakové styly",
-  label: "Nastav znakový styl interní poznámka, horní index",
+  category: "Značkování - znakové styly",
+  name: "Nastav znakový styl interní poznámka, horní index",
   tag: "interni_poznamka_horni_index",
-  description: "Obsahuje autorův neveřejný komentář v horním indexu " +
+  tooltip: "Obsahuje autorův neveřejný komentář v horním indexu " +
 "(nedostane se do finální podoby textu pro Manuscriptorium, ediční modul, elektronickou knihu ani textovou banku).")]
 public class SetCharacterStyleInterniPoznamkaHorniIndex : RibbonCommandBase, ICommandBradavex
 {

@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl interní poznámka, kurzíva",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl interní poznámka, kurzíva",
       tag: "interni_poznamka_kurziva")]
 public sealed class SetCharacterStyleInterniPoznamkaKurziva : RibbonCommandBase, ICommandBradavex
 {

@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl interní poznámka, přeškrtnuté",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl interní poznámka, přeškrtnuté",
       tag: "interni_poznamka_preskrtnute")]
 public sealed class SetCharacterStyleInterniPoznamkaPreskrtnute : RibbonCommandBase, ICommandBradavex
 {

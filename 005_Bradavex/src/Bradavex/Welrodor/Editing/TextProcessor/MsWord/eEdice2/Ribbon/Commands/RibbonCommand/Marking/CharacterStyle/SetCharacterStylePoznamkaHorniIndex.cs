@@ -1,10 +1,10 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl poznámka, horní index",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl poznámka, horní index",
       tag: "poznamka_horni_index",
-      description: "Obsahuje text v horním indexu v poznámce.")]
+      tooltip: "Obsahuje text v horním indexu v poznámce.")]
 public sealed class SetCharacterStylePoznamkaHorniIndex : RibbonCommandBase, ICommandBradavex
 {
     public SetCharacterStylePoznamkaHorniIndex(TemplateRibbon templateRibbon,

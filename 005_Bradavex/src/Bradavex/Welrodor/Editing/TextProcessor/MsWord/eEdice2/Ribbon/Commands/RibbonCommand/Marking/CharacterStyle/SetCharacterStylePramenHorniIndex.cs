@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl chyba v prameni, horní index",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl chyba v prameni, horní index",
       tag: "pramen_horni_index")]
 public sealed class SetCharacterStylePramenHorniIndex : RibbonCommandBase, ICommandBradavex
 {

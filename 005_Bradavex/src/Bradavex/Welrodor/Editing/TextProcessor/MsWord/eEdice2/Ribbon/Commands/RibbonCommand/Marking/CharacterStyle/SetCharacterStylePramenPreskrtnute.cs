@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl chyba v prameni, přeškrtnuté",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl chyba v prameni, přeškrtnuté",
       tag: "pramen_preskrtnute")]
 public sealed class SetCharacterStylePramenPreskrtnute : RibbonCommandBase, ICommandBradavex
 {

@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl ediční poznámka, proložená kurziva",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl ediční poznámka, proložená kurziva",
       tag: "prolozena_kurziva")]
 public sealed class SetCharacterStyleProlozenaKurziva : RibbonCommandBase, ICommandBradavex
 {

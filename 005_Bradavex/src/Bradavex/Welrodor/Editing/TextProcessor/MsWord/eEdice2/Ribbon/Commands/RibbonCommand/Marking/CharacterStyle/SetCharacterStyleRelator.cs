@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl relátor",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl relátor",
       tag: "relator")]
 public sealed class SetCharacterStyleRelator : RibbonCommandBase, ICommandBradavex
 {

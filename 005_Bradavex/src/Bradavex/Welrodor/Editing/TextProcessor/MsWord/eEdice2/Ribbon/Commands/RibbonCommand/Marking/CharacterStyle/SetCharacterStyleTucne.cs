@@ -1,8 +1,8 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.Marking.CharacterStyle;
 
 [CommandInfo(
-      groupLabel: "Značkování - znakové styly",
-      label: "Nastav znakový styl ediční poznámka, tučné",
+      category: "Značkování - znakové styly",
+      name: "Nastav znakový styl ediční poznámka, tučné",
       tag: "tucne")]
 public sealed class SetCharacterStyleTucne : RibbonCommandBase, ICommandBradavex
 {

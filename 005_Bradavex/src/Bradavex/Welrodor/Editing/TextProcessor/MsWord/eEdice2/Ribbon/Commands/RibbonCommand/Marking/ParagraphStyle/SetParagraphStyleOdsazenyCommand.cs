@@ -1,4 +1,3 @@
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.EeParagraphStyle;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
 
 
