@@ -57,7 +57,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.VsTools
         private static DocumentProperty Find(Document document, string name)
         {
             Guard.ArgumentNotNullOrEmpty(nameof(name), name, Logger);
-            return Properties(document).Cast<DocumentProperty>().FirstOrDefault(p => p.Name == name);
+            return Properties(document).Cast<DocumentProperty>().FirstOrDefault(p => string.Equals(p.Name, name, System.StringComparison.OrdinalIgnoreCase));
         }
     }
 }

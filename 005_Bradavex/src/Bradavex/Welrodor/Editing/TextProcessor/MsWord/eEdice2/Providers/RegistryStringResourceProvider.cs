@@ -1,4 +1,4 @@
-using Microsoft.Win32;
+using RegistryHive = Microsoft.Win32.RegistryHive;
 using NLog;
 using Bradavex.Welrodor.TextEditingTools.Commons;
 using Bradavex.Welrodor.TextEditingTools.Commons.WindowsRegistry;
