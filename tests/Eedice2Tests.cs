@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers;
@@ -72,19 +71,19 @@ namespace Bradavex.Welrodor.Tests
             var shortcutProps = Copy("ShortcutProps.xml");
             var repository = new CommandRepository(new CommandContext(shortcutProps));
             Assert.Empty(repository.GetCommands());
-            repository.InsertCommand(new Command { Type = "Pramen", Name = "pramen", Category = "Značkování", Tag = "pramen", ControlKey = 1, TriggerKey = (int)Keys.P, Enabled = true });
-            repository.InsertCommand(new Command { Type = "Poznamka", Tag = "poznamka", ControlKey = 5, TriggerKey = (int)Keys.N, Enabled = false });
+            repository.InsertCommand(new Command { Type = "Pramen", Name = "pramen", Category = "Značkování", Tag = "pramen", ControlKey = 1, TriggerKey = 'P', Enabled = true });
+            repository.InsertCommand(new Command { Type = "Poznamka", Tag = "poznamka", ControlKey = 5, TriggerKey = 'N', Enabled = false });
             repository.Save();
 
             var reloaded = new CommandRepository(new CommandContext(shortcutProps));
             var pramen = reloaded.GetCommandByTag("PRAMEN");
-            Assert.Equal(("pramen", "Značkování", 1, (int)Keys.P, true), (pramen.Name, pramen.Category, pramen.ControlKey, pramen.TriggerKey, pramen.Enabled));
-            reloaded.UpdateCommand(new Command { Type = "poznamka", Tag = "poznamka", ControlKey = 3, TriggerKey = (int)Keys.M, Enabled = true });
+            Assert.Equal(("pramen", "Značkování", 1, (int)'P', true), (pramen.Name, pramen.Category, pramen.ControlKey, pramen.TriggerKey, pramen.Enabled));
+            reloaded.UpdateCommand(new Command { Type = "poznamka", Tag = "poznamka", ControlKey = 3, TriggerKey = 'M', Enabled = true });
             reloaded.DeleteCommand("Pramen");
             reloaded.Save();
 
             var commands = new CommandRepository(new CommandContext(shortcutProps)).GetCommands().ToList();
-            Assert.Equal((3, (int)Keys.M, true), (commands.Single().ControlKey, commands.Single().TriggerKey, commands.Single().Enabled));
+            Assert.Equal((3, (int)'M', true), (commands.Single().ControlKey, commands.Single().TriggerKey, commands.Single().Enabled));
         }
 
         [Fact]
