@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Bradavex.Welrodor.Tests
 {
-    public class Eedice2Tests : IDisposable
+    public partial class Eedice2Tests : IDisposable
     {
         private const string RibbonXmlName = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
         private static readonly string Shipped = Path.Combine(Path.GetDirectoryName(typeof(Eedice2Tests).Assembly.Location), "eEdice2");

@@ -32,6 +32,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
+    using Bradavex.Welrodor.Editing.TextProcessor.MsWord.NewManagers;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Ribbon;

@@ -1,6 +1,7 @@
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Windows;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
 using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.EeContentControl;
 using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification.Inserting.Factory;
