@@ -39,6 +39,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
     using Bradavex.Welrodor.Editing.TextProcessor.MsWord.VsTools;
     using Bradavex.Welrodor.TextEditingTools.Commons;
     using Bradavex.Welrodor.TextEditingTools.Commons.WindowsRegistry;
+    using Dialogs = Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers.Dialogs;
     using PaginationFormatKnihy = Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.FormatKnihy;
     using PaginationHelper = Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Stranka;
 
