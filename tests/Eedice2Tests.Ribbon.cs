@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -10,18 +11,46 @@ using Xunit;
 
 namespace Bradavex.Welrodor.Tests
 {
-    // Mono reads TemplateRibbon's methods by reflection, found by name: a typeof() would make it load the WPF-typed fields.
     public partial class Eedice2Tests
     {
+        /// <summary>
+        /// TemplateRibbon's public methods, read from a reflection-only copy of 005: under Mono, reading them from the loaded
+        /// assembly loads the class, which fails on its WPF-typed fields and leaves the type unusable for the other tests.
+        /// </summary>
+        private static string[] TemplateRibbonSignatures()
+        {
+            var directory = Path.GetDirectoryName(typeof(RibbonVisibilityManager).Assembly.Location);
+            ResolveEventHandler resolve = (sender, args) =>
+            {
+                var file = Path.Combine(directory, new AssemblyName(args.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.ReflectionOnlyLoadFrom(file) : Assembly.ReflectionOnlyLoad(args.Name);
+            };
+            AppDomain.CurrentDomain.ReflectionOnlyAssemblyResolve += resolve;
+            try
+            {
+                return Assembly.ReflectionOnlyLoadFrom(typeof(RibbonVisibilityManager).Assembly.Location)
+                    .GetType("Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.TemplateRibbon", true)
+                    .GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                    .Select(m => Signature(m.ReturnType, m.Name, m.GetParameters().Select(p => p.ParameterType))).ToArray();
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.ReflectionOnlyAssemblyResolve -= resolve;
+            }
+        }
+
+        private static string Signature(Type returnType, string name, IEnumerable<Type> parameters) =>
+            $"{returnType.FullName} {name}({string.Join(", ", parameters.Select(p => p.FullName))})";
+
         [Fact]
         public void EveryCallbackTheRibbonXmlNamesIsAPublicMethodOfTemplateRibbonWithThatCallbacksParameters()
         {
             XNamespace ns = "http://schemas.microsoft.com/office/2006/01/customui";
-            var templateRibbon = typeof(RibbonVisibilityManager).Assembly.GetType("Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.TemplateRibbon", true);
-            var ribbon = XDocument.Parse(new TextResourceReader().Read(RibbonXmlName, templateRibbon.Assembly));
+            var ribbon = XDocument.Parse(new TextResourceReader().Read(RibbonXmlName, typeof(RibbonVisibilityManager).Assembly));
+            var methods = TemplateRibbonSignatures();
             Type[] control = { typeof(IRibbonControl) }, item = { typeof(IRibbonControl), typeof(int) };
             // Office's callback forms: attribute (and the element, where onAction differs) -> return type and parameters.
-            (Type, Type[]) Signature(XElement element, string attribute)
+            (Type, Type[]) Expected(XElement element, string attribute)
             {
                 switch (attribute)
                 {
@@ -41,14 +70,11 @@ namespace Bradavex.Welrodor.Tests
 
             var callbacks = ribbon.Descendants().SelectMany(e => e.Attributes()
                 .Where(a => a.Name.LocalName.StartsWith("get") || a.Name.LocalName.StartsWith("on") || a.Name.LocalName == "loadImage")
-                .Select(a => (a.Value, Signature(e, a.Name.LocalName)))).Distinct().ToList();
+                .Select(a => (a.Value, Expected(e, a.Name.LocalName)))).Distinct().ToList();
             Assert.True(callbacks.Count > 60);
-            var methods = templateRibbon.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
             foreach (var (name, (returnType, parameters)) in callbacks)
             {
-                var method = methods.SingleOrDefault(m => m.Name == name && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(parameters));
-                Assert.True(method != null, $"{name}({string.Join(", ", parameters.Select(p => p.Name))})");
-                Assert.True(method.ReturnType == returnType, $"{name} returns {method.ReturnType.Name}");
+                Assert.Contains(Signature(returnType, name, parameters), methods);
             }
 
             string[] Ids(string element) => ribbon.Descendants(ns + element).Select(e => (string)e.Attribute("id")).ToArray();
