@@ -194,7 +194,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
 
       dialogWindow.ShowDialog();
 
-      if (dialogWindow.DialogResult == DialogResult.No)
+      if (dialogWindow.DialogResult != RemoveResult.Yes)
       {
         return null;
       }
@@ -215,7 +215,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
 
       if (userHasDocumentExistedComments)
       {
-        // Matching comments were found before the dialog, so a dialog result other than No also
+        // Matching comments were found before the dialog, so a saved dialog (Yes) also
         // renames their Initial and Author to the new abbreviation.
         foreach (Comment comment in document.Comments)
         {
@@ -292,10 +292,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
           return false;
         }
 
-        // Removing items while iterating the COM Comments collection can skip the next comment;
-        // matches are re-tested by abbreviation on each pass.
-        foreach (Comment comment in document.Comments)
+        // Deleted backwards by index, so that deleting a comment does not skip the one after it.
+        for (int i = document.Comments.Count; i >= 1; i--)
         {
+          Comment comment = document.Comments[i];
           if (string.Equals(comment.Initial.Trim(' '), commentAbbrToDeleteTrimmed, StringComparison.InvariantCultureIgnoreCase))
           {
             // Locked content controls inside the comment range are unlocked first so that deleting

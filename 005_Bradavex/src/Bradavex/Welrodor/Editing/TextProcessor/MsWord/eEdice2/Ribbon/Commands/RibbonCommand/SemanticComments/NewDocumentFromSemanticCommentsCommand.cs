@@ -55,8 +55,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             MSWord.Range rngStart = TemplateRibbon.WordApplication.ActiveDocument.GoTo(What: MSWord.WdGoToItem.wdGoToPage, Which: MSWord.WdGoToDirection.wdGoToFirst, Count: pageNumber); // Save current position of pagenumber
             int startPageTextPosition = rngStart.Start;
 
-            if (startPageTextPosition == (int)TemplateRibbon.WordApplication.ActiveDocument.Content.Information[MSWord.WdInformation.wdNumberOfPagesInDocument]) {
-                return TemplateRibbon.WordApplication.ActiveDocument.Range(startPageTextPosition, (int)TemplateRibbon.WordApplication.ActiveDocument.Content.Information[MSWord.WdInformation.wdNumberOfPagesInDocument]);
+            if (pageNumber == (int)TemplateRibbon.WordApplication.ActiveDocument.Content.Information[MSWord.WdInformation.wdNumberOfPagesInDocument]) {
+                return TemplateRibbon.WordApplication.ActiveDocument.Range(startPageTextPosition, TemplateRibbon.WordApplication.ActiveDocument.Content.End);
             }
 
             MSWord.Range rngEnd = TemplateRibbon.WordApplication.ActiveDocument.GoTo(What: MSWord.WdGoToItem.wdGoToPage, Which: MSWord.WdGoToDirection.wdGoToFirst, Count: pageNumber + 1);  // Save current pos

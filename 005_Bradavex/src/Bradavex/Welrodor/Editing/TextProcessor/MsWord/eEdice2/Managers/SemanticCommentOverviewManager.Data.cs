@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.SemanticComments;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
+{
+    /// <summary>
+    /// Načtení komentářů zdrojového dokumentu pro přehled.
+    /// </summary>
+    public partial class SemanticCommentOverviewManager
+    {
+        private static readonly XNamespace WordprocessingMl = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+
+        /// <summary>
+        /// Komentáře seskupené podle typu (autora komentáře) v pořadí, v jakém jsou v dokumentu;
+        /// u každého paginace (poslední folio před komentovaným textem), komentovaný text, jeho
+        /// obsah odstavce ve WordprocessingML a text komentáře bez zamčené kopie komentovaného textu.
+        /// </summary>
+        private Dictionary<string, IList<SemanticCommentSimpleData>> LoadData(Word.Document document)
+        {
+            var data = new Dictionary<string, IList<SemanticCommentSimpleData>>();
+
+            foreach (Word.Comment comment in document.Comments)
+            {
+                Word.Range scope = comment.Scope;
+                string pagination = NewDocumentFromSemanticCommentsCommand.FindLastFolio(document.Range(0, scope.Start));
+                var simpleData = new SemanticCommentSimpleData(comment.Author, pagination, scope.Text ?? string.Empty,
+                    GetCommentText(comment), GetParagraphContentXml(scope.WordOpenXML));
+                Logger.Debug(simpleData.ToString());
+
+                if (!data.TryGetValue(comment.Author, out IList<SemanticCommentSimpleData> comments))
+                {
+                    comments = new List<SemanticCommentSimpleData>();
+                    data.Add(comment.Author, comments);
+                }
+
+                comments.Add(simpleData);
+            }
+
+            return data;
+        }
+
+        private static string GetCommentText(Word.Comment comment)
+        {
+            string text = comment.Range.Text ?? string.Empty;
+
+            foreach (Word.ContentControl contentControl in comment.Range.ContentControls)
+            {
+                string copy = contentControl.Range.Text;
+                if (contentControl.Tag != EeContentControl.SemanticCommentTag || string.IsNullOrEmpty(copy))
+                {
+                    continue;
+                }
+
+                int index = text.IndexOf(copy, StringComparison.Ordinal);
+                if (index >= 0)
+                {
+                    text = text.Remove(index, copy.Length);
+                }
+            }
+
+            return text;
+        }
+
+        /// <summary>
+        /// Obsah odstavců těla balíčku (Range.WordOpenXML) jako obsah jednoho odstavce: vlastnosti
+        /// prvního odstavce a za nimi běhy všech odstavců.
+        /// </summary>
+        private static string GetParagraphContentXml(string wordOpenXml)
+        {
+            XElement body = XDocument.Parse(wordOpenXml).Descendants(WordprocessingMl + "body").FirstOrDefault();
+            var builder = new StringBuilder();
+            bool firstParagraph = true;
+
+            foreach (XElement paragraph in body?.Elements(WordprocessingMl + "p") ?? Enumerable.Empty<XElement>())
+            {
+                foreach (XElement child in paragraph.Elements())
+                {
+                    if (firstParagraph || child.Name != WordprocessingMl + "pPr")
+                    {
+                        builder.Append(child.ToString(SaveOptions.DisableFormatting));
+                    }
+                }
+
+                firstParagraph = false;
+            }
+
+            return builder.ToString();
+        }
+    }
+}

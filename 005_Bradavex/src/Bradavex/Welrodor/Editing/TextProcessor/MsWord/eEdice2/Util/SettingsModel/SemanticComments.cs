@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Bradavex.Welrodor.TextEditingTools.AddInSettings.Entity;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel
+{
+    /// <summary>
+    /// Uzel SemanticComments v části EediceSettings dokumentu: vlastní typy sémantických
+    /// komentářů a typy, jejichž komentáře jsou v zobrazení skryté.
+    /// </summary>
+    [XmlRoot("SemanticComments")]
+    public class SemanticComments : AddInSettingsBase
+    {
+        [XmlArray("UserDefinedCommentTypes")]
+        [XmlArrayItem("UserDefinedSemanticCommentType")]
+        public List<UserDefinedSemanticCommentType> UserDefinedCommentTypes { get; set; } = new List<UserDefinedSemanticCommentType>();
+
+        [XmlArray("ExcludedCommentTypes")]
+        [XmlArrayItem("SemanticCommentType")]
+        public List<SemanticCommentType> ExcludedCommentTypes { get; set; } = new List<SemanticCommentType>();
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
+
+namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel
+{
+    /// <summary>
+    /// Vlastní typ sémantického komentáře uložený v dokumentu. Komentáře tohoto typu mají jako
+    /// Author i Initial jeho zkratku.
+    /// </summary>
+    [XmlType("UserDefinedSemanticCommentType")]
+    public class UserDefinedSemanticCommentType : CustomSemanticCommentType, IValidatableObject
+    {
+        /// <summary>
+        /// Nejvyšší délka zkratky, stejná jako MaxLength pole zkratky v definici typu.
+        /// </summary>
+        public const int MaxAbbrLength = 9;
+
+        /// <summary>
+        /// Vrací <see cref="ValidationResult.Success"/> (null), je-li typ platný; správce typů
+        /// porovnává výsledek s ním podle reference.
+        /// </summary>
+        public IEnumerable<ValidationResult> Validate()
+        {
+            var results = new List<ValidationResult>();
+
+            if (string.IsNullOrWhiteSpace(Id))
+            {
+                results.Add(ValidationResult.Factory.CreateResult("Typ sémantického komentáře nemá identifikátor.", new[] { nameof(Id) }));
+            }
+
+            if (string.IsNullOrWhiteSpace(Name))
+            {
+                results.Add(ValidationResult.Factory.CreateResult("Název typu sémantického komentáře je prázdný.", new[] { nameof(Name) }));
+            }
+
+            if (string.IsNullOrWhiteSpace(Abbr))
+            {
+                results.Add(ValidationResult.Factory.CreateResult("Zkratka typu sémantického komentáře je prázdná.", new[] { nameof(Abbr) }));
+            }
+            else if (Abbr.Trim(' ').Length > MaxAbbrLength)
+            {
+                results.Add(ValidationResult.Factory.CreateResult($"Zkratka typu sémantického komentáře je delší než {MaxAbbrLength} znaků.", new[] { nameof(Abbr) }));
+            }
+
+            return results.Count == 0 ? ValidationResult.Success : results;
+        }
+    }
+}
