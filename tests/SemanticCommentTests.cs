@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Creating;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel;
+using DocumentFormat.OpenXml.Packaging;
+using Microsoft.Office.Interop.Word;
+using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+
+namespace Bradavex.Welrodor.Tests
+{
+    /// <summary>
+    /// UserDefinedSemanticCommentManager, SemanticCommentsForm, the overview's Generate and the
+    /// reload command reach WPF (MessageBox, windows, TemplateRibbon), which Mono cannot load: these
+    /// tests go through the settings and the overview's own steps that those jobs call.
+    /// </summary>
+    public class SemanticCommentTests
+    {
+        private static Document NewDocument(string text)
+        {
+            Document document = new Application().Documents.Add();
+            document.Range(0, 0).InsertAfter(text);
+            document.Styles.Add("foliace", WdStyleType.wdStyleTypeCharacter);
+            return document;
+        }
+
+        private static Range Find(Document document, string text)
+        {
+            int start = document.Content.Text.IndexOf(text, StringComparison.Ordinal);
+            return document.Range(start, start + text.Length);
+        }
+
+        /// <summary>A comment as Inserting.InsertSemanticComment makes it: author the type, a locked copy
+        /// of the commented text, then the note.</summary>
+        private static Comment AddComment(Document document, string commented, string type, string note)
+        {
+            Range scope = Find(document, commented);
+            Comment comment = document.Comments.Add(scope);
+            comment.Author = type;
+            comment.Initial = type + " ";
+            ContentControl copy = document.ContentControls.Add(WdContentControlType.wdContentControlText, comment.Range);
+            copy.Tag = "SEMANTIC_COMMENT";
+            copy.Range.Text = scope.Text;
+            copy.LockContents = true;
+            comment.Range.InsertAfter("\r" + note);
+            return comment;
+        }
+
+        private static UserDefinedSemanticCommentType Type(string id, string name, string abbr) =>
+            new UserDefinedSemanticCommentType { Id = id, Name = name, Abbr = abbr, Description = "Popis " + name };
+
+        [Fact]
+        public void UserDefinedTypesAreAddedEditedAndRemovedInTheDocumentWhereTheManagerReadsThem()
+        {
+            Document document = NewDocument("Text\r");
+            new SemanticCommentSettings(document).StartUp();
+
+            // Add, then the edit of SemanticCommentDefinitionUc: remove by Id and add under the same Id.
+            var settings = new SemanticCommentSettings(document);
+            List<UserDefinedSemanticCommentType> types = settings.GetUserDefinedCommentTypes();
+            types.Add(Type("a", "Paleografie", "Paleo"));
+            types.Add(Type("b", "Kodikologie", "Kodik"));
+            settings.UpdateUserDefined(types);
+            types = new SemanticCommentSettings(document).GetUserDefinedCommentTypes();
+            types.RemoveAll(t => t.Id == "b");
+            types.Add(Type("b", "Kodikologie svazku", "KodSv"));
+            settings.UpdateUserDefined(types);
+
+            // Read as UserDefinedSemanticCommentManager.Refresh reads it.
+            var documentSettings = new DocumentSettings<SemanticComments>();
+            Microsoft.Office.Core.CustomXMLNode node = documentSettings.LoadSettingsXmlPart(document).DocumentElement
+                .SelectSingleNode("/ns0:EediceSettings[1]/SemanticComments[1]");
+            List<UserDefinedSemanticCommentType> read = documentSettings.Deserialize(node.XML).UserDefinedCommentTypes;
+            Assert.Equal(new[] { "a Paleografie Paleo", "b Kodikologie svazku KodSv" }, read.Select(t => $"{t.Id} {t.Name} {t.Abbr}"));
+            Assert.Equal(1, document.CustomXMLParts.Count);
+
+            types = settings.GetUserDefinedCommentTypes();
+            types.RemoveAll(t => t.Id == "a");
+            settings.UpdateUserDefined(types);
+            Assert.Equal(new[] { "b" }, new SemanticCommentSettings(document).GetUserDefinedCommentTypes().Select(t => t.Id));
+        }
+
+        [Fact]
+        public void AnInvalidTypeIsRefusedAndAValidOneAnswersSuccess()
+        {
+            Assert.Same(Editing.TextProcessor.MsWord.Helpers.ValidationResult.Success, Type("a", "Paleografie", "Paleo").Validate());
+            Assert.Equal(2, Type("a", " ", "Paleo").Validate().Count() + Type("a", "Paleografie", "Paleografie").Validate().Count());
+        }
+
+        [Fact]
+        public void ExcludedTypesAreStoredInTheDocumentAndTheirCommentsHiddenInTheView()
+        {
+            Document document = NewDocument("alfa beta gama\r");
+            AddComment(document, "alfa", "Ad autor", "k autorovi");
+            AddComment(document, "beta", "Excerpce", "výpisek");
+            var settings = new SemanticCommentSettings(document);
+            settings.StartUp();
+            settings.UpdateUserDefined(new List<UserDefinedSemanticCommentType> { Type("a", "Paleografie", "Paleo") });
+
+            // As SemanticCommentsForm saves: listed types less the ticked ones.
+            var all = new HashSet<string> { "Ad autor", "Excerpce" };
+            var excluded = new HashSet<string> { "Excerpce" };
+            settings.UpdateExcluded(excluded);
+            settings.UpdateView(all, excluded);
+
+            var reread = new SemanticCommentSettings(document);
+            Assert.Equal(new[] { "Excerpce" }, reread.GetExcludedCommentTypes().Select(t => t.Name));
+            Assert.Single(reread.GetUserDefinedCommentTypes());
+            Reviewers reviewers = document.ActiveWindow.View.Reviewers;
+            Assert.False(reviewers["Excerpce"].Visible);
+            Assert.True(reviewers["Ad autor"].Visible);
+
+            // At start-up the stored exclusion is applied to the view again.
+            reviewers["Excerpce"].Visible = true;
+            reread.StartUp();
+            Assert.False(document.ActiveWindow.View.Reviewers["Excerpce"].Visible);
+        }
+
+        [Fact]
+        public void TheOverviewListsTheCommentsByTypeWithPaginationTextsAndHeader()
+        {
+            Document document = NewDocument("12r alfa beta 13v gama\r");
+            Find(document, "12r ").set_Style("foliace");
+            Find(document, "13v ").set_Style("foliace");
+            Find(document, "alfa").Font.Italic = 1;
+            AddComment(document, "alfa", "Ad autor", "k autorovi");
+            AddComment(document, "beta", "Excerpce", "výpisek");
+            AddComment(document, "gama", "Ad autor", "znovu");
+
+            var manager = new SemanticCommentOverviewManager(document);
+            string directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(directory);
+
+            // Generate's steps; Generate itself names WPF's MessageBox, which Mono cannot load.
+            using (WordprocessingDocument package = new EmptyWordDocumentCreator(directory, "prehled.docx").Create())
+            {
+                MainDocumentPart mainPart = package.AddMainDocumentPart();
+                mainPart.Document = new W.Document();
+                SemanticCommentOverviewManager.AddStylesPartToPackage(mainPart);
+                W.Body body = mainPart.Document.AppendChild(new W.Body());
+                MethodInfo loadData = typeof(SemanticCommentOverviewManager).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo transferData = typeof(SemanticCommentOverviewManager).GetMethod("TransferData", BindingFlags.NonPublic | BindingFlags.Instance);
+                transferData.Invoke(manager, new[] { body, loadData.Invoke(manager, new object[] { document }) });
+                SemanticCommentOverviewManager.ApplyHeader(mainPart, "Přehled komentářů - " + document.Name, "Autor", "1. 1. 2026");
+            }
+
+            using (WordprocessingDocument package = WordprocessingDocument.Open(Path.Combine(directory, "prehled.docx"), false))
+            {
+                MainDocumentPart mainPart = package.MainDocumentPart;
+                IEnumerable<string> paragraphs = mainPart.Document.Body.Elements<W.Paragraph>()
+                    .Select(p => (p.ParagraphProperties?.ParagraphStyleId?.Val?.Value ?? "-") + ": " + p.InnerText);
+                Assert.Equal(new[]
+                {
+                    "Nadpis: Ad autor", "Podnadpis: alfa (12r)", "-: alfa : k autorovi", "Podnadpis: gama (13v)", "-: gama : znovu",
+                    "Nadpis: Excerpce", "Podnadpis: beta (12r)", "-: beta : výpisek",
+                }, paragraphs);
+                Assert.Empty(mainPart.Document.Body.Descendants<W.Italic>());
+                Assert.Equal("Přehled komentářů - " + document.Name + "Autor1. 1. 2026", mainPart.HeaderParts.Single().Header.InnerText);
+            }
+
+            Directory.Delete(directory, true);
+        }
+    }
+}
