@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Creating;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Interop.Word;
 using Xunit;
@@ -23,7 +26,9 @@ namespace Bradavex.Welrodor.Tests
     {
         private static Document NewDocument(string text)
         {
-            Document document = new Application().Documents.Add();
+            var application = new Application();
+            Document document = application.Documents.Add();
+            WordApplication.Create(application);
             document.Range(0, 0).InsertAfter(text);
             document.Styles.Add("foliace", WdStyleType.wdStyleTypeCharacter);
             return document;
@@ -35,20 +40,13 @@ namespace Bradavex.Welrodor.Tests
             return document.Range(start, start + text.Length);
         }
 
-        /// <summary>A comment as Inserting.InsertSemanticComment makes it: author the type, a locked copy
-        /// of the commented text, then the note.</summary>
-        private static Comment AddComment(Document document, string commented, string type, string note)
+        /// <summary>A semantic comment inserted over the text as the ribbon inserts it (author the type,
+        /// a locked copy of the commented text), then the note typed into it.</summary>
+        private static void AddComment(Document document, string commented, string type, string note)
         {
-            Range scope = Find(document, commented);
-            Comment comment = document.Comments.Add(scope);
-            comment.Author = type;
-            comment.Initial = type + " ";
-            ContentControl copy = document.ContentControls.Add(WdContentControlType.wdContentControlText, comment.Range);
-            copy.Tag = "SEMANTIC_COMMENT";
-            copy.Range.Text = scope.Text;
-            copy.LockContents = true;
-            comment.Range.InsertAfter("\r" + note);
-            return comment;
+            Find(document, commented).Select();
+            Inserting.Factory.Create(WordApplication.Instance).InsertSemanticComment(new SemanticCommentItem { Label = type, CopySelection = true });
+            document.Application.Selection.TypeText(note);
         }
 
         private static UserDefinedSemanticCommentType Type(string id, string name, string abbr) =>

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands.RibbonCommand.SemanticComments;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Properties;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
@@ -28,7 +28,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
             foreach (Word.Comment comment in document.Comments)
             {
                 Word.Range scope = comment.Scope;
-                string pagination = NewDocumentFromSemanticCommentsCommand.FindLastFolio(document.Range(0, scope.Start));
+                string pagination = FindLastFolio(document.Range(0, scope.Start));
                 var simpleData = new SemanticCommentSimpleData(comment.Author, pagination, scope.Text ?? string.Empty,
                     GetCommentText(comment), GetParagraphContentXml(scope.WordOpenXML));
                 Logger.Debug(simpleData.ToString());
@@ -43,6 +43,31 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
             }
 
             return data;
+        }
+
+        /// <summary>
+        /// Text posledního úseku rozsahu ve znakovém stylu foliace (paginace), nebo prázdný
+        /// řetězec, pokud v rozsahu žádná paginace není.
+        /// </summary>
+        internal static string FindLastFolio(Word.Range range)
+        {
+            Word.Characters characters = range.Characters;
+            var folio = new StringBuilder();
+
+            for (int i = characters.Count; i >= 1; i--)
+            {
+                Word.Range character = characters[i];
+                if ((character.get_Style() as Word.Style)?.NameLocal == Resources.StyleName_Foliace)
+                {
+                    folio.Insert(0, character.Text);
+                }
+                else if (folio.Length > 0)
+                {
+                    break;
+                }
+            }
+
+            return folio.ToString();
         }
 
         private static string GetCommentText(Word.Comment comment)
