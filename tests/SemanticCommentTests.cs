@@ -131,6 +131,8 @@ namespace Bradavex.Welrodor.Tests
             AddComment(document, "gama", "Ad autor", "znovu");
 
             var manager = new SemanticCommentOverviewManager(document);
+            // TemplateManager finds 002 by name; the runner's application base is not the tests' folder.
+            Assembly.ReflectionOnlyLoadFrom(typeof(Editing.eEdice.Managers.CustomSettingsManager).Assembly.Location);
             string directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(directory);
 
@@ -140,6 +142,11 @@ namespace Bradavex.Welrodor.Tests
                 MainDocumentPart mainPart = package.AddMainDocumentPart();
                 mainPart.Document = new W.Document();
                 SemanticCommentOverviewManager.AddStylesPartToPackage(mainPart);
+                foreach (DocumentFormat.OpenXml.OpenXmlElement style in manager.ExtractStyles().ChildElements)
+                {
+                    mainPart.StyleDefinitionsPart.Styles.AppendChild(style.CloneNode(true));
+                }
+
                 W.Body body = mainPart.Document.AppendChild(new W.Body());
                 MethodInfo loadData = typeof(SemanticCommentOverviewManager).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance);
                 MethodInfo transferData = typeof(SemanticCommentOverviewManager).GetMethod("TransferData", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -158,6 +165,7 @@ namespace Bradavex.Welrodor.Tests
                     "Nadpis: Excerpce", "Podnadpis: beta (12r)", "-: beta : výpisek",
                 }, paragraphs);
                 Assert.Empty(mainPart.Document.Body.Descendants<W.Italic>());
+                Assert.Contains(mainPart.StyleDefinitionsPart.Styles.Elements<W.Style>(), style => style.StyleId == "Nadpis");
                 Assert.Equal("Přehled komentářů - " + document.Name + "Autor1. 1. 2026", mainPart.HeaderParts.Single().Header.InnerText);
             }
 
