@@ -28,7 +28,6 @@ namespace Bradavex.Welrodor.Tests
         {
             var application = new Application();
             Document document = application.Documents.Add();
-            WordApplication.Create(application);
             document.Range(0, 0).InsertAfter(text);
             document.Styles.Add("foliace", WdStyleType.wdStyleTypeCharacter);
             return document;
@@ -45,7 +44,7 @@ namespace Bradavex.Welrodor.Tests
         private static void AddComment(Document document, string commented, string type, string note)
         {
             Find(document, commented).Select();
-            Inserting.Factory.Create(WordApplication.Instance).InsertSemanticComment(new SemanticCommentItem { Label = type, CopySelection = true });
+            Inserting.Factory.Create(WordApplication.Create(document.Application)).InsertSemanticComment(new SemanticCommentItem { Label = type, CopySelection = true });
             document.Application.Selection.TypeText(note);
         }
 
