@@ -1,8 +1,6 @@
 // Stand-in for Word (not Word itself): what the semantic comments of eEdice2 use beyond the rest of
-// the stand-in: the reviewers of a window's view (comment authors shown or hidden), the
-// WordprocessingML of a range (Range.WordOpenXML, its paragraphs and runs with their styles), and the
-// pages, page lookups and fields of the folio search. The stand-in lays out no pages: a page ends at
-// a manual page break (character 12), and its documents hold no fields.
+// the stand-in: the reviewers of a window's view (comment authors shown or hidden) and the
+// WordprocessingML of a range (Range.WordOpenXML, its paragraphs and runs with their styles).
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -145,99 +143,5 @@ namespace Microsoft.Office.Interop.Word
                     id.Append(c);
             return id.ToString();
         }
-    }
-
-    public partial class Document
-    {
-        /// <summary>The start of a page (only wdGoToPage): Count is the page number (wdGoToFirst) or the
-        /// number of pages after the selection's (wdGoToNext); beyond the last page, the last page.</summary>
-        public Range GoTo(object What = null, object Which = null, object Count = null, object Name = null)
-        {
-            if (!(What is WdGoToItem item) || item != WdGoToItem.wdGoToPage)
-                throw Story.Error(Story.E_NotAvailable, "This method or property is not available.");
-            int count = Count is int c ? c : 1;
-            int page = Which is WdGoToDirection direction && direction == WdGoToDirection.wdGoToNext
-                ? PageAt(SelectionObject.Story == Body ? SelectionObject.StartValue : 0) + count
-                : count;
-            int start = PageStart(System.Math.Max(1, System.Math.Min(page, PageAt(Body.Length))));
-            return new Range(Body, start, start);
-        }
-
-        /// <summary>1 + the page breaks before the position.</summary>
-        internal int PageAt(int position)
-        {
-            int page = 1;
-            for (int i = 0; i < position && i < Body.Length; i++)
-                if (Body.Text[i] == '\f')
-                    page++;
-            return page;
-        }
-
-        private int PageStart(int page)
-        {
-            for (int i = 0; i < Body.Length && page > 1; i++)
-                if (Body.Text[i] == '\f' && --page == 1)
-                    return i + 1;
-            return 0;
-        }
-    }
-
-    public partial class Range
-    {
-        public RangeInformation Information => new RangeInformation(this);
-
-        public Fields Fields => new Fields(Enumerable.Empty<Field>());
-    }
-
-    /// <summary>Range.Information[...]: the page of the range's end (for a comment's text, of its
-    /// reference), and the document's number of pages.</summary>
-    public partial class RangeInformation
-    {
-        private readonly Range m_range;
-
-        internal RangeInformation(Range range)
-        {
-            m_range = range;
-        }
-
-        public object this[WdInformation Type]
-        {
-            get
-            {
-                Document document = m_range.Document;
-                switch (Type)
-                {
-                    case WdInformation.wdActiveEndPageNumber:
-                        WordComment comment = document.CommentList.FirstOrDefault(c => c.Text == m_range.Story);
-                        return document.PageAt(comment?.ScopeRange.EndValue ?? m_range.EndValue);
-                    case WdInformation.wdNumberOfPagesInDocument:
-                        return document.PageAt(document.Body.Length);
-                    default:
-                        throw Story.Error(Story.E_NotAvailable, "This method or property is not available.");
-                }
-            }
-        }
-    }
-
-    public partial class Fields : WordCollection<Field>
-    {
-        internal Fields(IEnumerable<Field> items) : base(items)
-        {
-        }
-    }
-
-    /// <summary>A field's result; the stand-in's documents hold none, so nothing makes one.</summary>
-    public partial class Field
-    {
-        private Field(Range result)
-        {
-            Result = result;
-        }
-
-        public Range Result { get; }
-
-        public void Select() => Result.Select();
-
-        public bool Update() => true;
     }
 }
