@@ -68,6 +68,7 @@ namespace Microsoft.Office.Interop.Word
         {
             var document = new Document(m_application, $"Dokument{++m_newCount}", Template as string);
             m_application.DocumentList.Add(document);
+            m_application.RaiseNewDocument(document);
             return document;
         }
 
@@ -92,6 +93,7 @@ namespace Microsoft.Office.Interop.Word
                 document.Content.Text = File.ReadAllText(path).Replace("\r\n", "\r").Replace('\n', '\r').TrimEnd('\r');
             document.Saved = true;
             m_application.DocumentList.Add(document);
+            m_application.RaiseDocumentOpen(document);
             return document;
         }
 
