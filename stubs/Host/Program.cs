@@ -31,6 +31,9 @@ namespace Host
         public static int Main(string[] args)
         {
             Console.OutputEncoding = new UTF8Encoding(false);
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) => Console.WriteLine(MissingWpf((Exception)e.ExceptionObject) != null
+                ? $"! an add-in's thread stops: {MissingWpf((Exception)e.ExceptionObject).Message} (Mono has no WPF)"
+                : $"! an add-in's thread stops: {e.ExceptionObject.GetType().Name}: {((Exception)e.ExceptionObject).Message}");
             var steps = args.Skip(1).ToList();
             int textOption = steps.IndexOf("--text");
             string textFile = Path.Combine(Folder, "Edice.txt");
@@ -107,6 +110,10 @@ namespace Host
             {
                 object result = method.Invoke(ribbon, arguments);
                 Console.WriteLine(method.ReturnType == typeof(void) ? string.Empty : " = " + Show(result));
+            }
+            catch (TargetInvocationException e) when (MissingWpf(e) != null)
+            {
+                Console.WriteLine($" ! stops here: {MissingWpf(e).Message} (Mono has no WPF)");
             }
             catch (TargetInvocationException e)
             {
