@@ -1153,7 +1153,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // returns, even though the window is then closed.
             m_shortcutManager.DeactivateShortcuts();
             m_addInSettingsWindow.ShowDialog();
-            m_shortcutManager.ActivateShortcuts();
+            m_shortcutManager.ReactivateShortcuts();
             RibbonUI.Invalidate();
         }
 
@@ -1318,10 +1318,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     {
                         m_checkForUpdateWindow.Close();
                     }));
-                    // This is called outside the Dispatcher because ActivateShortcuts is used from
-                    // a worker thread here. The message box is shown from the same callback
-                    // thread.
-                    m_shortcutManager.ActivateShortcuts();
                     System.Windows.Forms.MessageBox.Show("Při získávání informací o nové verzi se vyskytla chyba. Zkuste to prosím později.\n" + reason.ToString(), "Chyba.");
                 }
             ).Check();
@@ -2614,7 +2610,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // always reactivates them.
             m_backgroundCheckForUpdateWindow.Closing += (sender, args) =>
             {
-                m_shortcutManager.ActivateShortcuts();
+                m_shortcutManager.ReactivateShortcuts();
             };
             new Bradavex.Welrodor.Software.Updating.SoftwareUpdateChecker(
                 new Bradavex.Welrodor.Software.Updating.WebserviceUpdaterCheckProvider(),
