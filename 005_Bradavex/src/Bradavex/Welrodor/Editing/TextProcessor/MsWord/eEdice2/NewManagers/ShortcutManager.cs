@@ -163,9 +163,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
                 types = e.Types.Where(t => t != null).ToArray();
             }
 
-            return types.Where(t => t.IsClass && !t.IsAbstract
-                                    && typeof(ICommandBradavex).IsAssignableFrom(t)
-                                    && t.IsDefined(typeof(CommandInfo), false))
+            // Read from the metadata only: no class is initialised by this filter.
+            return types.Where(t => t.IsDefined(typeof(CommandInfo), false)
+                                    && t.IsClass && !t.IsAbstract
+                                    && t.GetInterfaces().Contains(typeof(ICommandBradavex)))
                         .Select(t => t.FullName)
                         .ToList();
         }
