@@ -32,8 +32,8 @@ namespace Host
         {
             Console.OutputEncoding = new UTF8Encoding(false);
             AppDomain.CurrentDomain.UnhandledException += (sender, e) => Console.WriteLine(MissingWpf((Exception)e.ExceptionObject) != null
-                ? $"! an add-in's thread stops: {MissingWpf((Exception)e.ExceptionObject).Message} (Mono has no WPF)"
-                : $"! an add-in's thread stops: {e.ExceptionObject.GetType().Name}: {((Exception)e.ExceptionObject).Message}");
+                ? $"! a thread stops: {MissingWpf((Exception)e.ExceptionObject).Message} (Mono has no WPF)"
+                : $"! a thread stops: {e.ExceptionObject.GetType().Name}: {((Exception)e.ExceptionObject).Message}");
             var steps = args.Skip(1).ToList();
             int textOption = steps.IndexOf("--text");
             string textFile = Path.Combine(Folder, "Edice.txt");
@@ -54,27 +54,30 @@ namespace Host
             document.set_AttachedTemplate("eEdice.dotx");
             document.CopyStylesFromTemplate(Path.Combine(Folder, "eEdice.full.dotx"));
 
-            object ribbon;
+            object addIn, ribbon;
             try
             {
-                ribbon = StartAddIn(application, Type.GetType(AddIns[args[0]], true));
+                (addIn, ribbon) = StartAddIn(application, Type.GetType(AddIns[args[0]], true));
                 document.Activate();
             }
-            catch (Exception e) when (MissingWpf(e) != null)
+            catch (Exception e)
             {
-                Console.WriteLine($"{args[0]} stops here: {MissingWpf(e).Message}");
-                Console.WriteLine("Mono has no WPF: a class that holds WPF types cannot be loaded.");
+                var cause = MissingWpf(e) ?? (e as TargetInvocationException)?.InnerException ?? e;
+                Console.WriteLine($"{args[0]} stops here: {cause.GetType().Name}: {cause.Message}");
+                if (MissingWpf(e) != null)
+                    Console.WriteLine("Mono has no WPF: a class that holds WPF types cannot be loaded.");
                 return 3;
             }
 
             foreach (string step in steps)
                 Run(ribbon, application, step);
             Print(document);
+            addIn.GetType().GetMethod("Shutdown")?.Invoke(addIn, null);
             return 0;
         }
 
         /// <summary>Word's add-in loader: the ribbon object first, its XML and onLoad, then Startup.</summary>
-        private static object StartAddIn(Application application, Type type)
+        private static (object, object) StartAddIn(Application application, Type type)
         {
             Console.WriteLine($"Starting {type.FullName}");
             object addIn = Activator.CreateInstance(type, application);
@@ -83,7 +86,7 @@ namespace Host
             Console.WriteLine($"Ribbon XML: {customUi.Length} characters, onLoad {Attribute(customUi, "onLoad")}");
             ribbon.GetType().GetMethod("Ribbon_Load").Invoke(ribbon, new object[] { new RibbonUI() });
             type.GetMethod("Startup").Invoke(addIn, null);
-            return ribbon;
+            return (addIn, ribbon);
         }
 
         /// <summary>select:start[:end] selects a span of the active document; any other step names a
