@@ -26,6 +26,7 @@ namespace Microsoft.Office.Interop.Word
             m_attachedTemplate = new Template(templateName ?? "Normal.dotm");
             ActiveWindow = new Window(this);
             SelectionObject = new Selection(Body);
+            ((DocumentProperties)BuiltInDocumentProperties).Add("Author", false, MsoDocProperties.msoPropertyTypeString, application.UserName, null);
             Saved = true;
         }
 
@@ -56,7 +57,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Sections Sections => Content.Sections;
 
-        public Comments Comments => new WordComments(CommentList);
+        public Comments Comments => new WordComments(() => CommentList);
 
         public ContentControls ContentControls => new ContentControls(this, Body);
 
