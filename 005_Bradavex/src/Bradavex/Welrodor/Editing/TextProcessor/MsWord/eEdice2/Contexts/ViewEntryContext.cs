@@ -25,12 +25,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
 
         public sealed override void LoadData()
         {
-            LoadData(HIDDEN_CHARACTER_STYLES_JSON_ELEMENT_NAME);
-            LoadData(HIDDEN_PARAGRAPH_STYLES_JSON_ELEMENT_NAME);
-            LoadData(HIDDEN_GROUPS_JSON_ELEMENT_NAME);
+            LoadData(HIDDEN_CHARACTER_STYLES_JSON_ELEMENT_NAME, "Znakové styly");
+            LoadData(HIDDEN_PARAGRAPH_STYLES_JSON_ELEMENT_NAME, "Odstavcové styly");
+            LoadData(HIDDEN_GROUPS_JSON_ELEMENT_NAME, "Skupiny");
         }
 
-        private void LoadData(string tokenName)
+        private void LoadData(string tokenName, string groupName)
         {
             // A missing key or a value that is not an array is skipped silently.
             if (!(JsonFileJObject.SelectToken(tokenName) is JArray hiddenViewEntries)) return;
@@ -39,9 +39,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
                 while (hiddenViewEntriesEnumerator.MoveNext())
                 {
                     JToken viewEntryJson = hiddenViewEntriesEnumerator.Current;
-                    // Only Id is set on load, so entries read here have no GroupName and are left
-                    // out by SaveChanges unless it is set elsewhere.
-                    if (viewEntryJson != null) ViewEntries.Add(new ViewEntry { Id = viewEntryJson.ToString() });
+                    // The entry gets the group of the list it was read from, which SaveChanges
+                    // writes it back to.
+                    if (viewEntryJson != null) ViewEntries.Add(new ViewEntry { Id = viewEntryJson.ToString(), GroupName = groupName });
                 }
             }
         }

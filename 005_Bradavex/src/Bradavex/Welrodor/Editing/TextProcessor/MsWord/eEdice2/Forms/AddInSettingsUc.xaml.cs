@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using NLog;
+using JetBrains.Annotations;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Annotations;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Exceptions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts;
