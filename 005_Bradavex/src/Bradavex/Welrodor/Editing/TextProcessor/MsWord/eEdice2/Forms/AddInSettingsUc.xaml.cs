@@ -558,7 +558,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             if (duplicateCommand != null)
             {
-                Dialogs.ShowMessage("Změna nebyla provedena. Pod zadanou klávesovou kombinací je již aktivovaná jiná klávesová zkratka pro \"" + duplicateCommand.Name + "\".", null, "Změny nebyly provedeny");
+                Dialogs.ShowMessage("Změna nebyla provedena. Pod zadanou klávesovou kombinací je již aktivovaná jiná klávesová zkratka pro \"" + duplicateCommand.Name + "\".", null, "Změny nebyly provedeny", DialogType.Warning);
                 ShortcutBar.Text = m_selectedCommandField.HumanReadable;
                 // Clearing the tag together with the text means a stale combination cannot be
                 // assigned again without a new key press.
