@@ -63,6 +63,7 @@ namespace Host
             catch (Exception e)
             {
                 var cause = MissingWpf(e) ?? (e as TargetInvocationException)?.InnerException ?? e;
+                Console.WriteLine();
                 Console.WriteLine($"{args[0]} stops here: {cause.GetType().Name}: {cause.Message}");
                 if (MissingWpf(e) != null)
                     Console.WriteLine("Mono has no WPF: a class that holds WPF types cannot be loaded.");
@@ -81,10 +82,13 @@ namespace Host
         {
             Console.WriteLine($"Starting {type.FullName}");
             object addIn = Activator.CreateInstance(type, application);
+            Console.Write("Word asks for the ribbon object (CreateRibbonExtensibilityObject): ");
             var ribbon = (IRibbonExtensibility)type.GetMethod("CreateRibbonExtensibilityObject").Invoke(addIn, null);
+            Console.WriteLine(ribbon.GetType().FullName);
             string customUi = ribbon.GetCustomUI("Microsoft.Word.Document");
-            Console.WriteLine($"Ribbon XML: {customUi.Length} characters, onLoad {Attribute(customUi, "onLoad")}");
+            Console.WriteLine($"GetCustomUI: {customUi.Length} characters of ribbon XML, onLoad {Attribute(customUi, "onLoad")}");
             ribbon.GetType().GetMethod("Ribbon_Load").Invoke(ribbon, new object[] { new RibbonUI() });
+            Console.WriteLine("Startup, then the document's window is activated");
             type.GetMethod("Startup").Invoke(addIn, null);
             return (addIn, ribbon);
         }
