@@ -28,6 +28,7 @@ namespace Host
 
         private static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 
+        [STAThread]
         public static int Main(string[] args)
         {
             Console.OutputEncoding = new UTF8Encoding(false);
@@ -53,6 +54,7 @@ namespace Host
             var document = application.Documents.Open(Path.GetFullPath(textFile));
             document.set_AttachedTemplate("eEdice.dotx");
             document.CopyStylesFromTemplate(Path.Combine(Folder, "eEdice.full.dotx"));
+            Console.WriteLine($"Word opened {document.Name}: {document.Paragraphs.Count} paragraphs, template eEdice.dotx, {document.Styles.Count} styles with eEdice.full.dotx's");
 
             object addIn, ribbon;
             try
