@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Util;
 using Microsoft.Office.Core;
@@ -103,8 +104,15 @@ namespace Host
             if (name == "select")
             {
                 var span = step.Split(':').Skip(1).Select(int.Parse).ToArray();
-                application.ActiveDocument.Range(span[0], span.Length > 1 ? span[1] : span[0]).Select();
-                Console.WriteLine($"> select {span[0]}..{(span.Length > 1 ? span[1] : span[0])}: \"{application.Selection.Text}\"");
+                try
+                {
+                    application.ActiveDocument.Range(span[0], span.Length > 1 ? span[1] : span[0]).Select();
+                    Console.WriteLine($"> select {span[0]}..{(span.Length > 1 ? span[1] : span[0])}: \"{application.Selection.Text}\"");
+                }
+                catch (COMException e)
+                {
+                    Console.WriteLine($"> {step} ! {e.Message}");
+                }
                 return;
             }
             var method = ribbon.GetType().GetMethods().FirstOrDefault(m => m.Name == name && Arguments(m, step) != null);
@@ -147,15 +155,20 @@ namespace Host
             var arguments = new List<object>();
             if (withControl)
             {
-                var control = step.Split(new[] { ':' }, 4);
+                var control = step.Split(new[] { ':' }, 3 + values);
                 arguments.Add(new RibbonControl(control.ElementAtOrDefault(1) ?? string.Empty, control.ElementAtOrDefault(2) ?? string.Empty));
             }
             for (int i = 0; i < values; i++)
             {
                 var type = parameters[i + (withControl ? 1 : 0)].ParameterType;
-                if (type != typeof(string) && type != typeof(bool) && type != typeof(int))
+                if (type == typeof(bool) && bool.TryParse(parts[i], out bool pressed))
+                    arguments.Add(pressed);
+                else if (type == typeof(int) && int.TryParse(parts[i], out int number))
+                    arguments.Add(number);
+                else if (type == typeof(string))
+                    arguments.Add(parts[i]);
+                else
                     return null;
-                arguments.Add(Convert.ChangeType(parts[i], type));
             }
             return arguments.ToArray();
         }
