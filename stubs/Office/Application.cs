@@ -23,7 +23,24 @@ namespace Microsoft.Office.Interop.Word
 
         public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
 
-        internal void RaiseWindowSelectionChange(Selection selection) => WindowSelectionChange?.Invoke(selection);
+        private bool m_raisingSelectionChange;
+
+        /// <summary>Word queues the event rather than entering a handler again: a change made by a handler
+        /// raises no second event.</summary>
+        internal void RaiseWindowSelectionChange(Selection selection)
+        {
+            if (m_raisingSelectionChange)
+                return;
+            m_raisingSelectionChange = true;
+            try
+            {
+                WindowSelectionChange?.Invoke(selection);
+            }
+            finally
+            {
+                m_raisingSelectionChange = false;
+            }
+        }
 
         public Documents Documents { get; }
 
@@ -208,10 +225,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string CustomRecordName { get; private set; } = string.Empty;
 
-        public bool IsRecordingCustomRecord => CustomRecordLevel > 0;
-
-        internal List<string> Records { get; } = new List<string>();
-
         public void StartCustomRecord(string Name = "")
         {
             if (CustomRecordLevel++ == 0)
@@ -220,13 +233,8 @@ namespace Microsoft.Office.Interop.Word
 
         public void EndCustomRecord()
         {
-            if (CustomRecordLevel == 0)
-                return;
-            if (--CustomRecordLevel == 0)
-            {
-                Records.Add(CustomRecordName);
+            if (CustomRecordLevel > 0 && --CustomRecordLevel == 0)
                 CustomRecordName = string.Empty;
-            }
         }
     }
 }
