@@ -42,7 +42,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
     using Dialogs = Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers.Dialogs;
     using PaginationFormatKnihy = Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.FormatKnihy;
     using PaginationHelper = Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Stranka;
-    using Dialogs = Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers.Dialogs;
 
     [System.Runtime.InteropServices.ComVisible(true)]
     public partial class TemplateRibbon : IBibleImplementationContract,
