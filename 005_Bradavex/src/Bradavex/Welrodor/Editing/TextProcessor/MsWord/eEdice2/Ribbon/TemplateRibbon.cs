@@ -1157,7 +1157,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // returns, even though the window is then closed.
             m_shortcutManager.DeactivateShortcuts();
             m_addInSettingsWindow.ShowDialog();
-            m_shortcutManager.ActivateShortcuts();
+            m_shortcutManager.ReactivateShortcuts();
             RibbonUI.Invalidate();
         }
 
@@ -1322,10 +1322,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     {
                         m_checkForUpdateWindow.Close();
                     }));
-                    // This is called outside the Dispatcher because ActivateShortcuts is used from
-                    // a worker thread here. The message box is shown from the same callback
-                    // thread.
-                    m_shortcutManager.ActivateShortcuts();
                     System.Windows.Forms.MessageBox.Show("Při získávání informací o nové verzi se vyskytla chyba. Zkuste to prosím později.\n" + reason.ToString(), "Chyba.");
                 }
             ).Check();
@@ -2590,8 +2586,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 var dateString = Reader.ReadStringValue(registryKey, Resources.Registry_BackgroundUpdateSnooze);
                 // The snooze date is parsed with the current culture. For example, a snooze on the
-                // 1st means no check until after the 8th at the same time.
-                var snoozeDate = DateTime.Parse(dateString);
+                // 1st means no check until after the 8th at the same time. A snooze with no date
+                // set reads as DateTime.MinValue, long over, and the check runs.
+                DateTime.TryParse(dateString, out var snoozeDate);
                 var recheckDateTime = snoozeDate.AddDays(7);
                 // Compare <= 0 means "now is not later than the recheck time". The check is still
                 // skipped at exactly the recheck moment.
@@ -2620,7 +2617,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // always reactivates them.
             m_backgroundCheckForUpdateWindow.Closing += (sender, args) =>
             {
-                m_shortcutManager.ActivateShortcuts();
+                m_shortcutManager.ReactivateShortcuts();
             };
             new Bradavex.Welrodor.Software.Updating.SoftwareUpdateChecker(
                 new Bradavex.Welrodor.Software.Updating.WebserviceUpdaterCheckProvider(),
