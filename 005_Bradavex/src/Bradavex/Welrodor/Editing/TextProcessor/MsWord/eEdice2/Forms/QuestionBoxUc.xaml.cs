@@ -9,10 +9,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
     /// </summary>
     public partial class QuestionBoxUc
     {
+        /// <param name="name">Název položky, které se otázka týká; okno ho ukazuje jen ve zprávě.</param>
         public QuestionBoxUc(string title, string name, string header, Run message, string confirmText)
         {
             UcName = title;
-            SubjectName = name;
 
             InitializeComponent();
 
@@ -25,11 +25,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// Titulek okna s otázkou.
         /// </summary>
         public string UcName { get; }
-
-        /// <summary>
-        /// Název položky, které se otázka týká.
-        /// </summary>
-        public string SubjectName { get; }
 
         private void ConfirmButton_OnClick(object sender, RoutedEventArgs e)
         {
