@@ -19,7 +19,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 
         private TemplateRibbon m_ribbon;
         private KeyboardHook m_keyboardHook;
-        private bool m_applicationAttached;
 
         public ThisAddIn(Application application)
         {
@@ -63,9 +62,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 
         private void LoadDocument(Document document)
         {
-            if (!m_applicationAttached)
+            // The ribbon holds a WordApplication once it is attached.
+            if (m_ribbon.WordApplication == null)
             {
-                m_applicationAttached = true;
                 m_ribbon.AttachApplication(Application);
                 // The hook is a Windows API: Word runs on Windows only.
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT)
