@@ -1,6 +1,5 @@
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
+using Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel;
 
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper
 {
@@ -8,7 +7,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper
     /// The header of both list columns: the totals shown beside the column names, followed by an
     /// arrow on the column the list was last sorted by.
     /// </summary>
-    public class ListHeader : INotifyPropertyChanged
+    public class ListHeader : ViewModelBase
     {
         private const string ASCENDING_MARK = " ▲";
         private const string DESCENDING_MARK = " ▼";
@@ -17,8 +16,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper
         private string m_freqColumnOccurences;
         private SortBy? m_sortedBy;
         private bool m_ascending;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public string WordColumnOccurences
         {
@@ -53,11 +50,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper
             m_ascending = ascending;
             OnPropertyChanged(nameof(WordColumnOccurences));
             OnPropertyChanged(nameof(FreqColumnOccurences));
-        }
-
-        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

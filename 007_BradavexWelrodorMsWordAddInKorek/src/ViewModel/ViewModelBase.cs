@@ -13,6 +13,11 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
             if (EqualityComparer<T>.Default.Equals(field, value))
                 return;
             field = value;
+            OnPropertyChanged(propertyName);
+        }
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
