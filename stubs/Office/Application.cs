@@ -219,24 +219,16 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    /// <summary>Custom undo records; the nesting of Start/End calls is counted and only the outermost
-    /// name is kept.</summary>
+    /// <summary>Custom undo records: Word makes the edits between Start and End one undo step; the
+    /// stand-in keeps no undo history, so there is nothing to group.</summary>
     public partial class UndoRecord
     {
-        public int CustomRecordLevel { get; private set; }
-
-        public string CustomRecordName { get; private set; } = string.Empty;
-
         public void StartCustomRecord(string Name = "")
         {
-            if (CustomRecordLevel++ == 0)
-                CustomRecordName = Name ?? string.Empty;
         }
 
         public void EndCustomRecord()
         {
-            if (CustomRecordLevel > 0 && --CustomRecordLevel == 0)
-                CustomRecordName = string.Empty;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Microsoft.Office.Core
 
         public string Id { get; }
 
-        public string NamespaceURI => m_xml.DocumentElement?.NamespaceURI ?? string.Empty;
+        internal string NamespaceURI => m_xml.DocumentElement?.NamespaceURI ?? string.Empty;
 
         public string XML => m_xml.DocumentElement == null ? string.Empty : m_xml.OuterXml;
 

@@ -248,17 +248,21 @@ namespace Microsoft.Office.Core
         public object accFocus { get; set; }
     }
 
-    /// <summary>The ribbon Word hands to an add-in's Ribbon_Load: it records what the add-in asks it to
-    /// refresh or show.</summary>
+    /// <summary>The ribbon Word hands to an add-in's Ribbon_Load. Word redraws its ribbon when asked;
+    /// this Word draws none, so there is nothing to refresh or show.</summary>
     public partial class RibbonUI : IRibbonUI
     {
-        public int InvalidateCount { get; private set; }
-        public List<string> InvalidatedControls { get; } = new List<string>();
-        public string ActiveTab { get; private set; }
+        public void Invalidate()
+        {
+        }
 
-        public void Invalidate() => InvalidateCount++;
-        public void InvalidateControl(string ControlID) => InvalidatedControls.Add(ControlID);
-        public void ActivateTab(string ControlID) => ActiveTab = ControlID;
+        public void InvalidateControl(string ControlID)
+        {
+        }
+
+        public void ActivateTab(string ControlID)
+        {
+        }
     }
 
     /// <summary>The control of the ribbon XML that a callback is called for.</summary>

@@ -1,7 +1,6 @@
 // Stand-in for Word (not Word itself): spell checking from word lists. The words known are those of
-// the main word list file (Application.MainDictionaryPath, one word a line; a stand-in setting, as
-// Word's own dictionaries are not here) and of the custom dictionaries; suggestions are the known
-// words nearest by edit distance. Also the footnotes, whose text is checked too, the find and
+// the custom dictionaries (one word a line; Word's own dictionaries are not here); suggestions are
+// the known words nearest by edit distance. Also the footnotes, whose text is checked too, the find and
 // replace dialog, and Quit.
 using System;
 using System.Collections;
@@ -15,15 +14,11 @@ namespace Microsoft.Office.Interop.Word
     {
         private readonly Dictionary<WdWordDialog, Dialog> m_dialogs = new Dictionary<WdWordDialog, Dialog>();
 
-        public string MainDictionaryPath { get; set; }
-
         public CustomDictionaries CustomDictionaries { get; } = new CustomDictionaries();
 
         internal HashSet<string> KnownWords()
         {
-            var lists = CustomDictionaries.Cast<Dictionary>().Select(d => d.FullName).ToList();
-            if (!string.IsNullOrEmpty(MainDictionaryPath))
-                lists.Add(MainDictionaryPath);
+            var lists = CustomDictionaries.Cast<Dictionary>().Select(d => d.FullName);
             return new HashSet<string>(lists.Where(File.Exists).SelectMany(File.ReadAllLines).Select(w => w.Trim()).Where(w => w.Length > 0), StringComparer.Ordinal);
         }
 
@@ -217,13 +212,6 @@ namespace Microsoft.Office.Interop.Word
         public bool WholeWord { get; set; }
         public bool MatchCase { get; set; }
 
-        /// <summary>How often the dialog was shown.</summary>
-        public int DisplayCount { get; private set; }
-
-        public int Display(ref object TimeOut)
-        {
-            DisplayCount++;
-            return 0;
-        }
+        public int Display(ref object TimeOut) => 0;
     }
 }
