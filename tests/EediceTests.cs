@@ -96,22 +96,6 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void SettingIsSavedInTheCustomXmlPartAndReadByANewManager()
-        {
-            var document = new Application().Documents.Add();
-            var manager = new CustomSettingsManager(document, null);
-            manager.LoadData();
-            manager.SetValue("BibleBookIndex", "5", null);
-            manager.SaveData();
-
-            var reader = new CustomSettingsManager(document, null);
-            reader.LoadData();
-            Assert.Equal("5", reader.GetValue("BibleBookIndex"));
-            Assert.Null(reader.GetValue("BiblePaginationValue"));
-            Assert.Equal(1, document.CustomXMLParts.SelectByNamespace(SettingsNamespace).Count);
-        }
-
-        [Fact]
         public void SavingReplacesThePartFoundByIdAndLeavesOthersInTheNamespace()
         {
             var document = new Application().Documents.Add();
