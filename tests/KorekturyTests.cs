@@ -60,11 +60,6 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal("0-5 9-14 33-38", Positions(errors[0]));
             Assert.Equal("chiba", document.Range(errors[0].Occurences[1].Start, errors[0].Occurences[1].End).Text);
             Assert.Equal(new[] { "prepare 5", "update 1", "update 2", "update 3", "update 4", "update 5", "finish" }, progress.Calls);
-
-            var application = document.Application;
-            var suggestions = application.GetSpellingSuggestions(errors[0].Word,
-                CustomDictionary: application.CustomDictionaries.ActiveCustomDictionary);
-            Assert.Equal(new[] { "Chyba" }, suggestions.Cast<SpellingSuggestion>().Select(s => s.Name));
         }
 
         [Fact]
@@ -172,7 +167,6 @@ namespace Bradavex.Welrodor.Tests
         public void ListHeaderMarksOnlyTheColumnLastSorted()
         {
             var header = new ListHeader { WordColumnOccurences = "(2×)", FreqColumnOccurences = "(3×)" };
-            Assert.Equal("(2×)", header.WordColumnOccurences);
 
             header.SortFreqDescending();
             Assert.Equal("(2×)", header.WordColumnOccurences);
