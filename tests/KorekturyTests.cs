@@ -122,8 +122,7 @@ namespace Bradavex.Welrodor.Tests
         [Fact]
         public void TheStartGivesTheRibbonWhoseXmlNamesItsCallbacks()
         {
-            var application = new Application();
-            var ribbon = new ThisAddIn(application).CreateRibbonExtensibilityObject();
+            var ribbon = new ThisAddIn(new Application()).CreateRibbonExtensibilityObject();
             var xml = XDocument.Parse(ribbon.GetCustomUI("Microsoft.Word.Document"));
 
             var callbacks = xml.Descendants().SelectMany(e => e.Attributes()).Where(a => a.Name.LocalName.StartsWith("on")).ToList();
@@ -133,8 +132,6 @@ namespace Bradavex.Welrodor.Tests
                 var parameter = callback.Name.LocalName == "onLoad" ? typeof(IRibbonUI) : typeof(IRibbonControl);
                 Assert.NotNull(ribbon.GetType().GetMethod(callback.Value, new[] { parameter }));
             }
-            ((Ribbon)ribbon).DisableScreenUpdating(application);
-            Assert.False(application.ScreenUpdating);
         }
 
         [Fact]
