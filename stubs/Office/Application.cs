@@ -75,11 +75,6 @@ namespace Microsoft.Office.Interop.Word
 
         public int Count => m_application.DocumentList.Count;
 
-        public Document this[object Index] => Index is int i
-            ? m_application.DocumentList[i - 1]
-            : m_application.DocumentList.FirstOrDefault(d => d.Name == (string)Index || d.FullName == (string)Index)
-                ?? throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
-
         /// <summary>A new empty document based on the named template; it becomes the active one.</summary>
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
         {

@@ -108,12 +108,6 @@ namespace Microsoft.Office.Interop.Word
                 .OrderBy(c => c.RangeObject.StartValue).ToList();
         }
 
-        public int Count => m_items.Count;
-
-        public ContentControl this[object Index] => Index is int i && i >= 1 && i <= m_items.Count
-            ? m_items[i - 1]
-            : throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
-
         /// <summary>A content control around the range (in the body or in a comment's text).</summary>
         public ContentControl Add(WdContentControlType Type = WdContentControlType.wdContentControlRichText, object Range = null)
         {
@@ -157,8 +151,6 @@ namespace Microsoft.Office.Interop.Word
 
         private IEnumerable<Hyperlink> Items => m_range.Document.HyperlinkList.Where(h => h.Range.Story == m_range.Story
             && h.Range.StartValue < m_range.EndValue && m_range.StartValue < h.Range.EndValue);
-
-        public int Count => Items.Count();
 
         public Hyperlink Add(object Anchor, ref object Address, ref object SubAddress, ref object ScreenTip, ref object TextToDisplay, ref object Target)
         {

@@ -117,22 +117,9 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class Fields : WordCollection<Field>
     {
-        private readonly Range m_range;
-
         internal Fields(Range range) : base(range.Document.FieldList.Where(f => f.Result.Story == range.Story
             && f.Result.StartValue >= range.StartValue && f.Result.EndValue <= range.EndValue).OrderBy(f => f.Result.StartValue))
         {
-            m_range = range;
-        }
-
-        /// <summary>A field with the code Text at the range; its result is computed at once.</summary>
-        public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
-        {
-            var result = Range.Duplicate;
-            var field = new Field(Text as string ?? string.Empty, result);
-            Range.Document.FieldList.Add(field);
-            field.Update();
-            return field;
         }
     }
 

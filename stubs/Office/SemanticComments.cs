@@ -1,7 +1,6 @@
 // Stand-in for Word (not Word itself): what the semantic comments of eEdice2 use beyond the rest of
 // the stand-in: the reviewers of a window's view (comment authors shown or hidden) and the
 // WordprocessingML of a range (Range.WordOpenXML, its paragraphs and runs with their styles).
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -21,24 +20,18 @@ namespace Microsoft.Office.Interop.Word
     }
 
     /// <summary>The authors of the document's comments, as the view lists them.</summary>
-    public partial class Reviewers : IEnumerable
+    public partial class Reviewers
     {
-        private readonly Window m_window;
         private readonly List<Reviewer> m_items;
 
         internal Reviewers(Window window)
         {
-            m_window = window;
             m_items = window.Document.CommentList.Select(c => c.Author).Distinct().Select(a => new Reviewer(window, a)).ToList();
         }
-
-        public int Count => m_items.Count;
 
         public Reviewer this[object Index] => (Index is int i ? (i >= 1 && i <= m_items.Count ? m_items[i - 1] : null)
                 : m_items.FirstOrDefault(r => r.Name == Index as string))
             ?? throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
-
-        public IEnumerator GetEnumerator() => m_items.GetEnumerator();
     }
 
     public partial class Reviewer

@@ -69,8 +69,6 @@ namespace Microsoft.Office.Interop.Word
     {
         private readonly List<Dictionary> m_items = new List<Dictionary>();
 
-        public int Count => m_items.Count;
-
         /// <summary>The dictionary words are added to; the first one added unless set.</summary>
         public Dictionary ActiveCustomDictionary { get; set; }
 
