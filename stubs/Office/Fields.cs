@@ -158,7 +158,7 @@ namespace Microsoft.Office.Interop.Word
     {
         public CommandBars CommandBars { get; } = new CommandBars();
 
-        public string UserName { get; set; } = Environment.UserName;
+        internal string UserName { get; } = Environment.UserName;
 
         /// <summary>Runs a built-in Word command by name: ResetChar takes the character formatting off
         /// the selection. Other macros are not in this Word.</summary>
