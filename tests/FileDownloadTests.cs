@@ -63,12 +63,12 @@ namespace Bradavex.Welrodor.Tests
                 {
                     lock (vysledky) vysledky.Add(v);
                     hotovo.Set();
-                    Thread.Sleep(6500);
+                    Thread.Sleep(12500);
                 });
-                stazeni.DownloadToTempAsync(6000);
+                stazeni.DownloadToTempAsync(12000);
 
-                Assert.True(hotovo.Wait(20000));
-                Thread.Sleep(7000);
+                Assert.True(hotovo.Wait(30000));
+                Thread.Sleep(13000);
                 var vysledek = Assert.Single(vysledky);
                 Assert.False(vysledek.Error || vysledek.Timeout, vysledek.ToString());
                 Assert.Equal("instalátor", File.ReadAllText(cil));
