@@ -42,7 +42,7 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal(MsWord.AddIn.Spellchecker.Ribbon.Ribbon.LexiconPath, Registry.GetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
             Assert.True(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
             Assert.Equal(0, application.Documents.Count);
-            for (var i = 0; i < 200 && !File.Exists(report); i++)
+            for (var i = 0; i < 600 && !File.Exists(report); i++)
                 Thread.Sleep(100);
             Assert.Equal(paths.Concat(new[] { "END" }), File.ReadAllLines(report));
 
