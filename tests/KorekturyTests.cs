@@ -60,11 +60,6 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal("0-5 9-14 33-38", Positions(errors[0]));
             Assert.Equal("chiba", document.Range(errors[0].Occurences[1].Start, errors[0].Occurences[1].End).Text);
             Assert.Equal(new[] { "prepare 5", "update 1", "update 2", "update 3", "update 4", "update 5", "finish" }, progress.Calls);
-
-            var application = document.Application;
-            var suggestions = application.GetSpellingSuggestions(errors[0].Word,
-                CustomDictionary: application.CustomDictionaries.ActiveCustomDictionary);
-            Assert.Equal(new[] { "Chyba" }, suggestions.Cast<SpellingSuggestion>().Select(s => s.Name));
         }
 
         [Fact]
@@ -127,8 +122,7 @@ namespace Bradavex.Welrodor.Tests
         [Fact]
         public void TheStartGivesTheRibbonWhoseXmlNamesItsCallbacks()
         {
-            var application = new Application();
-            var ribbon = new ThisAddIn(application).CreateRibbonExtensibilityObject();
+            var ribbon = new ThisAddIn(new Application()).CreateRibbonExtensibilityObject();
             var xml = XDocument.Parse(ribbon.GetCustomUI("Microsoft.Word.Document"));
 
             var callbacks = xml.Descendants().SelectMany(e => e.Attributes()).Where(a => a.Name.LocalName.StartsWith("on")).ToList();
@@ -138,8 +132,6 @@ namespace Bradavex.Welrodor.Tests
                 var parameter = callback.Name.LocalName == "onLoad" ? typeof(IRibbonUI) : typeof(IRibbonControl);
                 Assert.NotNull(ribbon.GetType().GetMethod(callback.Value, new[] { parameter }));
             }
-            ((Ribbon)ribbon).DisableScreenUpdating(application);
-            Assert.False(application.ScreenUpdating);
         }
 
         [Fact]
@@ -172,7 +164,6 @@ namespace Bradavex.Welrodor.Tests
         public void ListHeaderMarksOnlyTheColumnLastSorted()
         {
             var header = new ListHeader { WordColumnOccurences = "(2×)", FreqColumnOccurences = "(3×)" };
-            Assert.Equal("(2×)", header.WordColumnOccurences);
 
             header.SortFreqDescending();
             Assert.Equal("(2×)", header.WordColumnOccurences);

@@ -75,11 +75,6 @@ namespace Microsoft.Office.Interop.Word
 
         public int Count => m_application.DocumentList.Count;
 
-        public Document this[object Index] => Index is int i
-            ? m_application.DocumentList[i - 1]
-            : m_application.DocumentList.FirstOrDefault(d => d.Name == (string)Index || d.FullName == (string)Index)
-                ?? throw Story.Error(Story.E_NoMember, "The requested member of the collection does not exist.");
-
         /// <summary>A new empty document based on the named template; it becomes the active one.</summary>
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
         {
@@ -219,24 +214,16 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    /// <summary>Custom undo records; the nesting of Start/End calls is counted and only the outermost
-    /// name is kept.</summary>
+    /// <summary>Custom undo records: Word makes the edits between Start and End one undo step; the
+    /// stand-in keeps no undo history, so there is nothing to group.</summary>
     public partial class UndoRecord
     {
-        public int CustomRecordLevel { get; private set; }
-
-        public string CustomRecordName { get; private set; } = string.Empty;
-
         public void StartCustomRecord(string Name = "")
         {
-            if (CustomRecordLevel++ == 0)
-                CustomRecordName = Name ?? string.Empty;
         }
 
         public void EndCustomRecord()
         {
-            if (CustomRecordLevel > 0 && --CustomRecordLevel == 0)
-                CustomRecordName = string.Empty;
         }
     }
 }

@@ -117,22 +117,9 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class Fields : WordCollection<Field>
     {
-        private readonly Range m_range;
-
         internal Fields(Range range) : base(range.Document.FieldList.Where(f => f.Result.Story == range.Story
             && f.Result.StartValue >= range.StartValue && f.Result.EndValue <= range.EndValue).OrderBy(f => f.Result.StartValue))
         {
-            m_range = range;
-        }
-
-        /// <summary>A field with the code Text at the range; its result is computed at once.</summary>
-        public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
-        {
-            var result = Range.Duplicate;
-            var field = new Field(Text as string ?? string.Empty, result);
-            Range.Document.FieldList.Add(field);
-            field.Update();
-            return field;
         }
     }
 
@@ -171,7 +158,7 @@ namespace Microsoft.Office.Interop.Word
     {
         public CommandBars CommandBars { get; } = new CommandBars();
 
-        public string UserName { get; set; } = Environment.UserName;
+        internal string UserName { get; } = Environment.UserName;
 
         /// <summary>Runs a built-in Word command by name: ResetChar takes the character formatting off
         /// the selection. Other macros are not in this Word.</summary>
@@ -248,17 +235,21 @@ namespace Microsoft.Office.Core
         public object accFocus { get; set; }
     }
 
-    /// <summary>The ribbon Word hands to an add-in's Ribbon_Load: it records what the add-in asks it to
-    /// refresh or show.</summary>
+    /// <summary>The ribbon Word hands to an add-in's Ribbon_Load. Word redraws its ribbon when asked;
+    /// this Word draws none, so there is nothing to refresh or show.</summary>
     public partial class RibbonUI : IRibbonUI
     {
-        public int InvalidateCount { get; private set; }
-        public List<string> InvalidatedControls { get; } = new List<string>();
-        public string ActiveTab { get; private set; }
+        public void Invalidate()
+        {
+        }
 
-        public void Invalidate() => InvalidateCount++;
-        public void InvalidateControl(string ControlID) => InvalidatedControls.Add(ControlID);
-        public void ActivateTab(string ControlID) => ActiveTab = ControlID;
+        public void InvalidateControl(string ControlID)
+        {
+        }
+
+        public void ActivateTab(string ControlID)
+        {
+        }
     }
 
     /// <summary>The control of the ribbon XML that a callback is called for.</summary>
