@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Threading;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using NLog;
@@ -8,10 +10,11 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 {
     /// <summary>
-    /// Start doplňku eEdice2, třída, kterou volá zavaděč doplňků Wordu: nejdřív si vyžádá ribbon,
-    /// po startu Wordu zavolá Startup. Ribbon se k Wordu připojí s prvním dokumentem (nový,
-    /// otevřený nebo aktivované okno), protože jeho správci potřebují aktivní dokument; pro každý
-    /// další dokument se načtou jeho nastavení a následující čísla Bible, paginace a verše.
+    /// The eEdice2 add-in's start, the class Word's add-in loader calls: it asks for the ribbon
+    /// first and calls Startup once Word has started. The ribbon attaches to Word with the first
+    /// eEdice document (new, opened or its window activated), as its managers need the active
+    /// document; each eEdice document then gets its settings, next Bible, pagination and verse
+    /// numbers and its semantic comment types loaded.
     /// </summary>
     public class ThisAddIn
     {
@@ -29,13 +32,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
         public Application Application { get; }
 
         /// <summary>
-        /// Dispatcher vlákna Wordu: přes něj se ukazují okna, o kterých se rozhoduje v jiném
-        /// vlákně (okno aktualizace).
+        /// The dispatcher of Word's thread; windows decided on another thread (the update window)
+        /// are shown through it.
         /// </summary>
         public Dispatcher Dispatcher { get; private set; }
 
         /// <summary>
-        /// Hlídá změnu čísla verše; při hromadném číslování je vypnuté, dokud se číslo neuloží.
+        /// Watches for verse number changes; off during bulk numbering until the number is saved.
         /// </summary>
         public bool UpdateVerseNumber { get; set; } = true;
 
@@ -62,6 +65,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 
         private void LoadDocument(Document document)
         {
+            // Only eEdice documents are written to, as only they show the add-in's tab.
+            if (!new TemplateChecker().HasTemplate(document, "eEdice.dotx"))
+                return;
             // The ribbon holds a WordApplication once it is attached.
             if (m_ribbon.WordApplication == null)
             {
@@ -75,6 +81,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
             m_ribbon.LoadNextBibleNumber(document);
             m_ribbon.LoadNextPaginationNumber(document);
             m_ribbon.LoadNextVerseNumber(document);
+            new SemanticCommentSettings(document).StartUp();
+            m_ribbon.UserDefinedSemanticCommentManager.Refresh(document);
+            m_ribbon.RibbonUI?.Invalidate();
         }
     }
 }
