@@ -155,6 +155,12 @@ namespace Bradavex.Welrodor.Tests
             document.Range(5, 5).Select();
             new Styling(word).SelectCurrentStyle();
             Assert.Equal("Hus", word.Selection.Text);
+
+            word = Word("Obyčejný dokument.", out document);
+            document.Range(1, 8).set_Style("kurziva");
+            document.Range(4, 4).Select();
+            new Styling(word).SelectCurrentStyle();
+            Assert.Equal("byčejný", word.Selection.Text);
         }
 
         [Fact]

@@ -243,7 +243,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             {
                 // Walks left one character at a time until a form feed or a different style name
                 // (case-insensitive) is found. min becomes the start just after that boundary.
-                while ((currentText.Start > 1) && (!currentText.Sections[1].ProtectedForForms))
+                while ((currentText.Start > 0) && (!currentText.Sections[1].ProtectedForForms))
                 {
                     currentText.Start -= 1;
                     currentText.End -= 1;
