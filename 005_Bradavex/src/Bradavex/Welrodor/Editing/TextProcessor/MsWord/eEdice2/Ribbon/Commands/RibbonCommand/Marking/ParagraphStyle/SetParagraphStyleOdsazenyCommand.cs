@@ -6,7 +6,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     /// Applies the "Odsazeny" style. The name must match a style defined in the edition template,
     /// and null is returned when the template check fails.
     /// </summary>
-    [CommandInfo("Značkování - odstavcové styly", "Nastav odstavcový styl Odsazený text", "Odsazený text", "Obsahuje hlavní text pramene, který je ve srovnání s normálním(nepříznakovým) odstavcem odsazen více doprava.")]
+    [CommandInfo("Značkování - odstavcové styly", "Nastav odstavcový styl Odsazený text", "Odsazeny", "Obsahuje hlavní text pramene, který je ve srovnání s normálním(nepříznakovým) odstavcem odsazen více doprava.")]
     public sealed class SetParagraphStyleOdsazenyCommand : RibbonCommandBase, ICommandBradavex {
 
         public SetParagraphStyleOdsazenyCommand(TemplateRibbon templateRibbon, ITemplateChecker templateChecker) : base(templateRibbon, templateChecker) { }
