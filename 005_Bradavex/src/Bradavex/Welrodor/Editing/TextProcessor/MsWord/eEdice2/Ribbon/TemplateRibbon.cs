@@ -561,6 +561,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public bool ShowCommentsViewGetPressed_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
+            ShowCommentsViewGetPressed_CallbackImplementation(control);
             return m_showCommentsViewGetPressedCallbackValue;
         }
 
