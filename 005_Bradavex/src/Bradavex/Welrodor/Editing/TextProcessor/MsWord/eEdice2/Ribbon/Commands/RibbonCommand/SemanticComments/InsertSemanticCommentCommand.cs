@@ -24,11 +24,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
 
         private void InsertSemanticCommentImpl(string controlTag) {
-            // A null tag reuses the previously chosen comment item, so repeating the last
-            // insertion needs no tag. In that case LastCommentItem must already be set.
-            if (controlTag != null) {
+            // No tag (Office hands an absent tag as "") repeats the last inserted item, or inserts
+            // the default item when none was inserted yet.
+            if (!string.IsNullOrEmpty(controlTag)) {
                 TemplateRibbon.LastCommentItem = TemplateRibbon.SemanticCommentItemManager.GetSemanticCommentItemById(controlTag);
             }
+            TemplateRibbon.LastCommentItem ??= TemplateRibbon.SemanticCommentItemManager.GetDefaultItem();
             TemplateRibbon.LastCommentItem.CopySelection = true;
             try {
                 IInsertCommentsAndContentControls defaultopertation = Create(TemplateRibbon.WordApplication);
