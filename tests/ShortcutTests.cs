@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Exceptions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Repositories;
@@ -80,17 +79,26 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void ActivationIsGuardedAndDeactivationEmptiesTheTables()
+        public void ShortcutsStayOffWhileAnyWindowThatSwitchedThemOffIsOpen()
         {
             ShortcutManager manager = CreateManager();
-            Assert.Throws<ShortcutsAlreadyInitializedException>(() => manager.ActivateShortcuts());
             manager.UpdateCommand(Shortcut<CtrlCommand>(ControlKey.Control, Keys.B, true));
             manager.ReactivateShortcuts();
 
+            // An update window, then About over it; About closes first.
             manager.DeactivateShortcuts();
-
+            manager.DeactivateShortcuts();
+            manager.ActivateShortcuts();
             Assert.Null(manager.ShortCutDispatcher.SearchCommandByKey(ControlKey.Control, Keys.B));
-            Assert.Throws<ShortcutsNotInitializedException>(() => manager.DeactivateShortcuts());
+            manager.ActivateShortcuts();
+            Assert.IsType<CtrlCommand>(manager.ShortCutDispatcher.SearchCommandByKey(ControlKey.Control, Keys.B));
+
+            // A background update window closed without being shown, then Settings closed with its
+            // Close button (reactivated twice): nothing throws and the shortcuts stay on.
+            manager.ReactivateShortcuts();
+            manager.DeactivateShortcuts();
+            manager.ReactivateShortcuts();
+            manager.ReactivateShortcuts();
             manager.ActivateShortcuts();
             Assert.IsType<CtrlCommand>(manager.ShortCutDispatcher.SearchCommandByKey(ControlKey.Control, Keys.B));
         }

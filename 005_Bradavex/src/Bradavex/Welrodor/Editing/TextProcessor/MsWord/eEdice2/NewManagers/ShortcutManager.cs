@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Exceptions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Repositories;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon;
@@ -15,17 +14,20 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
 {
     /// <summary>
-    /// Správa klávesových zkratek doplňku. Uložené commandy sladí s třídami commandů
-    /// (s atributem <see cref="CommandInfo"/>), povolené commandy s klávesou zaregistruje
-    /// v <see cref="CommandBradavexShortCutManager"/> a stisky kláves jim předává
-    /// <see cref="ShortCutDispatcher"/>. Zkratky jsou aktivní od vytvoření správce.
+    /// Manages the add-in's keyboard shortcuts. Saved commands are matched with the command
+    /// classes (carrying <see cref="CommandInfo"/>), enabled commands are registered with their key
+    /// in <see cref="CommandBradavexShortCutManager"/>, and <see cref="ShortCutDispatcher"/> hands
+    /// key presses to them. Shortcuts are active from the manager's creation.
     /// </summary>
     public class ShortcutManager : IShortcutManager
     {
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
+
         private readonly ICommandRepository m_commandRepository;
         private readonly TemplateRibbon m_templateRibbon;
         private readonly CommandBradavexShortCutManager m_commandShortCutManager = new CommandBradavexShortCutManager();
-        private bool m_shortcutsActive;
+        // Windows open that switched the shortcuts off; they work again once the last one closes.
+        private int m_deactivations;
 
         public ShortcutManager(ICommandRepository commandRepository, IKeyMap keyMap, TemplateRibbon templateRibbon)
         {
@@ -38,18 +40,18 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
             ShortCutDispatcher = new CommandBradavexShortCutDispatcher(m_commandShortCutManager);
 
             SynchronizeCommandTypes();
-            ActivateShortcuts();
+            RegisterCommands();
         }
 
         public IKeyMap KeyMap { get; }
 
         /// <summary>
-        /// Vstup pro stisky kláves z klávesnicového hooku.
+        /// Entry point for key presses from the keyboard hook.
         /// </summary>
         public CommandBradavexShortCutDispatcher ShortCutDispatcher { get; }
 
         /// <summary>
-        /// Zahodí neuložené změny a znovu načte commandy ze zdroje.
+        /// Drops unsaved changes and reloads the commands from the source.
         /// </summary>
         public void Reload()
         {
@@ -83,7 +85,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
         }
 
         /// <summary>
-        /// Nové typy commandů se uloží bez klávesové zkratky (vypnuté).
+        /// New command types are saved without a shortcut (disabled).
         /// </summary>
         public void AddNewlySupportedCommandTypes(IEnumerable<string> newlySupportedCommandTypes)
         {
@@ -95,13 +97,46 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
             }
         }
 
+        /// <summary>
+        /// Called as a window that switched the shortcuts off closes; a call with none open
+        /// changes nothing.
+        /// </summary>
         public void ActivateShortcuts()
         {
-            if (m_shortcutsActive)
+            if (m_deactivations > 0 && --m_deactivations == 0)
             {
-                throw new ShortcutsAlreadyInitializedException("Klávesové zkratky jsou již aktivovány.");
+                RegisterCommands();
+            }
+        }
+
+        public void DeactivateShortcuts()
+        {
+            if (m_deactivations++ == 0)
+            {
+                m_commandShortCutManager.RemoveAllCommands();
+            }
+        }
+
+        /// <summary>
+        /// Like <see cref="ActivateShortcuts"/>, but registers the current commands anew when the
+        /// shortcuts are on.
+        /// </summary>
+        public void ReactivateShortcuts()
+        {
+            if (m_deactivations > 0)
+            {
+                m_deactivations--;
             }
 
+            if (m_deactivations == 0)
+            {
+                m_commandShortCutManager.RemoveAllCommands();
+                RegisterCommands();
+            }
+        }
+
+        private void RegisterCommands()
+        {
             var templateChecker = new TemplateChecker();
             foreach (Command command in LoadCommands().Where(c => c.Enabled))
             {
@@ -111,32 +146,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
                     Logger.Warn($"Klávesovou zkratku {commandField.HumanReadable} pro '{command.Name}' se nepodařilo aktivovat.");
                 }
             }
-
-            m_shortcutsActive = true;
-        }
-
-        public void DeactivateShortcuts()
-        {
-            if (!m_shortcutsActive)
-            {
-                throw new ShortcutsNotInitializedException("Klávesové zkratky nejsou aktivovány.");
-            }
-
-            m_commandShortCutManager.RemoveAllCommands();
-            m_shortcutsActive = false;
-        }
-
-        /// <summary>
-        /// Aktivuje zkratky podle aktuálních commandů, ať byly předtím aktivní, nebo ne.
-        /// </summary>
-        public void ReactivateShortcuts()
-        {
-            if (m_shortcutsActive)
-            {
-                DeactivateShortcuts();
-            }
-
-            ActivateShortcuts();
         }
 
         private void SynchronizeCommandTypes()
@@ -148,7 +157,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
         }
 
         /// <summary>
-        /// Plná jména tříd commandů v sestavení doplňku, které nesou <see cref="CommandInfo"/>.
+        /// Full names of the add-in's command classes that carry <see cref="CommandInfo"/>.
         /// </summary>
         private static IList<string> SupportedCommandTypes()
         {
@@ -170,7 +179,5 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
                         .Select(t => t.FullName)
                         .ToList();
         }
-
-        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
     }
 }
