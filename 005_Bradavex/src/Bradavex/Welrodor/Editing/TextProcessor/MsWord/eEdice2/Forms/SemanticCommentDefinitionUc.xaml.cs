@@ -123,13 +123,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
         /// <summary>
         /// Edit save: removes the stored entry for this Id, then adds the edited values under the
-        /// same Id.
+        /// same Id. An edited type that Validate refuses leaves the stored one as it was.
         /// </summary>
         private void CreateButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
             var type = new UserDefinedSemanticCommentType() {Name = NameTextBox.Text, Abbr = AbbrTextBox.Text, Description = DescriptionTextBox.Text, Id = editCommentId};
-            m_userDefinedSemanticCommentManager.Remove(m_document, type, false);
-            m_userDefinedSemanticCommentManager.Add(m_document, type);
+            if (type.Validate() == MsWord.Helpers.ValidationResult.Success) {
+                m_userDefinedSemanticCommentManager.Remove(m_document, type, false);
+                m_userDefinedSemanticCommentManager.Add(m_document, type);
+            }
             CloseParentWindow(false);
         }
 
