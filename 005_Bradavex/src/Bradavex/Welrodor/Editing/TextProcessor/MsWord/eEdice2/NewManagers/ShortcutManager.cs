@@ -40,7 +40,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
             ShortCutDispatcher = new CommandBradavexShortCutDispatcher(m_commandShortCutManager);
 
             SynchronizeCommandTypes();
-            RegisterCommands();
+            ReactivateShortcuts();
         }
 
         public IKeyMap KeyMap { get; }
@@ -103,9 +103,19 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
         /// </summary>
         public void ActivateShortcuts()
         {
-            if (m_deactivations > 0 && --m_deactivations == 0)
+            if (m_deactivations == 0 || --m_deactivations > 0)
             {
-                RegisterCommands();
+                return;
+            }
+
+            var templateChecker = new TemplateChecker();
+            foreach (Command command in LoadCommands().Where(c => c.Enabled))
+            {
+                var commandField = new CommandField(command, KeyMap);
+                if (!m_commandShortCutManager.InsertCommand(commandField.ControlKey, commandField.TriggerKey, commandField.CreateInstance(m_templateRibbon, templateChecker)))
+                {
+                    Logger.Warn($"Klávesovou zkratku {commandField.HumanReadable} pro '{command.Name}' se nepodařilo aktivovat.");
+                }
             }
         }
 
@@ -123,29 +133,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
         /// </summary>
         public void ReactivateShortcuts()
         {
-            if (m_deactivations > 0)
-            {
-                m_deactivations--;
-            }
-
             if (m_deactivations == 0)
             {
-                m_commandShortCutManager.RemoveAllCommands();
-                RegisterCommands();
+                DeactivateShortcuts();
             }
-        }
 
-        private void RegisterCommands()
-        {
-            var templateChecker = new TemplateChecker();
-            foreach (Command command in LoadCommands().Where(c => c.Enabled))
-            {
-                var commandField = new CommandField(command, KeyMap);
-                if (!m_commandShortCutManager.InsertCommand(commandField.ControlKey, commandField.TriggerKey, commandField.CreateInstance(m_templateRibbon, templateChecker)))
-                {
-                    Logger.Warn($"Klávesovou zkratku {commandField.HumanReadable} pro '{command.Name}' se nepodařilo aktivovat.");
-                }
-            }
+            ActivateShortcuts();
         }
 
         private void SynchronizeCommandTypes()
