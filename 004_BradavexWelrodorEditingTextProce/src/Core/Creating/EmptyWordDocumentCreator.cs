@@ -7,8 +7,8 @@ using Bradavex.Welrodor.TextEditingTools.Commons;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Creating
 {
     /// <summary>
-    /// Vytvoří v dané složce nový prázdný balíček dokumentu Word (bez hlavní části, tu přidá
-    /// volající). Existující soubor téhož jména se přepíše.
+    /// Creates a new empty Word package in the given folder (without the main part, which the
+    /// caller adds). An existing file of the same name is overwritten.
     /// </summary>
     public class EmptyWordDocumentCreator : IWordDocumentCreator
     {

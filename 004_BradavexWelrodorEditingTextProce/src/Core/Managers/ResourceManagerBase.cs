@@ -7,8 +7,8 @@ using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
 {
     /// <summary>
-    /// Základ správců vložených prostředků: načte XML prostředek AssemblyName + "." + ResourceName
-    /// ze sestavení AssemblyName.
+    /// Base of the embedded resource managers: loads the XML resource AssemblyName + "." +
+    /// ResourceName from the AssemblyName assembly.
     /// </summary>
     public class ResourceManagerBase : IResourceManager
     {

@@ -3,7 +3,7 @@ using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 {
     /// <summary>
-    /// Vkládání sémantických komentářů (s uzamčenou kopií vybraného textu) do aktivního dokumentu.
+    /// Inserts semantic comments (with a locked copy of the selected text) into the active document.
     /// </summary>
     public interface IInsertCommentsAndContentControls
     {

@@ -1,12 +1,12 @@
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 {
     /// <summary>
-    /// Objekty doplňku dostupné celému sestavení.
+    /// Add-in objects available to the whole assembly.
     /// </summary>
     internal static class Globals
     {
         /// <summary>
-        /// Start doplňku; nastaví ho konstruktor <see cref="eEdice2.ThisAddIn"/>.
+        /// The add-in; set by the <see cref="eEdice2.ThisAddIn"/> constructor.
         /// </summary>
         internal static ThisAddIn ThisAddIn { get; set; }
     }

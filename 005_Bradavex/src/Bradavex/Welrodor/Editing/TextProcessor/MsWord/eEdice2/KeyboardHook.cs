@@ -8,8 +8,8 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2
 {
     /// <summary>
-    /// Klávesnicový hook vlákna Wordu (Windows API): stisk klávesy s modifikátory předá dispatcheru
-    /// klávesových zkratek; stisk, pro který se spustil command, se Wordu dál nepředává.
+    /// Keyboard hook on Word's thread (Windows API): passes a key press with modifiers to the
+    /// shortcut dispatcher; a press that ran a command is not passed on to Word.
     /// </summary>
     public sealed class KeyboardHook : IDisposable
     {

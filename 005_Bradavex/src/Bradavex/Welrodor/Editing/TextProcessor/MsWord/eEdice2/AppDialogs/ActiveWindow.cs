@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.AppDialogs
 {
     /// <summary>
-    /// Hlavní okno hostitelského procesu (Wordu, v němž doplněk běží) jako vlastník nemodálních
-    /// formulářů WinForms, aby zůstávaly nad dokumentem.
+    /// The host process's main window (the Word the add-in runs in) as the owner of modeless
+    /// WinForms forms, so they stay above the document.
     /// </summary>
     public static class ActiveWindow
     {

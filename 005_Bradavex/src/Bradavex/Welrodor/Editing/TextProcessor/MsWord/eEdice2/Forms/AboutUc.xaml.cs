@@ -5,7 +5,7 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 {
     /// <summary>
-    /// Okno "O programu eEdice" s verzí doplňku.
+    /// About window with the add-in's version.
     /// </summary>
     public partial class AboutUc : UserControl
     {

@@ -8,9 +8,9 @@ using RegistryKey = Bradavex.Welrodor.TextEditingTools.Commons.WindowsRegistry.R
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 {
     /// <summary>
-    /// Okno kontroly aktualizací eEdice: nejdříve hledání, pak buď nová verze s přehledem změn,
-    /// nebo zpráva, že nainstalovaná verze je aktuální. Odložení zapíše do registru "snooze" a
-    /// datum, podle kterých kontrola na pozadí sedm dní nic nenabízí.
+    /// eEdice update check window: first the search, then either the new version with its change
+    /// list, or a message that the installed version is current. Snoozing writes "snooze" and the
+    /// date to the registry; the background check then offers nothing for seven days.
     /// </summary>
     public partial class CheckForUpdates : UserControl
     {
@@ -24,7 +24,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         }
 
         /// <summary>
-        /// Text výsledku kontroly.
+        /// Text of the check's result.
         /// </summary>
         public void Data(string text)
         {
@@ -50,7 +50,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         }
 
         /// <summary>
-        /// Přehled změn se skryje úplně, aby se okno mohlo zmenšit jen na text výsledku.
+        /// The change list is hidden entirely, so the window can shrink to the result text.
         /// </summary>
         public void SetNoUpdates()
         {

@@ -3,8 +3,8 @@ using System.Windows;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 {
     /// <summary>
-    /// Okno dialogu, které kromě výsledku ShowDialog nese typovaný výsledek, nastavený obsahem
-    /// okna před jeho zavřením.
+    /// Dialog window that, besides the ShowDialog result, carries a typed result set by the
+    /// window's content before it closes.
     /// </summary>
     public class DialogWindow<T> : Window
     {

@@ -6,8 +6,8 @@ using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 {
     /// <summary>
-    /// Zeptá se na složku, název souboru přehledu a otevření po vygenerování, pak přehled nechá
-    /// vygenerovat.
+    /// Asks for the folder, the overview file name and whether to open it afterwards, then has it
+    /// generated.
     /// </summary>
     public partial class GenerateSemanticCommentOverviewDialog
     {

@@ -4,12 +4,12 @@ using System.Windows.Documents;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 {
     /// <summary>
-    /// Otázka s potvrzením: potvrzení nastaví DialogResult hostitelského okna na true, zrušení na
-    /// false.
+    /// A question to confirm: confirming sets the host window's DialogResult to true, cancelling
+    /// to false.
     /// </summary>
     public partial class QuestionBoxUc
     {
-        /// <param name="name">Název položky, které se otázka týká; okno ho ukazuje jen ve zprávě.</param>
+        /// <param name="name">Name of the item the question is about; shown only in the message.</param>
         public QuestionBoxUc(string title, string name, string header, Run message, string confirmText)
         {
             UcName = title;
@@ -22,7 +22,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         }
 
         /// <summary>
-        /// Titulek okna s otázkou.
+        /// Title of the question window.
         /// </summary>
         public string UcName { get; }
 

@@ -10,16 +10,16 @@ using Word = Microsoft.Office.Interop.Word;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
 {
     /// <summary>
-    /// Načtení komentářů zdrojového dokumentu pro přehled.
+    /// Reads the source document's comments for the overview.
     /// </summary>
     public partial class SemanticCommentOverviewManager
     {
         private static readonly XNamespace WordprocessingMl = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
 
         /// <summary>
-        /// Komentáře seskupené podle typu (autora komentáře) v pořadí, v jakém jsou v dokumentu;
-        /// u každého paginace (poslední folio před komentovaným textem), komentovaný text, jeho
-        /// obsah odstavce ve WordprocessingML a text komentáře bez zamčené kopie komentovaného textu.
+        /// Comments grouped by type (the comment's author) in document order; for each, the
+        /// pagination (last folio before the commented text), the commented text, its paragraph
+        /// content in WordprocessingML and the comment text without the locked copy of that text.
         /// </summary>
         private Dictionary<string, IList<SemanticCommentSimpleData>> LoadData(Word.Document document)
         {
@@ -46,8 +46,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
         }
 
         /// <summary>
-        /// Text posledního úseku rozsahu ve znakovém stylu foliace (paginace), nebo prázdný
-        /// řetězec, pokud v rozsahu žádná paginace není.
+        /// Text of the range's last stretch in the foliation (pagination) character style, or an
+        /// empty string if the range has no pagination.
         /// </summary>
         internal static string FindLastFolio(Word.Range range)
         {
@@ -93,8 +93,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
         }
 
         /// <summary>
-        /// Obsah odstavců těla balíčku (Range.WordOpenXML) jako obsah jednoho odstavce: vlastnosti
-        /// prvního odstavce a za nimi běhy všech odstavců.
+        /// The paragraphs of the package body (Range.WordOpenXML) as one paragraph's content: the
+        /// first paragraph's properties followed by the runs of all paragraphs.
         /// </summary>
         private static string GetParagraphContentXml(string wordOpenXml)
         {

@@ -6,7 +6,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
     public partial class TemplateRibbon
     {
         /// <summary>
-        /// Vstup klávesových zkratek pro klávesnicový hook doplňku; před AttachApplication null.
+        /// Shortcut input for the add-in's keyboard hook; null before AttachApplication.
         /// </summary>
         internal CommandBradavexShortCutDispatcher ShortCutDispatcher => (m_shortcutManager as ShortcutManager)?.ShortCutDispatcher;
     }

@@ -5,15 +5,15 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
 {
     /// <summary>
-    /// Verze doplňku eEdice2, jak ji nese jeho sestavení, a její převod na verzi, kterou porovnává
-    /// kontrola aktualizací.
+    /// The eEdice2 add-in's version as its assembly carries it, and its conversion to the version
+    /// the update check compares.
     /// </summary>
     public static class AssemblyUtil
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// Verze sestavení doplňku ve tvaru Major.Minor.Build.Revision.
+        /// The add-in assembly's version as Major.Minor.Build.Revision.
         /// </summary>
         public static string GetExecutingAssemblyVersion()
         {
@@ -21,8 +21,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// Převede text verze sestavení na <see cref="SoftwareVersion"/>; text, který nemá čtyři
-        /// čísla, dává verzi 0.0.0.0.
+        /// Converts an assembly version text to a <see cref="SoftwareVersion"/>; a text without four
+        /// numbers gives version 0.0.0.0.
         /// </summary>
         public static SoftwareVersion ParseAssemblyVersion(string assemblyVersion)
         {

@@ -10,8 +10,8 @@ using Document = Microsoft.Office.Interop.Word.Document;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
 {
     /// <summary>
-    /// Jeden uzel nastavení typu <typeparamref name="T"/> (pojmenovaný podle třídy) uvnitř části
-    /// EediceSettings dokumentu. Serializaci přebírá z <see cref="AddInSettings{T}"/>.
+    /// One settings node of type <typeparamref name="T"/> (named after the class) inside the
+    /// document's EediceSettings part. Serialization comes from <see cref="AddInSettings{T}"/>.
     /// </summary>
     public class DocumentSettings<T> : AddInSettings<T>
         where T : AddInSettingsBase, new()
@@ -29,7 +29,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// První část dokumentu, jejíž kořen se jmenuje EediceSettings, nebo null.
+        /// The document's first part whose root is named EediceSettings, or null.
         /// </summary>
         public CustomXMLPart LoadSettingsXmlPart(Document document)
         {
@@ -47,7 +47,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// Uzel nastavení z dokumentu, nebo nový prázdný objekt, pokud část či uzel chybí.
+        /// The settings node from the document, or a new empty object if the part or node is missing.
         /// </summary>
         public T Load(Document document)
         {
@@ -61,7 +61,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// Nahradí uzel nastavení v části EediceSettings (ostatní uzly zůstanou), nebo část vytvoří.
+        /// Replaces the settings node in the EediceSettings part (other nodes stay), or creates the part.
         /// </summary>
         public void Save(Document document, T settings)
         {

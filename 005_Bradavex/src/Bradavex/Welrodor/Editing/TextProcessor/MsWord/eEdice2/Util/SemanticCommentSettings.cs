@@ -8,9 +8,9 @@ using Bradavex.Welrodor.TextEditingTools.Commons;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
 {
     /// <summary>
-    /// Nastavení sémantických komentářů uložené v dokumentu (uzel SemanticComments části
-    /// EediceSettings): vlastní typy a typy skryté v zobrazení. Komentář patří k typu podle
-    /// svého autora.
+    /// Semantic comment settings stored in the document (the SemanticComments node of the
+    /// EediceSettings part): user-defined types and types hidden in the view. A comment belongs to
+    /// a type by its author.
     /// </summary>
     public class SemanticCommentSettings
     {
@@ -26,8 +26,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// Při startu doplní do dokumentu prázdné nastavení, pokud chybí, a skryje komentáře typů
-        /// uložených jako skryté.
+        /// At start, adds empty settings to the document if missing, and hides the comments of types
+        /// stored as hidden.
         /// </summary>
         public void StartUp()
         {
@@ -54,8 +54,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         }
 
         /// <summary>
-        /// Komentáře vyloučených typů skryje v zobrazení okna dokumentu (podle autora komentáře),
-        /// ostatní z <paramref name="allCommentTypes"/> zobrazí.
+        /// Hides comments of the excluded types in the document window's view (by comment author)
+        /// and shows the others of <paramref name="allCommentTypes"/>.
         /// </summary>
         public void UpdateView(HashSet<string> allCommentTypes, HashSet<string> excludedCommentTypes)
         {

@@ -5,11 +5,12 @@ using NLog;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
 {
     /// <summary>
-    /// Předá stisk klávesy s modifikátory commandu, který je pro ni zaregistrován
-    /// v <see cref="CommandBradavexShortCutManager"/>. Klávesy mu podává klávesnicový hook doplňku.
+    /// Passes a key press with modifiers to the command registered for it in
+    /// <see cref="CommandBradavexShortCutManager"/>. The add-in's keyboard hook feeds it the keys.
     /// </summary>
     public class CommandBradavexShortCutDispatcher
     {
+        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
         private readonly CommandBradavexShortCutManager m_shortCutManager;
 
         public CommandBradavexShortCutDispatcher(CommandBradavexShortCutManager shortCutManager)
@@ -18,8 +19,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
 
         /// <summary>
-        /// Vyhledá command pro kombinaci modifikátorů a klávesy; jiné kombinace než Ctrl,
-        /// Ctrl + Shift a Ctrl + Alt žádný command nemají.
+        /// Finds the command for a modifier and key combination; combinations other than Ctrl,
+        /// Ctrl + Shift and Ctrl + Alt have no command.
         /// </summary>
         public ICommandBradavex SearchCommandByKey(ControlKey controlKey, Keys key)
         {
@@ -37,9 +38,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         }
 
         /// <summary>
-        /// Spustí command zaregistrovaný pro stisknutou kombinaci.
+        /// Runs the command registered for the pressed combination.
         /// </summary>
-        /// <returns>True, pokud byl command nalezen a spuštěn (stisk se pak dál nepředává).</returns>
+        /// <returns>True if a command was found and run (the press is then not passed on).</returns>
         public bool ExecuteCommandByKey(ControlKey controlKey, Keys key)
         {
             ICommandBradavex command = SearchCommandByKey(controlKey, key);
@@ -52,7 +53,5 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             command.Execute();
             return true;
         }
-
-        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
     }
 }

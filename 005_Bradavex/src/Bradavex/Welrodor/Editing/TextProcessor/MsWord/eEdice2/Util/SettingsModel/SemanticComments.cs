@@ -5,8 +5,8 @@ using Bradavex.Welrodor.TextEditingTools.AddInSettings.Entity;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel
 {
     /// <summary>
-    /// Uzel SemanticComments v části EediceSettings dokumentu: vlastní typy sémantických
-    /// komentářů a typy, jejichž komentáře jsou v zobrazení skryté.
+    /// The SemanticComments node in the document's EediceSettings part: user-defined semantic
+    /// comment types and the types whose comments are hidden in the view.
     /// </summary>
     [XmlRoot("SemanticComments")]
     public class SemanticComments : AddInSettingsBase

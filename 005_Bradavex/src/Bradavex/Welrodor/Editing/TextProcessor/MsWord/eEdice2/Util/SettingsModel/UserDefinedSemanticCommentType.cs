@@ -7,20 +7,20 @@ using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel
 {
     /// <summary>
-    /// Vlastní typ sémantického komentáře uložený v dokumentu. Komentáře tohoto typu mají jako
-    /// Author i Initial jeho zkratku.
+    /// User-defined semantic comment type stored in the document. Its comments have its
+    /// abbreviation as both Author and Initial.
     /// </summary>
     [XmlType("UserDefinedSemanticCommentType")]
     public class UserDefinedSemanticCommentType : CustomSemanticCommentType, IValidatableObject
     {
         /// <summary>
-        /// Nejvyšší délka zkratky, stejná jako MaxLength pole zkratky v definici typu.
+        /// Max abbreviation length, as the MaxLength of its field in the type definition.
         /// </summary>
         public const int MaxAbbrLength = 9;
 
         /// <summary>
-        /// Vrací <see cref="ValidationResult.Success"/> (null), je-li typ platný; správce typů
-        /// porovnává výsledek s ním podle reference.
+        /// Returns <see cref="ValidationResult.Success"/> (null) if the type is valid; the type
+        /// manager compares the result with it by reference.
         /// </summary>
         public IEnumerable<ValidationResult> Validate()
         {

@@ -6,7 +6,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
     public partial class NewDocumentFromSemanticCommentsCommand
     {
         /// <summary>
-        /// Paginace (folio) na konci rozsahu, jak ji hledá i přehled komentářů, nebo prázdný řetězec.
+        /// The pagination (folio) at the end of the range, as the comment overview finds it, or "".
         /// </summary>
         private static string FindLastFolio(MSWord.Range range)
         {
