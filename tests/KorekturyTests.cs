@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Model;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation;
@@ -63,12 +62,11 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void TypingErrorOptionsChooseCaseTheSelectionAndFootnotes()
+        public void TypingErrorOptionsChooseCaseAndFootnotes()
         {
-            var document = Document("Chiba je chiba. Slovoo.");
+            var document = Document("Chiba je chiba.");
             document.Footnotes.Add(document.Range(5, 5), Text: "Poznamka je chiba.");
-            document.Range(0, 14).Select();
-            var options = new TypingErrorViewModel { CaseSensitive = true, Interval = SearchInterval.Selection, IncludeFootnotes = true };
+            var options = new TypingErrorViewModel { CaseSensitive = true, IncludeFootnotes = true };
 
             var errors = new TypingErrorService().GetTypingErrors(document, options, new ProgressBar());
 
@@ -83,21 +81,17 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void ExportWritesTheListInTheChosenFormatAndRefusesAnExistingFile()
+        public void ExportWritesTheListAndRefusesAnExistingFile()
         {
             var directory = Path.Combine(Path.GetTempPath(), "KorekturyTests-" + Guid.NewGuid());
             Directory.CreateDirectory(directory);
             try
             {
-                var errors = new List<TypingError> { Error(1, "slovoo", 0, 20), Error(2, "\"chiba\"", 10) };
+                var errors = new List<TypingError> { Error(1, "slovoo", 0, 20), Error(2, "chiba", 10) };
                 var plain = new ExportViewModel { Directory = directory, FileName = "a_Preklepy.txt" };
-                var csv = new ExportViewModel { Directory = directory, FileName = "a.csv", Format = ExportFormat.Csv };
 
                 Assert.True(new ExportService().Export(plain, errors));
-                Assert.True(new ExportService().Export(csv, errors));
-                Assert.Equal(new[] { "slovoo\t2", "\"chiba\"\t1" }, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")));
-                Assert.Equal(new[] { "Slovo;Četnost", "\"slovoo\";2", "\"\"\"chiba\"\"\";1" },
-                    File.ReadAllLines(Path.Combine(directory, "a.csv")));
+                Assert.Equal(new[] { "slovoo\t2", "chiba\t1" }, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")));
 
                 Assert.False(new ExportService().Export(plain, new List<TypingError>()));
                 Assert.Equal(2, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")).Length);

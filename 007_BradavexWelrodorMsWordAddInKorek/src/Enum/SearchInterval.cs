@@ -5,7 +5,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum
     /// </summary>
     public enum SearchInterval
     {
-        WholeDocument,
-        Selection
+        WholeDocument
     }
 }

@@ -7,7 +7,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service
     public interface IExportService
     {
         /// <summary>
-        /// Writes the typing errors to the file the view model names, in its format; false when the
+        /// Writes the typing errors to the file the view model names; false when the
         /// file already exists, which is then left as it is.
         /// </summary>
         bool Export(ExportViewModel viewModel, IList<TypingError> typingErrors);

@@ -9,8 +9,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service
     public interface ITypingErrorService
     {
         /// <summary>
-        /// Finds the words Word's proofing marks as misspelled in the part of the document the
-        /// options choose, grouped by word with every occurence, and reports the progress.
+        /// Finds the words Word's proofing marks as misspelled in the document, grouped by word
+        /// with every occurence, and reports the progress.
         /// </summary>
         ICollection<TypingError> GetTypingErrors(Document document, TypingErrorViewModel options,
             IProgressBarEnabled progressBar);

@@ -1,5 +1,3 @@
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
-
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
 {
     /// <summary>
@@ -9,7 +7,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
     {
         private string m_directory;
         private string m_fileName;
-        private ExportFormat m_format;
         private bool m_openAfterExport;
 
         public string Directory
@@ -22,12 +19,6 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
         {
             get => m_fileName;
             set => Set(ref m_fileName, value);
-        }
-
-        public ExportFormat Format
-        {
-            get => m_format;
-            set => Set(ref m_format, value);
         }
 
         public bool OpenAfterExport

@@ -1,5 +1,3 @@
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
-
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
 {
     /// <summary>
@@ -7,16 +5,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel
     /// </summary>
     public class TypingErrorViewModel : ViewModelBase
     {
-        private SearchInterval m_interval;
         private bool m_caseSensitive;
         private bool m_includeFootnotes;
         private bool m_resetSpellingChecked;
-
-        public SearchInterval Interval
-        {
-            get => m_interval;
-            set => Set(ref m_interval, value);
-        }
 
         public bool CaseSensitive
         {

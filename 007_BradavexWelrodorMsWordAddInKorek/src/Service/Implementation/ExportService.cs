@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Model;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel;
 using Bradavex.Welrodor.TextEditingTools.Commons;
@@ -11,8 +10,7 @@ using NLog;
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation
 {
     /// <summary>
-    /// Plain writes "slovo&lt;tab&gt;četnost" lines; Csv writes a "Slovo;Četnost" header and one
-    /// row a word, the word quoted.
+    /// Writes "slovo&lt;tab&gt;četnost" lines.
     /// </summary>
     public class ExportService : IExportService
     {
@@ -29,14 +27,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation
                 return false;
             }
             var text = new StringBuilder();
-            if (viewModel.Format == ExportFormat.Csv)
-                text.AppendLine("Slovo;Četnost");
             foreach (var typingError in typingErrors)
-            {
-                text.AppendLine(viewModel.Format == ExportFormat.Csv
-                    ? string.Format("\"{0}\";{1}", typingError.Word.Replace("\"", "\"\""), typingError.Count)
-                    : string.Format("{0}\t{1}", typingError.Word, typingError.Count));
-            }
+                text.AppendLine(string.Format("{0}\t{1}", typingError.Word, typingError.Count));
             File.WriteAllText(path, text.ToString(), Encoding.UTF8);
             Logger.Info(string.Format("{0} typing errors exported to {1}.", typingErrors.Count, path));
             if (viewModel.OpenAfterExport)

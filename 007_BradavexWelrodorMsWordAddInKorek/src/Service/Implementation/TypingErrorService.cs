@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Model;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl.Util;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.ViewModel;
@@ -12,7 +11,7 @@ using NLog;
 namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation
 {
     /// <summary>
-    /// Reads the spelling errors Word finds in the chosen interval (and in the footnotes when
+    /// Reads the spelling errors Word finds in the document (and in the footnotes when
     /// asked) and groups them by word, case-insensitively unless the options say otherwise; the
     /// first form found names the group.
     /// </summary>
@@ -28,10 +27,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation
             Guard.ArgumentNotNull(nameof(progressBar), progressBar, Logger);
             if (options.ResetSpellingChecked)
                 document.SpellingChecked = false;
-            var ranges = new List<Range>
-            {
-                options.Interval == SearchInterval.Selection ? document.Application.Selection.Range : document.Content
-            };
+            var ranges = new List<Range> { document.Content };
             if (options.IncludeFootnotes)
                 ranges.AddRange(document.Footnotes.Cast<Footnote>().Select(footnote => footnote.Range));
             var spellingErrors = ranges.SelectMany(range => range.SpellingErrors.Cast<Range>()).ToList();
