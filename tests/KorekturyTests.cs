@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Model;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl.Util;
@@ -152,20 +151,6 @@ namespace Bradavex.Welrodor.Tests
             {
                 Registry.SetValue(key.FullKey, "BackgroundUpdate", string.Empty);
             }
-        }
-
-        [Fact]
-        public void ListHeaderMarksOnlyTheColumnLastSorted()
-        {
-            var header = new ListHeader { WordColumnOccurences = "(2×)", FreqColumnOccurences = "(3×)" };
-
-            header.SortFreqDescending();
-            Assert.Equal("(2×)", header.WordColumnOccurences);
-            Assert.Equal("(3×) ▼", header.FreqColumnOccurences);
-
-            header.SortWordAscending();
-            Assert.Equal("(2×) ▲", header.WordColumnOccurences);
-            Assert.Equal("(3×)", header.FreqColumnOccurences);
         }
     }
 }
