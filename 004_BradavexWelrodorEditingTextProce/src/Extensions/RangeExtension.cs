@@ -13,7 +13,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
         /// </summary>
         public static Range RemoveTrailingWhitespace(this Range range)
         {
-            if (!string.IsNullOrEmpty(range.Text))
+            if (range.Text != null)
             {
                 if (string.IsNullOrWhiteSpace(range.Text[range.Text.Length - 1].ToString()))
                 {
@@ -35,11 +35,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
         /// </summary>
         public static Range RemoveLeadingWhitespace(this Range range)
         {
-            if (!string.IsNullOrEmpty(range.Text))
+            if (range.Text != null)
             {
                 if (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                 {
-                    while (!string.IsNullOrEmpty(range.Text) && string.IsNullOrWhiteSpace(range.Text[0].ToString()))
+                    while (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                     {
                         range.Start++;
                     }

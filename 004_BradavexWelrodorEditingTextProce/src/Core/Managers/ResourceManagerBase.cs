@@ -1,7 +1,6 @@
 using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
-using NLog;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Interfaces;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
@@ -12,8 +11,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
     /// </summary>
     public class ResourceManagerBase : IResourceManager
     {
-        private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
-
         public string AssemblyName { get; protected set; }
 
         public string ResourceName { get; protected set; }
@@ -26,12 +23,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
             string fullNameResource = AssemblyName + "." + ResourceName;
             using (Stream stream = assembly.GetManifestResourceStream(fullNameResource))
             {
-                if (stream == null)
-                {
-                    Logger.Error($"Prostředek {fullNameResource} nebyl nalezen.");
-                    return;
-                }
-
                 Items = XDocument.Load(stream);
             }
         }

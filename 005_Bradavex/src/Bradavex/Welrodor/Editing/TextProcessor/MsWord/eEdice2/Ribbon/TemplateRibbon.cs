@@ -2586,9 +2586,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 var dateString = Reader.ReadStringValue(registryKey, Resources.Registry_BackgroundUpdateSnooze);
                 // The snooze date is parsed with the current culture. For example, a snooze on the
-                // 1st means no check until after the 8th at the same time. A snooze with no date
-                // set reads as DateTime.MinValue, long over, and the check runs.
-                DateTime.TryParse(dateString, out var snoozeDate);
+                // 1st means no check until after the 8th at the same time.
+                var snoozeDate = DateTime.Parse(dateString);
                 var recheckDateTime = snoozeDate.AddDays(7);
                 // Compare <= 0 means "now is not later than the recheck time". The check is still
                 // skipped at exactly the recheck moment.
