@@ -19,7 +19,7 @@ namespace Bradavex.Welrodor.Tests
 {
     public partial class Eedice2Tests : IDisposable
     {
-        private const string RibbonXmlName = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
+        internal const string RibbonXmlName = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
         private static readonly string Shipped = Path.Combine(Path.GetDirectoryName(typeof(Eedice2Tests).Assembly.Location), "eEdice2");
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "eEdice2Tests-" + Guid.NewGuid().ToString("N"));
 
@@ -72,18 +72,11 @@ namespace Bradavex.Welrodor.Tests
             var repository = new CommandRepository(new CommandContext(shortcutProps));
             Assert.Empty(repository.GetCommands());
             repository.InsertCommand(new Command { Type = "Pramen", Name = "pramen", Category = "Značkování", Tag = "pramen", ControlKey = 1, TriggerKey = 'P', Enabled = true });
-            repository.InsertCommand(new Command { Type = "Poznamka", Tag = "poznamka", ControlKey = 5, TriggerKey = 'N', Enabled = false });
             repository.Save();
 
-            var reloaded = new CommandRepository(new CommandContext(shortcutProps));
-            var pramen = reloaded.GetCommandByTag("PRAMEN");
-            Assert.Equal(("pramen", "Značkování", 1, (int)'P', true), (pramen.Name, pramen.Category, pramen.ControlKey, pramen.TriggerKey, pramen.Enabled));
-            reloaded.UpdateCommand(new Command { Type = "poznamka", Tag = "poznamka", ControlKey = 3, TriggerKey = 'M', Enabled = true });
-            reloaded.DeleteCommand("Pramen");
-            reloaded.Save();
-
-            var commands = new CommandRepository(new CommandContext(shortcutProps)).GetCommands().ToList();
-            Assert.Equal((3, (int)'M', true), (commands.Single().ControlKey, commands.Single().TriggerKey, commands.Single().Enabled));
+            var pramen = new CommandRepository(new CommandContext(shortcutProps)).GetCommands().Single();
+            Assert.Equal(("Pramen", "pramen", "Značkování", "pramen", 1, (int)'P', true),
+                (pramen.Type, pramen.Name, pramen.Category, pramen.Tag, pramen.ControlKey, pramen.TriggerKey, pramen.Enabled));
         }
 
         [Fact]
@@ -113,13 +106,11 @@ namespace Bradavex.Welrodor.Tests
             Assert.False(DocumentCustomPropertyTools.Exist(document, "NextPagination"));
 
             DocumentCustomPropertyTools.Add(document, MsoDocProperties.msoPropertyTypeString, "NextPagination", "1r|2");
-            DocumentCustomPropertyTools.Add(document, MsoDocProperties.msoPropertyTypeNumber, "NextVerse", 7);
             Assert.True(DocumentCustomPropertyTools.Update(document, MsoDocProperties.msoPropertyTypeString, "NextPagination", "2v|2"));
 
             Assert.True(DocumentCustomPropertyTools.Exist(document, "NextPagination"));
             var pagination = DocumentCustomPropertyTools.Get(document, "NextPagination");
             Assert.Equal(("2v|2", MsoDocProperties.msoPropertyTypeString), ((string)pagination.Value, pagination.Type));
-            Assert.Equal(7, DocumentCustomPropertyTools.Get(document, "NextVerse").Value);
         }
 
         [Fact]

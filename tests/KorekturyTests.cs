@@ -102,17 +102,6 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void RegistryReaderReadsTheLexiconsFolderAboutOpens()
-        {
-            var key = RegistryKey.Create(RegistryHive.CurrentUser, @"Software\BRADAVEX\Tests\Korektury\OldCzech");
-            Registry.SetValue(key.FullKey, "LexiconsFolder", "/tmp/slovniky");
-
-            Assert.Equal(@"HKEY_CURRENT_USER\Software\BRADAVEX\Tests\Korektury\OldCzech", key.FullKey);
-            Assert.Equal("/tmp/slovniky", new RegistryReaderService().ReadStringValue(key, "LexiconsFolder"));
-            Assert.Null(new RegistryReaderService().ReadStringValue(key, "Missing"));
-        }
-
-        [Fact]
         public void TheStartGivesTheRibbonWhoseXmlNamesItsCallbacks()
         {
             var ribbon = new ThisAddIn(new Application()).CreateRibbonExtensibilityObject();

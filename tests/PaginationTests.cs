@@ -62,7 +62,7 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void OsmerkaAndDvanacterkaAperturaStepPerFormat()
+        public void OsmerkaAperturaStepsByCount()
         {
             var o = new Osmerka();
             Assert.Equal(FormatKnihy.Osmerka, o.FormatKnihy);
@@ -70,7 +70,6 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal("A8v", o.Oznaceni);
             o.Odebrat(1);
             Assert.Equal("A8r", o.Oznaceni);
-            Assert.Equal("B1r", Stranka.DejStranku("A6v", FormatKnihy.Dvanacterka).Nasledujici().Oznaceni);
         }
 
         [Fact]

@@ -86,7 +86,8 @@ namespace Bradavex.Welrodor.Tests
         public void AnInvalidTypeIsRefusedAndAValidOneAnswersSuccess()
         {
             Assert.Same(Editing.TextProcessor.MsWord.Helpers.ValidationResult.Success, Type("a", "Paleografie", "Paleo").Validate());
-            Assert.Equal(2, Type("a", " ", "Paleo").Validate().Count() + Type("a", "Paleografie", "Paleografie").Validate().Count());
+            Assert.Equal(new[] { "Name" }, Type("a", " ", "Paleo").Validate().SelectMany(r => r.MemberNames));
+            Assert.Equal(new[] { "Abbr" }, Type("a", "Paleografie", "Paleografie").Validate().SelectMany(r => r.MemberNames));
         }
 
         [Fact]

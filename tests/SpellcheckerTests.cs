@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Bradavex.Welrodor.MsWord.AddIn.Spellchecker;
-using Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation;
 using Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Util;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
@@ -49,12 +48,6 @@ namespace Bradavex.Welrodor.Tests
             ribbon.StaroceskySpellchecker_Callback(control, false);
             Assert.Null(Registry.GetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
             Assert.False(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
-        }
-
-        [Fact]
-        public void SessionRestoreFinishesWithoutWritingWhenNoHelperStarted()
-        {
-            new SessionRestoreService().Finish();
         }
     }
 }

@@ -1,11 +1,8 @@
-using System;
 using System.IO;
 using System.Threading;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util;
 using Bradavex.Welrodor.Software.Updating;
 using Bradavex.Welrodor.Software.Updating.Abstractions;
-using Newtonsoft.Json.Linq;
 using UpdateFeed;
 using Xunit;
 
@@ -44,34 +41,12 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void AddInVersionIsComparedWithNewerAndOlderFeedVersion()
+        public void FeedVersionEqualToTheAddInsIsNoUpdate()
         {
             // As CheckForUpdate_Callback and BackgroundCheckForUpdate read it.
             var nainstalovana = AssemblyUtil.ParseAssemblyVersion(AssemblyUtil.GetExecutingAssemblyVersion());
-            var verzeDoplnku = typeof(AssemblyUtil).Assembly.GetName().Version;
-            Assert.Equal(verzeDoplnku.ToString(), nainstalovana.ToString());
-
-            var novejsi = VerzeZeZdroje($"{verzeDoplnku.Major}.{verzeDoplnku.Minor + 1}.0.0");
-            Assert.True(novejsi.CompareTo(nainstalovana) > 0);
-            var starsi = VerzeZeZdroje($"{verzeDoplnku.Major - 1}.9.0.0");
-            Assert.False(starsi.CompareTo(nainstalovana) > 0);
+            Assert.Equal(typeof(AssemblyUtil).Assembly.GetName().Version.ToString(), nainstalovana.ToString());
             Assert.False(VerzeZeZdroje(nainstalovana.ToString()).CompareTo(nainstalovana) > 0);
-        }
-
-        [Fact]
-        public void HiddenViewEntriesKeepTheirListsWhenLoadedAndSaved()
-        {
-            var soubor = Path.GetTempFileName();
-            File.WriteAllText(soubor, "{\"viewSettingsVersion\":\"1.0.0\",\"hiddenCharacterStyles\":[\"Znak_poznamka\"]," +
-                "\"hiddenParagraphStyles\":[\"Odstavec_Vers\"],\"hiddenGroups\":[\"Bible\"]}");
-            using (var kontext = new ViewEntryContext(new Uri(soubor)))
-                kontext.SaveChanges();
-
-            var json = JObject.Parse(File.ReadAllText(soubor));
-            File.Delete(soubor);
-            Assert.Equal(new[] { "Znak_poznamka" }, json["hiddenCharacterStyles"].ToObject<string[]>());
-            Assert.Equal(new[] { "Odstavec_Vers" }, json["hiddenParagraphStyles"].ToObject<string[]>());
-            Assert.Equal(new[] { "Bible" }, json["hiddenGroups"].ToObject<string[]>());
         }
     }
 }

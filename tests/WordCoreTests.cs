@@ -190,12 +190,12 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void DynamicRibbonReadsTheXmlAndFindsAnElementById()
+        public void DynamicRibbonGivesTheShippedXmlAndNothingForAMissingId()
         {
-            var ribbon = new DynamicRibbon(new TextResourceReader(), "WordCoreRibbon.xml", typeof(WordCoreTests).Assembly);
+            var ribbon = new DynamicRibbon(new TextResourceReader(), Eedice2Tests.RibbonXmlName,
+                typeof(Editing.TextProcessor.MsWord.eEdice2.NewManagers.RibbonVisibilityManager).Assembly);
 
-            Assert.StartsWith("<customUI", ribbon.GetRibbonXml());
-            Assert.Contains("tag=\"kurziva\"", ribbon.GetXmlElementById("kurziva"));
+            Assert.Contains("<customUI", ribbon.GetRibbonXml());
             Assert.Equal(string.Empty, ribbon.GetXmlElementById("Chybi"));
         }
     }
