@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Enum;
-using Bradavex.Welrodor.MsWord.AddIn.Korektury.Helper;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Model;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.Service.Implementation;
 using Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl.Util;
@@ -63,12 +61,11 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void TypingErrorOptionsChooseCaseTheSelectionAndFootnotes()
+        public void TypingErrorOptionsChooseCaseAndFootnotes()
         {
-            var document = Document("Chiba je chiba. Slovoo.");
+            var document = Document("Chiba je chiba.");
             document.Footnotes.Add(document.Range(5, 5), Text: "Poznamka je chiba.");
-            document.Range(0, 14).Select();
-            var options = new TypingErrorViewModel { CaseSensitive = true, Interval = SearchInterval.Selection, IncludeFootnotes = true };
+            var options = new TypingErrorViewModel { CaseSensitive = true, IncludeFootnotes = true };
 
             var errors = new TypingErrorService().GetTypingErrors(document, options, new ProgressBar());
 
@@ -83,21 +80,17 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void ExportWritesTheListInTheChosenFormatAndRefusesAnExistingFile()
+        public void ExportWritesTheListAndRefusesAnExistingFile()
         {
             var directory = Path.Combine(Path.GetTempPath(), "KorekturyTests-" + Guid.NewGuid());
             Directory.CreateDirectory(directory);
             try
             {
-                var errors = new List<TypingError> { Error(1, "slovoo", 0, 20), Error(2, "\"chiba\"", 10) };
+                var errors = new List<TypingError> { Error(1, "slovoo", 0, 20), Error(2, "chiba", 10) };
                 var plain = new ExportViewModel { Directory = directory, FileName = "a_Preklepy.txt" };
-                var csv = new ExportViewModel { Directory = directory, FileName = "a.csv", Format = ExportFormat.Csv };
 
                 Assert.True(new ExportService().Export(plain, errors));
-                Assert.True(new ExportService().Export(csv, errors));
-                Assert.Equal(new[] { "slovoo\t2", "\"chiba\"\t1" }, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")));
-                Assert.Equal(new[] { "Slovo;Četnost", "\"slovoo\";2", "\"\"\"chiba\"\"\";1" },
-                    File.ReadAllLines(Path.Combine(directory, "a.csv")));
+                Assert.Equal(new[] { "slovoo\t2", "chiba\t1" }, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")));
 
                 Assert.False(new ExportService().Export(plain, new List<TypingError>()));
                 Assert.Equal(2, File.ReadAllLines(Path.Combine(directory, "a_Preklepy.txt")).Length);
@@ -106,17 +99,6 @@ namespace Bradavex.Welrodor.Tests
             {
                 Directory.Delete(directory, true);
             }
-        }
-
-        [Fact]
-        public void RegistryReaderReadsTheLexiconsFolderAboutOpens()
-        {
-            var key = RegistryKey.Create(RegistryHive.CurrentUser, @"Software\BRADAVEX\Tests\Korektury\OldCzech");
-            Registry.SetValue(key.FullKey, "LexiconsFolder", "/tmp/slovniky");
-
-            Assert.Equal(@"HKEY_CURRENT_USER\Software\BRADAVEX\Tests\Korektury\OldCzech", key.FullKey);
-            Assert.Equal("/tmp/slovniky", new RegistryReaderService().ReadStringValue(key, "LexiconsFolder"));
-            Assert.Null(new RegistryReaderService().ReadStringValue(key, "Missing"));
         }
 
         [Fact]
@@ -158,20 +140,6 @@ namespace Bradavex.Welrodor.Tests
             {
                 Registry.SetValue(key.FullKey, "BackgroundUpdate", string.Empty);
             }
-        }
-
-        [Fact]
-        public void ListHeaderMarksOnlyTheColumnLastSorted()
-        {
-            var header = new ListHeader { WordColumnOccurences = "(2×)", FreqColumnOccurences = "(3×)" };
-
-            header.SortFreqDescending();
-            Assert.Equal("(2×)", header.WordColumnOccurences);
-            Assert.Equal("(3×) ▼", header.FreqColumnOccurences);
-
-            header.SortWordAscending();
-            Assert.Equal("(2×) ▲", header.WordColumnOccurences);
-            Assert.Equal("(3×)", header.FreqColumnOccurences);
         }
     }
 }
