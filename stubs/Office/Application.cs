@@ -1,6 +1,6 @@
 // Stand-in for Word (not Word itself): the Word Application with its documents, the selection, the
-// document window and view, and undo records. A host creates it with `new Application()` and adds
-// documents with `Documents.Add()`.
+// document window and view, and undo records. A host creates it with `new Application()` and opens
+// documents with `Documents.Open()`.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,7 +52,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Window ActiveWindow => ActiveDocument.ActiveWindow;
 
-        public bool ScreenUpdating { get; set; } = true;
+        public bool ScreenUpdating { set { } }
 
         public UndoRecord UndoRecord { get; }
 
@@ -191,7 +191,7 @@ namespace Microsoft.Office.Interop.Word
             m_pane = pane;
         }
 
-        public WdViewType Type { get; set; } = WdViewType.wdPrintView;
+        public WdViewType Type { set { } }
         public bool ShowAll { get; set; }
         public bool ShowParagraphs { get; set; }
         public bool ShowSpaces { get; set; }

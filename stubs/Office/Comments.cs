@@ -113,7 +113,7 @@ namespace Microsoft.Office.Interop.Word
         {
             var range = Range as Range ?? m_document.SelectionObject.Range;
             range.Story.CheckEditable(range.StartValue, range.EndValue);
-            var control = new ContentControl(Type, range.Duplicate);
+            var control = new ContentControl(range.Duplicate);
             m_document.ContentControlList.Add(control);
             return control;
         }
@@ -123,9 +123,8 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class ContentControl
     {
-        internal ContentControl(WdContentControlType type, Range range)
+        internal ContentControl(Range range)
         {
-            Type = type;
             RangeObject = range;
         }
 
@@ -134,7 +133,6 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>The content control's own live range: text set through it stays inside the control.</summary>
         public Range Range => RangeObject;
 
-        public WdContentControlType Type { get; }
         public string Tag { get; set; } = string.Empty;
         public bool LockContentControl { get; set; }
         public bool LockContents { get; set; }

@@ -40,7 +40,7 @@ namespace Microsoft.Office.Interop.Word
 
         public string Path => System.IO.Path.GetDirectoryName(FullName) ?? string.Empty;
 
-        public bool Saved { get; set; }
+        public bool Saved { get; internal set; }
 
         public void Save() => Saved = true;
 
@@ -103,11 +103,9 @@ namespace Microsoft.Office.Interop.Word
     {
         internal Template(string fullName)
         {
-            FullName = fullName ?? string.Empty;
+            Name = System.IO.Path.GetFileName(fullName ?? string.Empty);
         }
 
-        public string FullName { get; }
-
-        public string Name => System.IO.Path.GetFileName(FullName);
+        public string Name { get; }
     }
 }

@@ -16,9 +16,9 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdSpecialPane { wdPaneNone = 0, wdPaneComments = 15, wdPaneRevisionsHoriz = 20, wdPaneRevisionsVert = 21 }
 
-    public enum WdViewType { wdNormalView = 1, wdPrintView = 3 }
+    public enum WdViewType { wdPrintView = 3 }
 
-    public enum WdUnits { wdCharacter = 1, wdCharacterFormatting = 13 }
+    public enum WdUnits { wdCharacterFormatting = 13 }
 
     public enum WdInformation { wdActiveEndPageNumber = 3, wdNumberOfPagesInDocument = 4 }
 

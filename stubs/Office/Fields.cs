@@ -54,26 +54,19 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Information about the range's place: its page and the document's pages.</summary>
         public InformationIndexer Information => new InformationIndexer(this);
 
-        /// <summary>Moves the end over characters (wdCharacter, Count of them) or over the run of equal
-        /// character formatting that follows it; returns how far it moved.</summary>
-        public int MoveEnd(WdUnits Unit = WdUnits.wdCharacter, object Count = null)
+        /// <summary>Moves the end over the run of equal character formatting that follows it
+        /// (wdCharacterFormatting); returns how far it moved.</summary>
+        public int MoveEnd(WdUnits Unit)
         {
             int end = EndValue;
-            if (Unit == WdUnits.wdCharacterFormatting)
+            int i = end;
+            if (i < Story.Length)
             {
-                int i = end;
-                if (i < Story.Length)
-                {
-                    var format = Story.Formats[i];
-                    while (i < Story.Length && Story.Formats[i].CharStyle == format.CharStyle && Story.Formats[i].Italic == format.Italic)
-                        i++;
-                }
-                SetRaw(StartValue, i);
+                var format = Story.Formats[i];
+                while (i < Story.Length && Story.Formats[i].CharStyle == format.CharStyle && Story.Formats[i].Italic == format.Italic)
+                    i++;
             }
-            else
-            {
-                SetRaw(StartValue, end + (Count is int n ? n : 1));
-            }
+            SetRaw(StartValue, i);
             Changed();
             return EndValue - end;
         }
@@ -156,7 +149,7 @@ namespace Microsoft.Office.Interop.Word
 
     public partial class Application
     {
-        public CommandBars CommandBars { get; } = new CommandBars();
+        internal CommandBars CommandBars { get; } = new CommandBars();
 
         internal string UserName { get; } = Environment.UserName;
 
@@ -232,7 +225,7 @@ namespace Microsoft.Office.Core
     /// while it has none.</summary>
     public partial class CommandBar
     {
-        public object accFocus { get; set; }
+        public object accFocus { get; }
     }
 
     /// <summary>The ribbon Word hands to an add-in's Ribbon_Load. Word redraws its ribbon when asked;

@@ -47,7 +47,7 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public Document Document => Story.Document;
-        public Application Application => Story.Document.Application;
+        internal Application Application => Story.Document.Application;
 
         public int Start
         {

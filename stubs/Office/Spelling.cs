@@ -69,14 +69,13 @@ namespace Microsoft.Office.Interop.Word
     {
         private readonly List<Dictionary> m_items = new List<Dictionary>();
 
-        /// <summary>The dictionary words are added to; the first one added unless set.</summary>
-        public Dictionary ActiveCustomDictionary { get; set; }
+        /// <summary>The dictionary words are added to: the first one added.</summary>
+        public Dictionary ActiveCustomDictionary => m_items.FirstOrDefault();
 
         public Dictionary Add(string FileName)
         {
             var dictionary = new Dictionary(Path.GetFullPath(FileName));
             m_items.Add(dictionary);
-            ActiveCustomDictionary = ActiveCustomDictionary ?? dictionary;
             return dictionary;
         }
 
@@ -90,7 +89,7 @@ namespace Microsoft.Office.Interop.Word
             FullName = fullName;
         }
 
-        public string FullName { get; }
+        internal string FullName { get; }
     }
 
     public partial class SpellingSuggestions : WordCollection<SpellingSuggestion>
@@ -148,9 +147,8 @@ namespace Microsoft.Office.Interop.Word
     {
         internal readonly List<Footnote> FootnoteList = new List<Footnote>();
 
-        /// <summary>Whether the spelling was checked; setting false asks for a new check, which the stand-in
-        /// always makes.</summary>
-        public bool SpellingChecked { get; set; }
+        /// <summary>Setting false asks for a new check, which the stand-in always makes.</summary>
+        public bool SpellingChecked { set { } }
 
         public Footnotes Footnotes => new Footnotes(this);
     }
@@ -184,7 +182,7 @@ namespace Microsoft.Office.Interop.Word
             m_text = text;
         }
 
-        public Range Reference { get; }
+        internal Range Reference { get; }
 
         public Range Range => new Range(m_text, 0, m_text.Length);
     }
@@ -205,10 +203,10 @@ namespace Microsoft.Office.Interop.Word
     /// Display returns 0, as when the dialog is cancelled.</summary>
     public partial class Dialog
     {
-        public string Find { get; set; } = string.Empty;
-        public string Replace { get; set; } = string.Empty;
-        public bool WholeWord { get; set; }
-        public bool MatchCase { get; set; }
+        public string Find { internal get; set; } = string.Empty;
+        public string Replace { internal get; set; } = string.Empty;
+        public bool WholeWord { internal get; set; }
+        public bool MatchCase { internal get; set; }
 
         public int Display(ref object TimeOut) => 0;
     }
