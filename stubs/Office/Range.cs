@@ -210,7 +210,8 @@ namespace Microsoft.Office.Interop.Word
         private IEnumerable<Tuple<int, int>> WordSpans()
         {
             var text = Story.Text;
-            int i = StartValue;
+            // The first word is the one the start is in.
+            int i = Story.GetText(0, StartValue).LastIndexOf('\r') + 1;
             while (i < EndValue)
             {
                 int s = i;
@@ -222,7 +223,8 @@ namespace Microsoft.Office.Interop.Word
                 if (text[s] != '\r')
                     while (i < Story.Length && text[i] == ' ')
                         i++;
-                yield return Tuple.Create(s, i);
+                if (i > StartValue)
+                    yield return Tuple.Create(s, i);
             }
         }
 
