@@ -73,7 +73,11 @@ namespace Microsoft.Office.Interop.Word
 
         public void set_AttachedTemplate(object prop) => m_attachedTemplate = prop as Template ?? new Template(prop?.ToString());
 
-        public void CopyStylesFromTemplate(string Template) => Styles.CopyFrom(Template);
+        public void CopyStylesFromTemplate(string Template)
+        {
+            Styles.CopyFrom(Template);
+            Saved = false;
+        }
 
         #region protection
 
