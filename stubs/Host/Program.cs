@@ -199,7 +199,7 @@ namespace Host
         }
 
         /// <summary>What the installers write: the paths of eEdice2's settings files, the session
-        /// restorer's executable, and the key of the Old Czech lexicon.</summary>
+        /// restorer's executable, and the key and folder of the Old Czech lexicon.</summary>
         private static void WriteInstallerRegistryValues()
         {
             const string eEdiceKey = @"HKEY_CURRENT_USER\Software\Bradavex\eEdice";
@@ -207,6 +207,7 @@ namespace Host
                 Registry.SetValue(eEdiceKey, name, Path.Combine(Folder, "eEdice2", name));
             Registry.SetValue(@"HKEY_CURRENT_USER\" + AppSettings.SESSION_RESTORER_REGISTRY_KEY, AppSettings.SESSION_REGISTRY_VALUE_NAME, Path.Combine(Folder, "SessionRestorer.exe"));
             Registry.CurrentUser.CreateSubKey(AppSettings.LEXICO_REGISTRY_KEY).Dispose();
+            Registry.SetValue(@"HKEY_CURRENT_USER\Software\BRADAVEX\Lexicons\OldCzech", "LexiconsFolder", Path.Combine(Folder, "Lexicons"));
         }
 
         private static Exception MissingWpf(Exception e)
