@@ -40,7 +40,7 @@ namespace Microsoft.Office.Interop.Word
 
         public string Path => System.IO.Path.GetDirectoryName(FullName) ?? string.Empty;
 
-        public bool Saved { get; set; }
+        public bool Saved { get; internal set; }
 
         public void Save() => Saved = true;
 
@@ -73,7 +73,11 @@ namespace Microsoft.Office.Interop.Word
 
         public void set_AttachedTemplate(object prop) => m_attachedTemplate = prop as Template ?? new Template(prop?.ToString());
 
-        public void CopyStylesFromTemplate(string Template) => Styles.CopyFrom(Template);
+        public void CopyStylesFromTemplate(string Template)
+        {
+            Styles.CopyFrom(Template);
+            Saved = false;
+        }
 
         #region protection
 
@@ -103,11 +107,9 @@ namespace Microsoft.Office.Interop.Word
     {
         internal Template(string fullName)
         {
-            FullName = fullName ?? string.Empty;
+            Name = System.IO.Path.GetFileName(fullName ?? string.Empty);
         }
 
-        public string FullName { get; }
-
-        public string Name => System.IO.Path.GetFileName(FullName);
+        public string Name { get; }
     }
 }
