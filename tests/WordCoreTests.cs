@@ -139,6 +139,11 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal(-1, copy.Range.Font.Italic);
             Assert.Equal(WdProtectionType.wdAllowOnlyReading, document.ProtectionType);
             Assert.Equal("Text o bibli.  Dál.\r", document.Content.Text);
+
+            // The caret inside the commented passage: an empty range's Text is null, as in Word.
+            document.Range(9, 9).Select();
+            inserting.InsertSemanticComment(item);
+            Assert.Equal((9, 9), (document.Comments[2].Scope.Start, document.Comments[2].Scope.End));
         }
 
         [Fact]

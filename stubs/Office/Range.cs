@@ -71,9 +71,10 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
+        /// <summary>Null for an empty range, as in Word; setting null clears the range.</summary>
         public string Text
         {
-            get => Story.GetText(StartValue, EndValue);
+            get => StartValue == EndValue ? null : Story.GetText(StartValue, EndValue);
             set
             {
                 Story.Replace(StartValue, EndValue, value, this);

@@ -1,6 +1,7 @@
 // Stand-in for the product's update feed server, which cannot be had here (see README).
 // It serves the files under one folder over HTTP on localhost: GET /eEdice/feed.xml returns
-// <folder>/eEdice/feed.xml, 404 when there is no such file. The feed URL resource of
+// <folder>/eEdice/feed.xml and GET /Korektury/Korektury.msi the placeholder installer
+// <folder>/Korektury/Korektury.msi; 404 when there is no such file. The feed URL resource of
 // Bradavex.Welrodor.Software.Updating points at its default port.
 using System;
 using System.IO;

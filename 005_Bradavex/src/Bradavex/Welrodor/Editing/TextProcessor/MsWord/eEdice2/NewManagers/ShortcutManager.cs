@@ -79,7 +79,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
         {
             foreach (Command command in commandListFromSettings.Where(c => !supportedShortcutCommandTypes.Contains(c.Type)))
             {
-                Logger.Info($"Klávesová zkratka pro nepodporovaný command '{command.Type}' byla odstraněna.");
+                Logger.Info($"Shortcut for unsupported command '{command.Type}' was removed.");
                 m_commandRepository.DeleteCommand(command.Type);
             }
         }
@@ -114,7 +114,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.NewManagers
                 var commandField = new CommandField(command, KeyMap);
                 if (!m_commandShortCutManager.InsertCommand(commandField.ControlKey, commandField.TriggerKey, commandField.CreateInstance(m_templateRibbon, templateChecker)))
                 {
-                    Logger.Warn($"Klávesovou zkratku {commandField.HumanReadable} pro '{command.Name}' se nepodařilo aktivovat.");
+                    Logger.Warn($"Shortcut {commandField.HumanReadable} for '{command.Name}' could not be activated.");
                 }
             }
         }

@@ -27,7 +27,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util
         public static SoftwareVersion ParseAssemblyVersion(string assemblyVersion)
         {
             if (!SoftwareVersion.TryParse(assemblyVersion, out var softwareVersion))
-                Logger.Warn($"Verzi sestavení \"{assemblyVersion}\" se nepodařilo převést.");
+                Logger.Warn($"Assembly version \"{assemblyVersion}\" could not be parsed.");
             return softwareVersion;
         }
     }

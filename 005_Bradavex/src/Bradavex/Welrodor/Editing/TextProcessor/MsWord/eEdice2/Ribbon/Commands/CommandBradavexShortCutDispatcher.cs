@@ -49,7 +49,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
                 return false;
             }
 
-            Logger.Debug($"Klávesová zkratka {controlKey} + {key}: {command.GetType().FullName}");
+            Logger.Debug($"Shortcut {controlKey} + {key}: {command.GetType().FullName}");
             command.Execute();
             return true;
         }
