@@ -399,6 +399,21 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
                         ProgressBar.Visibility = Visibility.Collapsed;
                     }));
                 }
+                catch (Exception ex) when (!(ex is ThreadAbortException))
+                {
+                    // Unhandled on this thread, the exception would end Word's process. The cancel
+                    // button's abort is left to its own handler.
+                    s_logger.Error(ex);
+                    Dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        StatusLabel.Content = @"Kontrola překlepů se nezdařila.";
+
+                        CheckButton.Content = "Zkontroluj";
+                        CheckButton.Click += CheckButton_OnClick;
+                        CheckButton.Click -= CheckButtonOnClick;
+                        ProgressBar.Visibility = Visibility.Collapsed;
+                    }));
+                }
                 finally
                 {
                     // Screen updating is restored in finally, so it is re-enabled even when the
