@@ -599,6 +599,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
         private void TypingErrorListView_OnClick(object sender, RoutedEventArgs e)
         {
             GridViewColumnHeader column = (e.OriginalSource as GridViewColumnHeader);
+            // The padding header right of the columns has no column; a click there sorts nothing.
+            if (column?.Column == null)
+                return;
             // The sort key comes from the column's binding path, "Word" or "Count". The header
             // text is used only when there is no binding.
             string sortBy = (column.Column.DisplayMemberBinding as Binding)?.Path.Path ?? column.Column.Header as string;
