@@ -126,8 +126,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
                     process.StartInfo = new ProcessStartInfo(path);
                     isStarted = process.Start();
                     // Process.Id is read inside the using block, before the Process object is
-                    // disposed.
-                    processId = process.Id;
+                    // disposed. A shell start that hands the link to a running browser starts no
+                    // process, and reading its id would throw.
+                    processId = isStarted ? process.Id : 0;
                 }
             }
             catch (Exception ex)
@@ -215,7 +216,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
                 {
                     process.StartInfo = new ProcessStartInfo(path);
                     isStarted = process.Start();
-                    processId = process.Id;
+                    processId = isStarted ? process.Id : 0;
                 }
             }
             catch (Exception ex)
