@@ -316,9 +316,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             // too.
             if (!Directory.Exists(viewModel?.Directory))
             {
-                // The original brush is saved before the border is turned red, so a later valid
-                // export can restore it.
-                m_originalBrush = ExportDirectoryTextBox.BorderBrush;
+                // The original brush is saved once, before the border is first turned red, so a
+                // later valid export can restore it.
+                m_originalBrush ??= ExportDirectoryTextBox.BorderBrush;
                 ExportDirectoryTextBox.BorderBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(230, 20, 20));
                 StatusLabel.Content = @"Zvolený adresář neexistuje.";
                 return;
