@@ -563,7 +563,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex);
+                s_logger.Error(ex);
             }
         }
 
