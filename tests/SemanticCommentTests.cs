@@ -161,8 +161,8 @@ namespace Bradavex.Welrodor.Tests
                     .Select(p => (p.ParagraphProperties?.ParagraphStyleId?.Val?.Value ?? "-") + ": " + p.InnerText);
                 Assert.Equal(new[]
                 {
-                    "Nadpis: Ad autor", "Podnadpis: alfa (12r)", "-: alfa : k autorovi", "Podnadpis: gama (13v)", "-: gama : znovu",
-                    "Nadpis: Excerpce", "Podnadpis: beta (12r)", "-: beta : výpisek",
+                    "Nadpis: Ad autor", "Podnadpis: alfa (12r)", "Normal: alfa : k autorovi", "Podnadpis: gama (13v)", "Normal: gama : znovu",
+                    "Nadpis: Excerpce", "Podnadpis: beta (12r)", "Normal: beta : výpisek",
                 }, paragraphs);
                 Assert.Empty(mainPart.Document.Body.Descendants<W.Italic>());
                 Assert.Contains(mainPart.StyleDefinitionsPart.Styles.Elements<W.Style>(), style => style.StyleId == "Nadpis");

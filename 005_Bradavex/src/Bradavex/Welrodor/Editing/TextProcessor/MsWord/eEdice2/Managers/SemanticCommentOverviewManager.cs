@@ -242,9 +242,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
                     paragraph2Props.ParagraphStyleId = paragraph2StyleId;
 
                     // Setting InnerXml replaces every child, including the ParagraphProperties set
-                    // just above, so the Normal style id survives only if the supplied XML brings
-                    // its own.
+                    // just above; where the supplied XML brings none, they are put back, so the
+                    // paragraph keeps the Normal style.
                     paragraph2.InnerXml = semanticCommentSimpleData.CommentedTextXml;
+
+                    if (paragraph2.ParagraphProperties == null)
+                    {
+                        paragraph2.PrependChild(paragraph2Props);
+                    }
 
                     IList<Run> runsForRemoval = new List<Run>();
 
