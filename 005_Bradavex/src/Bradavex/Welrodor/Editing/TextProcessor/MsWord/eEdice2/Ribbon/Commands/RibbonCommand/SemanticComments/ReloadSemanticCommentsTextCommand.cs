@@ -17,7 +17,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             foreach (Microsoft.Office.Interop.Word.Comment comment in TemplateRibbon.WordApplication.ActiveDocument.Comments) {
                 string strComment = comment.Scope.Text;
                 foreach (Microsoft.Office.Interop.Word.ContentControl cc in comment.Range.ContentControls) {
-                    if (cc.Tag.Equals(SemanticCommentTag)) {
+                    if (cc.Tag == SemanticCommentTag) {
                         // Both locks must be lifted before the text can be replaced. They are set
                         // again afterwards so the control can be neither deleted nor edited by
                         // hand.
