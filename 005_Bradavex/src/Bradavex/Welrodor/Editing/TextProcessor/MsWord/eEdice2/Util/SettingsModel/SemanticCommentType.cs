@@ -35,16 +35,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsMo
         public override bool Equals(object obj)
         {
             if (obj == null || this.GetType() != obj.GetType()) { return false; }
-            // Compares hash codes rather than the names themselves, so two different names with
-            // equal hash codes would count as equal.
-            if (this.Name.GetHashCode() != obj.GetHashCode()) { return false; }
+            if (this.Name != ((SemanticCommentType)obj).Name) { return false; }
       
             return true;
         }
 
         public override int GetHashCode()
         {
-            // A null Name throws here, and also in Equals.
+            // A null Name throws here.
             return this.Name.GetHashCode();
         }
     }
