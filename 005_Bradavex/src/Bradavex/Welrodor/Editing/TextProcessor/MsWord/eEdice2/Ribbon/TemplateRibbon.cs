@@ -503,9 +503,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public bool GetCharacterStyleButtonPressed(Microsoft.Office.Core.IRibbonControl control)
         {
             GetCharacterStyleButtonPressedImplementation(control);
-            // The control is invalidated here so the pressed state is asked for again on the next
-            // refresh, keeping the style buttons in step with the selection.
-            RibbonUI.InvalidateControl(control.Id);
             return m_getCharacterStyleButtonPressedValue;
         }
 
