@@ -1307,11 +1307,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                         {
                             content.Data("Nainstalovaná verze eEdice je aktuální.");
                             content.SetNoUpdates();
-                            // There is a short pause before the window is shrunk to 185 pixels, so
-                            // the "up to date" text is visible before the animation starts.
-                            System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(200));
-                            WindowAnimator.ChangeHeightAnimate(content.Dispatcher, m_checkForUpdateWindow, 185);
                         }));
+                        // There is a short pause before the window is shrunk to 185 pixels, so
+                        // the "up to date" text is visible before the animation starts; the pause
+                        // is on the checker's thread, so the window draws the text meanwhile.
+                        System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(200));
+                        WindowAnimator.ChangeHeightAnimate(content.Dispatcher, m_checkForUpdateWindow, 185);
                     }
                 },
                 reason =>
