@@ -2701,7 +2701,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 string msg = "Zadejte prosím číslo stránky";
                 Logger.Warn(new EEdiceException(msg), msg);
-                System.Windows.MessageBox.Show("", "Chyba - Paginace");
                 Dialogs.ShowMessage(msg, null, PaginationGroupName, DialogType.Warning);
                 return false;
             }
