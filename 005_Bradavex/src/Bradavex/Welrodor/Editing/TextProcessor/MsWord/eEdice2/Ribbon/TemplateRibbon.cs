@@ -503,9 +503,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public bool GetCharacterStyleButtonPressed(Microsoft.Office.Core.IRibbonControl control)
         {
             GetCharacterStyleButtonPressedImplementation(control);
-            // The control is invalidated here so the pressed state is asked for again on the next
-            // refresh, keeping the style buttons in step with the selection.
-            RibbonUI.InvalidateControl(control.Id);
             return m_getCharacterStyleButtonPressedValue;
         }
 
@@ -1310,11 +1307,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                         {
                             content.Data("Nainstalovaná verze eEdice je aktuální.");
                             content.SetNoUpdates();
-                            // There is a short pause before the window is shrunk to 185 pixels, so
-                            // the "up to date" text is visible before the animation starts.
-                            System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(200));
-                            WindowAnimator.ChangeHeightAnimate(content.Dispatcher, m_checkForUpdateWindow, 185);
                         }));
+                        // There is a short pause before the window is shrunk to 185 pixels, so
+                        // the "up to date" text is visible before the animation starts; the pause
+                        // is on the checker's thread, so the window draws the text meanwhile.
+                        System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(200));
+                        WindowAnimator.ChangeHeightAnimate(content.Dispatcher, m_checkForUpdateWindow, 185);
                     }
                 },
                 reason =>
@@ -2703,7 +2701,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 string msg = "Zadejte prosím číslo stránky";
                 Logger.Warn(new EEdiceException(msg), msg);
-                System.Windows.MessageBox.Show("", "Chyba - Paginace");
                 Dialogs.ShowMessage(msg, null, PaginationGroupName, DialogType.Warning);
                 return false;
             }
