@@ -59,6 +59,7 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal("K1r", Stranka.DejStranku("I4v").Nasledujici().Oznaceni);
             Assert.Equal("I4v", Stranka.DejStranku("K1r").Predchozi().Oznaceni);
             Assert.Equal("C3 bisv", Stranka.DejStranku("C3 bisr").Nasledujici().Oznaceni);
+            Assert.Equal("A7r", Stranka.DejStranku("A6v", FormatKnihy.Dvanacterka).Nasledujici().Oznaceni);
         }
 
         [Fact]

@@ -106,7 +106,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                     nasobek = 8;
                     break;
                 case FormatKnihy.Dvanacterka:
-                    nasobek = 6;
+                    nasobek = 12;
                     break;
                 case FormatKnihy.Sestnacterka:
                     nasobek = 16;
