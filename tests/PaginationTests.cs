@@ -82,6 +82,21 @@ namespace Bradavex.Welrodor.Tests
             var sloupce = new Rozsah(new Oblast(new Folio("1v"), new Sloupec("b")), new Oblast(new Folio("2v"), new Sloupec("a")));
             Assert.Equal(new[] { "1vb", "2ra", "2rb", "2va" }, sloupce.Take(10).Select(o => o.Oznaceni));
             Assert.Equal("1vb", new Oblast(new Folio("2r"), new Sloupec("a")).Vzad().Oznaceni);
+
+            var pata = new Oblast<StranaTestu>(new StranaTestu(5));
+            Assert.Equal("4", pata.Predchozi().Oznaceni);
+            Assert.Equal(new[] { "5" }, new Rozsah<StranaTestu>(pata, 1).Select(s => s.Oznaceni));
+            Assert.Equal(new[] { "5", "6", "7" }, new Rozsah<StranaTestu>(pata, 3).Select(s => s.Oznaceni));
+            var rozsah = new Rozsah<StranaTestu>(pata, new Oblast<StranaTestu>(new StranaTestu(7)));
+            Assert.Equal(new[] { "5", "6", "7" }, rozsah.Take(10).Select(s => s.Oznaceni));
+        }
+
+        /// <summary>A Pagina that is its own IStranka, as Oblast&lt;T&gt; and Rozsah&lt;T&gt; ask.</summary>
+        private sealed class StranaTestu : Pagina, IStranka<StranaTestu>
+        {
+            public StranaTestu(int cislo) : base(cislo) { }
+            StranaTestu IStranka<StranaTestu>.Nasledujici() => new StranaTestu(Cislo + 1);
+            StranaTestu IStranka<StranaTestu>.Predchozi() => new StranaTestu(Cislo - 1);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
 
         public T Predchozi()
         {
-            return Stranka.Nasledujici();
+            return Stranka.Predchozi();
         }
 
         public static T operator +(Oblast<T> left, T right)

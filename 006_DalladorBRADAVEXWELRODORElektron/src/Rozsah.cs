@@ -36,16 +36,17 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             var uplnyZacatek = true;
             var uplnyKonec = false;
             // For a count of N, the start page is yielded once and the range then steps forward
-            // N-1 times, giving N pages. A count of 1 or less yields nothing from this loop.
+            // N-1 times, giving N pages. A count below 1 yields nothing from this loop.
             if (pocetStranZadanVKonstruktoru)
             {
                 var oblast = Zacatek;
-                for (var i = 0; i < PocetStran - 1; i++)
+                for (var i = 0; i < PocetStran; i++)
                 {
                     if (uplnyZacatek)
                     {
                         uplnyZacatek = false;
                         yield return oblast.Stranka;
+                        continue;
                     }
                     oblast = oblast.Vpred();
                     yield return oblast.Stranka;
@@ -55,8 +56,8 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             var obZacatek = Zacatek;
             // If either the start or the end is missing, nothing further is yielded.
             if (obZacatek == null || Konec == null) yield break;
-            // When the start equals the end, the range holds that single page.
-            if (obZacatek.Equals(Konec))
+            // When the start has the end's label, the range holds that single page.
+            if (obZacatek.Oznaceni == Konec.Oznaceni)
             {
                 yield return obZacatek.Stranka;
                 yield break;
@@ -70,12 +71,12 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                     yield return obZacatek.Stranka;
                 }
 
-                // The return value of Nasledujici is not kept, so the loop depends on that call
-                // moving the start area itself.
-                obZacatek.Nasledujici();
-                // The loop ends only when the stepped area equals Konec, so Konec must be
+                // The result of Vpred goes to the local variable only, so the Zacatek property is
+                // not reassigned while enumerating.
+                obZacatek = obZacatek.Vpred();
+                // The loop ends only when the stepped area has Konec's label, so Konec must be
                 // reachable by stepping forward from Zacatek.
-                uplnyKonec = Konec.Equals(obZacatek);
+                uplnyKonec = Konec.Oznaceni == obZacatek.Oznaceni;
                 yield return obZacatek.Stranka;
             } while (!uplnyKonec);
         }
