@@ -79,7 +79,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
 
         public override int GetHashCode()
         {
-            return Oznaceni.GetHashCode() ^ Pismeno.GetHashCode();
+            return Oznaceni == null ? 0 : Oznaceni.GetHashCode();
         }
 
         #endregion
