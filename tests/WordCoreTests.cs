@@ -144,6 +144,13 @@ namespace Bradavex.Welrodor.Tests
             document.Range(9, 9).Select();
             inserting.InsertSemanticComment(item);
             Assert.Equal((9, 9), (document.Comments[2].Scope.Start, document.Comments[2].Scope.End));
+
+            // Comment-only protection is left in place, so it is not set again.
+            word = Word("Text o bibli.", out document);
+            document.Protect(WdProtectionType.wdAllowOnlyComments, false, "");
+            document.Range(7, 12).Select();
+            Inserting.Factory.Create(word).InsertSemanticComment(item);
+            Assert.Equal(("bibli", WdProtectionType.wdAllowOnlyComments), (document.Comments[1].Scope.Text, document.ProtectionType));
         }
 
         [Fact]
@@ -166,6 +173,13 @@ namespace Bradavex.Welrodor.Tests
             document.Range(4, 4).Select();
             new Styling(word).SelectCurrentStyle();
             Assert.Equal("byčejný", word.Selection.Text);
+
+            // Only blanks before the caret: the walk back stops at the document's start.
+            word = Word("  Hus", out document);
+            document.Range(2, 5).set_Style("kurziva");
+            document.Range(1, 1).Select();
+            new Styling(word).SelectCurrentStyle();
+            Assert.Equal("  ", word.Selection.Text);
         }
 
         [Fact]

@@ -228,8 +228,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 
             if (comment == null)
             {
-                // If the comment could not be added, the method returns without calling
-                // ProtectActiveDocument.
+                // If the comment could not be added, protection is restored and the user is told.
+                ProtectActiveDocument();
+                Dialogs.ShowMessage("Sémantický komentář se nepodařilo vložit.", null, "SemanticComments", DialogType.Error);
                 return;
             }
 
@@ -325,8 +326,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
         }
 
         /// <summary>
-        /// Returns null when Word rejects the comment with a COMException, and the failure is only
-        /// logged.
+        /// Returns null when Word rejects the comment with a COMException, and the failure is
+        /// logged; the caller tells the user.
         /// </summary>
         private Comment AddComment(Document document, Range range, string author, string initial)
         {
