@@ -219,12 +219,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             var currentText = r.Duplicate;
             int docFinish = r.End;
             // Inspects the last character of the selection and walks back past whitespace, but not
-            // past a form feed "\f".
+            // past a form feed "\f" nor the document's start.
             currentText.SetRange(docFinish - 1, docFinish);
             
             if (string.IsNullOrWhiteSpace(currentText.Text) && currentText.Text != "\f")
             {
-                while (string.IsNullOrWhiteSpace(currentText.Text) && currentText.Text != "\f")
+                while (currentText.Start > 0 && string.IsNullOrWhiteSpace(currentText.Text) && currentText.Text != "\f")
                 {
                     currentText.SetRange(currentText.Start - 1, currentText.End - 1);
                 }
