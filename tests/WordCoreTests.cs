@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Exceptions;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
@@ -180,6 +182,23 @@ namespace Bradavex.Welrodor.Tests
             document.Range(1, 1).Select();
             new Styling(word).SelectCurrentStyle();
             Assert.Equal("  ", word.Selection.Text);
+        }
+
+        [Fact]
+        public void RangesLoseTheirBlanksDownToNothing()
+        {
+            Word("  Hus", out var document);
+            Assert.Equal("Hus", document.Range(0, 5).RemoveLeadingWhitespace().Text);
+            Assert.Null(document.Range(0, 2).RemoveLeadingWhitespace().Text);
+            Assert.Null(document.Range(0, 2).RemoveTrailingWhitespace().Text);
+        }
+
+        [Fact]
+        public void SortMovesEqualItemsIntoOrder()
+        {
+            var items = new ObservableCollection<string> { "a", "b", "b", "a" };
+            items.Sort();
+            Assert.Equal(new[] { "a", "a", "b", "b" }, items);
         }
 
         [Fact]

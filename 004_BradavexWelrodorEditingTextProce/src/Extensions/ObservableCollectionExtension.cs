@@ -19,9 +19,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
             List<T> sortableList = observableCollection.OrderBy(x => x).ToList();
             for (int i = 0; i < sortableList.Count; i++)
             {
-                // IndexOf finds the first equal item. With duplicates, moving the first match each
-                // time still ends in sorted order.
-                observableCollection.Move(observableCollection.IndexOf(sortableList[i]), i);
+                // The search starts at i, so an equal item already placed before i stays there.
+                observableCollection.Move(observableCollection.ToList().IndexOf(sortableList[i], i), i);
             }
         }
     }

@@ -39,7 +39,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions
             {
                 if (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                 {
-                    while (string.IsNullOrWhiteSpace(range.Text[0].ToString()))
+                    while (!string.IsNullOrEmpty(range.Text) && string.IsNullOrWhiteSpace(range.Text[0].ToString()))
                     {
                         range.Start++;
                     }
