@@ -249,8 +249,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core
             // document, then frees the temporary resources.
             var templateManager = new TemplateManager("Bradavex.Welrodor.Editing.eEdice", $"Resources.eEdice.{newStylesTemplate}.dotx");
             templateManager.LoadResources();
-            ActiveDocument.CopyStylesFromTemplate(templateManager.FileName);
-            templateManager.FreeResources();
+            try
+            {
+                ActiveDocument.CopyStylesFromTemplate(templateManager.FileName);
+            }
+            finally
+            {
+                templateManager.FreeResources();
+            }
         }
         #endregion
     }

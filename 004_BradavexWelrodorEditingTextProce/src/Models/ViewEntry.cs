@@ -38,12 +38,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models
         public ObservableCollection<ViewEntry> SubItems { get; set; }
 
         /// <summary>
-        /// Entries with no Id fall back to reference hashing, but Equals treats any two of them as
-        /// equal.
+        /// Entries with no Id all hash alike, as Equals treats any two of them as equal.
         /// </summary>
         public override int GetHashCode()
         {
-            return m_id?.GetHashCode() ?? base.GetHashCode();
+            return m_id?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)

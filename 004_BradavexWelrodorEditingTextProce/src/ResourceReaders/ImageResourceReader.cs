@@ -16,8 +16,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
             Guard.ArgumentNotNull(nameof(assembly), assembly);
             Guard.ArgumentNotNullOrEmpty(nameof(resourceName), resourceName);
 
-            // The lookup ignores case, but GetManifestResourceStream needs the exact case and
-            // throws MissingManifestResourceException on a case-only difference.
             if (ResourceExists(resourceName, assembly))
             {
                 return ReadImageResourceToBitmap(resourceName, assembly);

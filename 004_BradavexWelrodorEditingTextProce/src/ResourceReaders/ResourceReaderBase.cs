@@ -6,7 +6,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
     public class ResourceReaderBase
     {
         /// <summary>
-        /// Case-insensitive linear search of the assembly's manifest resource names.
+        /// Linear search of the assembly's manifest resource names; the case must match, as
+        /// GetManifestResourceStream needs it.
         /// </summary>
         protected bool ResourceExists(string resourceName, Assembly assembly)
         {
@@ -14,7 +15,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
 
             for (int i = 0; i < resourceNames.Length; ++i)
             {
-                if (String.Compare(resourceName, resourceNames[i], StringComparison.OrdinalIgnoreCase) == 0)
+                if (String.Compare(resourceName, resourceNames[i], StringComparison.Ordinal) == 0)
                 {
                     return (true);
                 }

@@ -17,8 +17,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders
             Guard.ArgumentNotNull(nameof(assembly), assembly);
             Guard.ArgumentNotNullOrEmpty(nameof(resourceName), resourceName);
 
-            // As with images, a name that matches only without case makes the later stream lookup
-            // throw.
             if (ResourceExists(resourceName, assembly))
             {
                 return ReadTextResourceToString(resourceName, assembly);

@@ -55,6 +55,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Ribbon
             }
 
             var result = string.Empty;
+            if (string.IsNullOrEmpty(m_ribbonXml))
+            {
+                // The ribbon XML was not found: no element has the id.
+                return (result);
+            }
 
             // Every element is scanned, so when several carry the same id the last match wins.
             // ReadOuterXml moves the reader past the element it returns.
