@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Exceptions;
+using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Extensions;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.ResourceReaders;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
@@ -144,6 +146,13 @@ namespace Bradavex.Welrodor.Tests
             document.Range(9, 9).Select();
             inserting.InsertSemanticComment(item);
             Assert.Equal((9, 9), (document.Comments[2].Scope.Start, document.Comments[2].Scope.End));
+
+            // Comment-only protection is left in place, so it is not set again.
+            word = Word("Text o bibli.", out document);
+            document.Protect(WdProtectionType.wdAllowOnlyComments, false, "");
+            document.Range(7, 12).Select();
+            Inserting.Factory.Create(word).InsertSemanticComment(item);
+            Assert.Equal(("bibli", WdProtectionType.wdAllowOnlyComments), (document.Comments[1].Scope.Text, document.ProtectionType));
         }
 
         [Fact]
@@ -166,6 +175,30 @@ namespace Bradavex.Welrodor.Tests
             document.Range(4, 4).Select();
             new Styling(word).SelectCurrentStyle();
             Assert.Equal("byčejný", word.Selection.Text);
+
+            // Only blanks before the caret: the walk back stops at the document's start.
+            word = Word("  Hus", out document);
+            document.Range(2, 5).set_Style("kurziva");
+            document.Range(1, 1).Select();
+            new Styling(word).SelectCurrentStyle();
+            Assert.Equal("  ", word.Selection.Text);
+        }
+
+        [Fact]
+        public void RangesLoseTheirBlanksDownToNothing()
+        {
+            Word("  Hus", out var document);
+            Assert.Equal("Hus", document.Range(0, 5).RemoveLeadingWhitespace().Text);
+            Assert.Null(document.Range(0, 2).RemoveLeadingWhitespace().Text);
+            Assert.Null(document.Range(0, 2).RemoveTrailingWhitespace().Text);
+        }
+
+        [Fact]
+        public void SortMovesEqualItemsIntoOrder()
+        {
+            var items = new ObservableCollection<string> { "a", "b", "b", "a" };
+            items.Sort();
+            Assert.Equal(new[] { "a", "a", "b", "b" }, items);
         }
 
         [Fact]
