@@ -1574,6 +1574,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     {
                         m_pageNumber = PaginationHelper.DejVychoziStranku(m_formatKnihy);
                     }
+                    SaveNextPaginationNumber(WordApplication.ActiveDocument);
                     RibbonUI.Invalidate();
                     break;
             }
@@ -1889,7 +1890,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     m_formatKnihy = PaginationFormatKnihy.Folio;
                     break;
             }
-            SaveNextPaginationNumber(WordApplication.ActiveDocument);
         }
 
         private void ElektronickaEdiceTabGetVisible_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
