@@ -2468,7 +2468,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // This moves to the next verse, then to the first verse of the next chapter, then to
             // the start of the next book. At the last verse of the last book the position stays
             // unchanged. Example: the last verse of chapter 3 moves to chapter 4, verse index 0.
-            if (m_bible.Verse.Index < m_bibleStructure.Books[m_bible.Book.Index].Chapters[m_bible.Chapter.Index].Verses.Count - 1)
+            // A chapterless book has its one verse only, so the next one is in the next book.
+            if (m_bibleStructure.Books[m_bible.Book.Index].Chapters.Count > 0
+                && m_bible.Verse.Index < m_bibleStructure.Books[m_bible.Book.Index].Chapters[m_bible.Chapter.Index].Verses.Count - 1)
             {
                 m_bible.Verse = m_bibleStructure.Books[m_bible.Book.Index].Chapters[m_bible.Chapter.Index].Verses[m_bible.Verse.Index + 1];
             }
@@ -2481,8 +2483,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             else if (m_bible.Book.Index < m_bibleStructure.Books.Count - 1)
             {
                 m_bible.Book = m_bibleStructure.Books[m_bible.Book.Index + 1];
-                m_bible.Chapter = m_bibleStructure.Books[m_bible.Book.Index].Chapters[0];
-                m_bible.Verse = m_bibleStructure.Books[m_bible.Book.Index].Chapters[m_bible.Chapter.Index].Verses[0];
+                // A chapterless book gets chapter 1 and verse 1, as the book dropdown gives it.
+                m_bible.Chapter = m_bibleStructure.Books[m_bible.Book.Index].Chapters.FirstOrDefault() ?? new BibleChapter(1);
+                m_bible.Verse = ((BibleChapter)m_bible.Chapter).Verses.FirstOrDefault() ?? new BibleVerse(1);
             }
             return m_bible.Book.Label + " " + m_bible.Chapter.Label + " " + m_bible.Verse.Label;
         }
