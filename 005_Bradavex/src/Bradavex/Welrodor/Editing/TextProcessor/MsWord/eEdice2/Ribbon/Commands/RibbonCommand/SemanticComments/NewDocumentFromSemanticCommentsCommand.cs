@@ -16,8 +16,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             foreach (MSWord.Comment c in comments) {
                 // Fields are updated first so that the field result read below is current.
                 UpdateFields(c);
-                // Each comment must contain at least one field. Fields is 1-based, so an empty
-                // collection throws here.
+                // A comment without a field (an ordinary comment) has nothing to search from and
+                // is skipped. Fields is 1-based.
+                if (c.Range.Fields.Count == 0) continue;
                 MSWord.Field fieldCharField = c.Range.Fields[1];
                 fieldCharField.Select();
                 string parametryStylu = TemplateRibbon.WordApplication.GetSelectionRangeInfo().ParagraphStyleName;
@@ -65,11 +66,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             return TemplateRibbon.WordApplication.ActiveDocument.Range(startPageTextPosition, endPageTextPosition);
         }
         /// <summary>
-        /// Range from the position reached by going to the given page with wdGoToNext up to the
-        /// start of the given range.
+        /// Range from the first position of the given page up to the start of the given range.
         /// </summary>
         private MSWord.Range GetPageRange(MSWord.Range range, int pageNumber) {
-            MSWord.Range rngStart = TemplateRibbon.WordApplication.ActiveDocument.GoTo(What: MSWord.WdGoToItem.wdGoToPage, Which: MSWord.WdGoToDirection.wdGoToNext, Count: pageNumber); // Save current position of pagenumber
+            MSWord.Range rngStart = TemplateRibbon.WordApplication.ActiveDocument.GoTo(What: MSWord.WdGoToItem.wdGoToPage, Which: MSWord.WdGoToDirection.wdGoToFirst, Count: pageNumber); // Save current position of pagenumber
             int startPageTextPosition = rngStart.Start;
 
             int endPageTextPosition = range.Start;
