@@ -22,22 +22,25 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
             string assemblyVersionString = AssemblyUtil.GetExecutingAssemblyVersion();
             SoftwareVersion installedVersion = AssemblyUtil.ParseAssemblyVersion(assemblyVersionString);
 
+            // The control is created here, on the calling (UI) thread, so its dispatcher is that
+            // thread's.
+            CheckForUpdates checkForUpdatesUserControl = new CheckForUpdates("Kontrola aktualizací");
+
             // The first callback runs when version data is received and the second on failure with
             // a reason; Check starts the request.
             SoftwareUpdateChecker softwareUpdateChecker = new SoftwareUpdateChecker(new WebserviceUpdaterCheckProvider(), result =>
             {
-                CheckForUpdates checkForUpdatesUserControl = new CheckForUpdates("Kontrola aktualizací");
-
                 // Only a strictly newer version opens the window; an equal or older one shows
                 // nothing, not even a message that the add-in is current.
                 if (result.Version.CompareTo(installedVersion) > 0)
                 {
-                    Window window = new Window { Width = 310, Height = 340, WindowStartupLocation = WindowStartupLocation.CenterScreen, ResizeMode = ResizeMode.NoResize, Title = "Kontrola aktualizací eEdice.", Content = checkForUpdatesUserControl };
-
-                    // The control is filled through its own dispatcher, because the callback may
-                    // run on a thread other than the one that created the control.
+                    // The window is built, filled and shown through the control's dispatcher,
+                    // because the callback may run on a thread other than the one that created
+                    // the control.
                     checkForUpdatesUserControl.Dispatcher.Invoke(() =>
                     {
+                        Window window = new Window { Width = 310, Height = 340, WindowStartupLocation = WindowStartupLocation.CenterScreen, ResizeMode = ResizeMode.NoResize, Title = "Kontrola aktualizací eEdice.", Content = checkForUpdatesUserControl };
+
                         checkForUpdatesUserControl.Data("Je k dispozici nová verze eEdice.\n(" + result.Version + ")\n" + "Aktuální verze je " + installedVersion);
 
                         FlowDocument flowDocument = new FlowDocument();
@@ -56,10 +59,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
                         checkForUpdatesUserControl.VersionDescriptionText.Document = flowDocument;
 
                         checkForUpdatesUserControl.SetUpdateAvaliable();
-                    });
 
-                    // Show is not modal, so checking does not block Word while the window is open.
-                    window.Show();
+                        // Show is not modal, so checking does not block Word while the window is open.
+                        window.Show();
+                    });
                 }
                 
             }, reason =>
