@@ -94,6 +94,10 @@ namespace Bradavex.Welrodor.Tests
             var link = dedication.Paragraphs[1].Runs[1];
             Assert.Equal(("stránkách projektu", "https://eedice.example/"), (link.Content, link.Uri));
             Assert.Null(dedication.Paragraphs[1].Runs[0].Uri);
+
+            // A text that may only be read (held open for reading alone) is still loaded.
+            using (new FileStream(Path.Combine(Shipped, "StaticTexts", "dedication_1.xml"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Contains("dedication_1", new StaticTextsRepository(new StaticTextsContext(new Uri(Path.Combine(Shipped, "StaticTexts")))).GetTextIds());
         }
 
         [Fact]

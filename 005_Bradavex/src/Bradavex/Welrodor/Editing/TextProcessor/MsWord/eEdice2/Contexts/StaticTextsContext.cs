@@ -74,7 +74,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
         {
             // Replace removes every ".xml" in the name, not only the extension.
             StaticText staticText = new StaticText {Id = textFile.Name.Replace(".xml", "")};
-            using (Stream stream = new FileStream(textFile.FullName, FileMode.Open))
+            using (Stream stream = new FileStream(textFile.FullName, FileMode.Open, FileAccess.Read))
             {
                 XmlReader reader = XmlReader.Create(stream);
 
