@@ -425,12 +425,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                     "Byla provedena změna nastavení zobrazovaných stylů.")
                )
             {
-                // Answering No still ends with SetModified(false), and the reload below discards
-                // the unsaved edits.
+                // Answering No still ends with SetModified(false), and the reloads below discard
+                // the unsaved edits of both tabs, as Save writes both.
                 Save();
             }
             if (ViewTab.IsSelected)
             {
+                m_shortcutManager.Reload();
                 InitViewData();
                 ShowViewButtons();
                 ViewTab.IsSelected = true;
@@ -441,6 +442,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                 // and not unsaved assignments.
                 m_shortcutManager.Reload();
                 InitShortcutTab();
+                InitViewData();
                 CollapseViewButtons();
                 ShortcutsTab.IsSelected = true;
             }
