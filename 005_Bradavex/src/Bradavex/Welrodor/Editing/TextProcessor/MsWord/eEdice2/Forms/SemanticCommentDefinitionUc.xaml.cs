@@ -173,8 +173,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         }
 
         /// <summary>
-        /// New-type mode only. Regenerates the abbreviation and blocks creation while the trimmed
-        /// name already exists. Detached once the user takes over the abbreviation.
+        /// New-type mode only. Blocks creation while the trimmed name already exists, and until the
+        /// user takes over the abbreviation regenerates it and checks it as typed.
         /// </summary>
         private void NameTextBoxOnTextChanged(object sender, TextChangedEventArgs textChangedEventArgs)
         {
@@ -183,7 +183,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                 text = text.Substring(0, 9);
             }
 
-            AbbrTextBox.Text = text;
+            if (!m_abbrUserEdited) {
+                AbbrTextBox.Text = text;
+                AbbrTextBoxOnTextChanged(AbbrTextBox, textChangedEventArgs);
+            }
 
             if (m_userDefinedSemanticCommentManager.NameExists(NameTextBox.Text.Trim(' '))) {
                 Warning1.Content = "Zadaný název už existuje.";
@@ -193,7 +196,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             else {
                 Warning1.Content = string.Empty;
                 Warning1.Visibility = Visibility.Hidden;
-                CreateButton.IsEnabled = true;
+                CreateButton.IsEnabled = Warning2.Visibility != Visibility.Visible;
             }
 
         }
@@ -204,7 +207,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             // one-way.
             if (!m_abbrUserEdited) {
                 m_abbrUserEdited = true;
-                NameTextBox.TextChanged -= NameTextBoxOnTextChanged;
                 AbbrTextBox.TextChanged += AbbrTextBoxOnTextChanged;
             }
         }
@@ -230,7 +232,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             else {
                 Warning2.Content = string.Empty;
                 Warning2.Visibility = Visibility.Hidden;
-                CreateButton.IsEnabled = true;
+                CreateButton.IsEnabled = Warning1.Visibility != Visibility.Visible;
             }
         }
 
