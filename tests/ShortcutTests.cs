@@ -103,6 +103,13 @@ namespace Bradavex.Welrodor.Tests
             Assert.IsType<CtrlCommand>(manager.ShortCutDispatcher.SearchCommandByKey(ControlKey.Control, Keys.B));
         }
 
+        [Fact]
+        public void AKeypadKeyIsBoundInWordByItsKeypadCode()
+        {
+            // Word's codes: Ctrl 512, keypad 1 97 (the top-row 1 is 49).
+            Assert.Equal(512 + 97, KeysWdKeyConverter.CreateKeyCode(new Microsoft.Office.Interop.Word.Application(), ControlKey.Control, Keys.NumPad1));
+        }
+
         public void Dispose()
         {
             if (Directory.Exists(m_directory))

@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdKey
     {
-        wdKey0 = 48, wdKey1, wdKey2, wdKey3, wdKey4, wdKey5, wdKey6, wdKey7, wdKey8, wdKey9,
+        wdKeyNumeric0 = 96, wdKeyNumeric1, wdKeyNumeric2, wdKeyNumeric3, wdKeyNumeric4, wdKeyNumeric5, wdKeyNumeric6, wdKeyNumeric7, wdKeyNumeric8, wdKeyNumeric9,
         wdKeyA = 65, wdKeyB, wdKeyC, wdKeyD, wdKeyE, wdKeyF, wdKeyG, wdKeyH, wdKeyI, wdKeyJ, wdKeyK, wdKeyL, wdKeyM,
         wdKeyN, wdKeyO, wdKeyP, wdKeyQ, wdKeyR, wdKeyS, wdKeyT, wdKeyU, wdKeyV, wdKeyW, wdKeyX, wdKeyY, wdKeyZ,
         wdKeySpacebar = 32, wdKeySemiColon = 186, wdKeyHyphen = 189, wdKeySingleQuote = 222,

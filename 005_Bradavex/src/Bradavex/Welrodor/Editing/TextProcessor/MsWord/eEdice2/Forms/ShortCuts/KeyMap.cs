@@ -101,18 +101,18 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
             m_keys.Add(new KeyInfo(Keys.Y, Microsoft.Office.Interop.Word.WdKey.wdKeyY, "Y", System.Windows.Input.Key.Y));
             m_keys.Add(new KeyInfo(Keys.Z, Microsoft.Office.Interop.Word.WdKey.wdKeyZ, "Z", System.Windows.Input.Key.Z));
 
-            // Keypad keys are paired with Word's digit codes wdKey0 to wdKey9; Keys.D0 to D9 have
-            // no entry, so FindByKeys returns null for them.
-            m_keys.Add(new KeyInfo(Keys.NumPad0, Microsoft.Office.Interop.Word.WdKey.wdKey0, "Num0", System.Windows.Input.Key.NumPad0));
-            m_keys.Add(new KeyInfo(Keys.NumPad1, Microsoft.Office.Interop.Word.WdKey.wdKey1, "Num1", System.Windows.Input.Key.NumPad1));
-            m_keys.Add(new KeyInfo(Keys.NumPad2, Microsoft.Office.Interop.Word.WdKey.wdKey2, "Num2", System.Windows.Input.Key.NumPad2));
-            m_keys.Add(new KeyInfo(Keys.NumPad3, Microsoft.Office.Interop.Word.WdKey.wdKey3, "Num3", System.Windows.Input.Key.NumPad3));
-            m_keys.Add(new KeyInfo(Keys.NumPad4, Microsoft.Office.Interop.Word.WdKey.wdKey4, "Num4", System.Windows.Input.Key.NumPad4));
-            m_keys.Add(new KeyInfo(Keys.NumPad5, Microsoft.Office.Interop.Word.WdKey.wdKey5, "Num5", System.Windows.Input.Key.NumPad5));
-            m_keys.Add(new KeyInfo(Keys.NumPad6, Microsoft.Office.Interop.Word.WdKey.wdKey6, "Num6", System.Windows.Input.Key.NumPad6));
-            m_keys.Add(new KeyInfo(Keys.NumPad7, Microsoft.Office.Interop.Word.WdKey.wdKey7, "Num7", System.Windows.Input.Key.NumPad7));
-            m_keys.Add(new KeyInfo(Keys.NumPad8, Microsoft.Office.Interop.Word.WdKey.wdKey8, "Num8", System.Windows.Input.Key.NumPad8));
-            m_keys.Add(new KeyInfo(Keys.NumPad9, Microsoft.Office.Interop.Word.WdKey.wdKey9, "Num9", System.Windows.Input.Key.NumPad9));
+            // Keypad keys are paired with Word's keypad codes wdKeyNumeric0 to wdKeyNumeric9;
+            // Keys.D0 to D9 have no entry, so FindByKeys returns null for them.
+            m_keys.Add(new KeyInfo(Keys.NumPad0, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric0, "Num0", System.Windows.Input.Key.NumPad0));
+            m_keys.Add(new KeyInfo(Keys.NumPad1, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric1, "Num1", System.Windows.Input.Key.NumPad1));
+            m_keys.Add(new KeyInfo(Keys.NumPad2, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric2, "Num2", System.Windows.Input.Key.NumPad2));
+            m_keys.Add(new KeyInfo(Keys.NumPad3, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric3, "Num3", System.Windows.Input.Key.NumPad3));
+            m_keys.Add(new KeyInfo(Keys.NumPad4, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric4, "Num4", System.Windows.Input.Key.NumPad4));
+            m_keys.Add(new KeyInfo(Keys.NumPad5, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric5, "Num5", System.Windows.Input.Key.NumPad5));
+            m_keys.Add(new KeyInfo(Keys.NumPad6, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric6, "Num6", System.Windows.Input.Key.NumPad6));
+            m_keys.Add(new KeyInfo(Keys.NumPad7, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric7, "Num7", System.Windows.Input.Key.NumPad7));
+            m_keys.Add(new KeyInfo(Keys.NumPad8, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric8, "Num8", System.Windows.Input.Key.NumPad8));
+            m_keys.Add(new KeyInfo(Keys.NumPad9, Microsoft.Office.Interop.Word.WdKey.wdKeyNumeric9, "Num9", System.Windows.Input.Key.NumPad9));
 
             // These labels show the Czech-layout character rather than the US punctuation the key
             // codes are named after, e.g. OemSemicolon appears as "ů".
