@@ -63,6 +63,10 @@ namespace Bradavex.Welrodor.Tests
             reloaded.SaveHiddenElements(reloadedEntries);
             Assert.False(VisibilityManager(viewProps).IsElementHidden("Bible"));
             Assert.True(VisibilityManager(viewProps).IsElementHidden("Znak_poznamka"));
+
+            // View settings that may only be read (held open for reading alone) are still read.
+            using (new FileStream(viewProps.LocalPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.True(VisibilityManager(viewProps).IsElementHidden("Znak_poznamka"));
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
 
         private void ReadFile()
         {
-            using (var fileStream = new FileStream(FilePath, FileMode.Open))
+            using (var fileStream = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
             using (var tr = new StreamReader(fileStream, Encoding.UTF8, true))
             {
                 try
