@@ -63,6 +63,10 @@ namespace Bradavex.Welrodor.Tests
             reloaded.SaveHiddenElements(reloadedEntries);
             Assert.False(VisibilityManager(viewProps).IsElementHidden("Bible"));
             Assert.True(VisibilityManager(viewProps).IsElementHidden("Znak_poznamka"));
+
+            // View settings that may only be read (held open for reading alone) are still read.
+            using (new FileStream(viewProps.LocalPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.True(VisibilityManager(viewProps).IsElementHidden("Znak_poznamka"));
         }
 
         [Fact]
@@ -94,6 +98,10 @@ namespace Bradavex.Welrodor.Tests
             var link = dedication.Paragraphs[1].Runs[1];
             Assert.Equal(("stránkách projektu", "https://eedice.example/"), (link.Content, link.Uri));
             Assert.Null(dedication.Paragraphs[1].Runs[0].Uri);
+
+            // A text that may only be read (held open for reading alone) is still loaded.
+            using (new FileStream(Path.Combine(Shipped, "StaticTexts", "dedication_1.xml"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Contains("dedication_1", new StaticTextsRepository(new StaticTextsContext(new Uri(Path.Combine(Shipped, "StaticTexts")))).GetTextIds());
         }
 
         [Fact]
