@@ -40,6 +40,7 @@ namespace Bradavex.Welrodor.Tests
             var psalms = books.Single(b => b.Label == "Ž");
             Assert.Equal("118", psalms.Chapters[117].Label);
             Assert.Equal("176", psalms.Chapters[117].Verses.Last().Label);
+            Assert.Equal(176, psalms.Chapters[117].Verses.Last().Number);
             var john = books.Single(b => b.Label == "J");
             Assert.StartsWith("Nový zákon\r\n", john.Supertip);
             Assert.Equal(36, john.Chapters[2].Verses.Count);

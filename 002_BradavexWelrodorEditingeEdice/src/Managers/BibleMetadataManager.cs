@@ -122,11 +122,11 @@ namespace Bradavex.Welrodor.Editing.eEdice.Managers
                             Label = chapter.Number.ToString()
                         };
                         // Verses are generated from a count, with a zero-based index and a
-                        // one-based label; a count of 3 gives labels "1", "2", "3" and ids
-                        // BibleVerse_0 to BibleVerse_2.
+                        // one-based number and label; a count of 3 gives numbers and labels 1, 2, 3
+                        // and ids BibleVerse_0 to BibleVerse_2.
                         for (int i = 0; i < chapter.Verses; i++)
                         {
-                            var bibleVerse = new BibleVerse(i)
+                            var bibleVerse = new BibleVerse(i + 1)
                             {
                                 Id = $"BibleVerse_{i}",
                                 Index = i,
