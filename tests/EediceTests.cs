@@ -97,6 +97,16 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
+        public void CheckingValuesListTheNamesOfTheGroupOfThatType()
+        {
+            var manager = new CheckingValuesManager("Bradavex.Welrodor.Editing.eEdice", "Resources.eEdice.resources.styles.xml");
+            manager.LoadResources();
+
+            Assert.Equal("Hypertextový odkaz", manager.GetValues("character").First());
+            Assert.Empty(manager.GetValues("table"));
+        }
+
+        [Fact]
         public void SavingReplacesThePartFoundByIdAndLeavesOthersInTheNamespace()
         {
             var document = new Application().Documents.Add();
