@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using UpdateFeed;
 using Xunit;
@@ -51,7 +53,7 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void EEdiceFileDownloadReportsOneSuccessEvenWhenCallbackOutlastsTimeout()
+        public void EEdiceFileDownloadReportsOneResultOnSuccessAndOnTimeout()
         {
             var cil = Path.GetTempFileName();
             var vysledky = new List<Ee.FileDownloadResult>();
@@ -73,6 +75,18 @@ namespace Bradavex.Welrodor.Tests
                 Assert.False(vysledek.Error || vysledek.Timeout, vysledek.ToString());
                 Assert.Equal("instalátor", File.ReadAllText(cil));
             }
+
+            // A server that never answers: the timeout alone is reported, not the aborted download
+            // too, even while the callback is still busy with the timeout.
+            var mlcici = new TcpListener(IPAddress.Loopback, Port + 1);
+            mlcici.Start();
+            vysledky.Clear();
+            var bezOdpovedi = new Ee.FileDownload($"http://localhost:{Port + 1}/setup.msi", cil);
+            bezOdpovedi.AddCallback(v => { lock (vysledky) vysledky.Add(v); Thread.Sleep(500); });
+            bezOdpovedi.DownloadToTempAsync(1000);
+            Thread.Sleep(3000);
+            mlcici.Stop();
+            Assert.True(Assert.Single(vysledky).Timeout);
         }
     }
 }

@@ -18,6 +18,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
         private readonly Uri m_uri;
         private readonly FileInfo m_fileInfo;
         private readonly IList<Action<FileDownloadResult>> m_callbacks;
+        private int m_ended;
 
         #region ConstructorAndDestructor
 
@@ -80,6 +81,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                     try
                     {
                         webClient.DownloadFile(m_uri, m_fileInfo.FullName);
+                        if (!EndFirst()) return;
                         m_timeoutThread.Abort();
                         const string message = "File downloaded.";
                         var result = FileDownloadResult.Factory.Create(false, false, message, m_fileInfo,
@@ -90,6 +92,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                     {
                         // The failure is reported here, so the pending timeout thread is stopped
                         // to keep it from sending a second, timeout result.
+                        if (!EndFirst()) return;
                         m_timeoutThread.Abort();
                         var message = string.Format(exception.Message);
                         var result = FileDownloadResult.Factory.Create(false, true, message, m_fileInfo,
@@ -98,6 +101,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                     }
                     catch (WebException exception)
                     {
+                        if (!EndFirst()) return;
                         m_timeoutThread.Abort();
                         var message = string.Format(exception.Message);
                         var result = FileDownloadResult.Factory.Create(false, true, message, m_fileInfo,
@@ -106,6 +110,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                     }
                     catch (NotSupportedException exception)
                     {
+                        if (!EndFirst()) return;
                         m_timeoutThread.Abort();
                         var message = string.Format(exception.Message);
                         var result = FileDownloadResult.Factory.Create(false, true, message, m_fileInfo,
@@ -121,8 +126,14 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
         }
 
         /// <summary>
-        /// Can be called from either thread; each call delivers one result to every callback
-        /// registered at that moment.
+        /// True only for the first of the two threads to end; that one stops the other and reports,
+        /// so a download that ends as the time limit runs out still gives one result.
+        /// </summary>
+        private bool EndFirst() => Interlocked.Exchange(ref m_ended, 1) == 0;
+
+        /// <summary>
+        /// Called only by the thread that ended first (EndFirst); it delivers the one result to
+        /// every callback registered at that moment.
         /// </summary>
         private void InvokeCallbacks(FileDownloadResult fileDownloadResult)
         {
@@ -131,8 +142,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
                 // Null entries added through AddCallback are skipped rather than throwing.
                 callback?.Invoke(fileDownloadResult);
             }
-            // Clearing makes delivery one-shot: a later result from the other thread finds no
-            // callbacks.
+            // Clearing drops the callbacks once they have had their result.
             m_callbacks.Clear();
         }
 
@@ -141,6 +151,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
             m_timeoutThread = new Thread(() =>
             {
                 Thread.Sleep(timeoutInMilliseconds);
+                if (!EndFirst()) return;
                 // Abort raises ThreadAbortException in the download thread, which none of its
                 // catch blocks handle.
                 m_downloadThread.Abort();
