@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Bradavex.Welrodor.TextEditingTools.AddInSettings.Entity;
 using Bradavex.Welrodor.TextEditingTools.AddInSettings.Manager;
 using Microsoft.Office.Interop.Word;
@@ -30,6 +32,14 @@ namespace Bradavex.Welrodor.Tests
             Assert.Equal(1, document.CustomXMLParts.Count);
             Assert.Equal("nový", settings.GetAddInSettingsCustomXmlPartXml(document).Slovnik);
             Assert.False(settings.CurrentAddInSettingsVersion(document).IsCompatible(new AddInSettingsVersion { MajorVersion = 1 }));
+
+            // Reading the settings again, as for each document opened, adds no serializer assembly.
+            int Serializery() => AppDomain.CurrentDomain.GetAssemblies().Count(a => a.IsDynamic
+                && a.GetName().Name == "Microsoft.GeneratedCode" && a.GetTypes().Any(t => t.Name.EndsWith(nameof(KorekturySettings))));
+            var pocet = Serializery();
+            for (var i = 0; i < 3; i++)
+                Assert.Equal("nový", new AddInSettings<KorekturySettings>("KorekturySettings").GetAddInSettingsCustomXmlPartXml(document).Slovnik);
+            Assert.Equal(pocet, Serializery());
         }
     }
 }

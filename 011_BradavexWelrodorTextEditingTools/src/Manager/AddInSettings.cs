@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.IO;
 using System.Xml.Serialization;
 using Microsoft.Office.Interop.Word;
@@ -14,6 +15,10 @@ namespace Bradavex.Welrodor.TextEditingTools.AddInSettings.Manager
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly string m_addInSettingsPartName;
+
+        // XmlSerializer built with a root override makes a new assembly each time, which is never
+        // unloaded, so one serializer is kept for each part name (per T, as the class is generic).
+        private static readonly ConcurrentDictionary<string, XmlSerializer> Serializers = new ConcurrentDictionary<string, XmlSerializer>();
 
         /// <summary>
         /// The given name becomes both the XML root element name and the lookup key, so settings
@@ -182,7 +187,7 @@ namespace Bradavex.Welrodor.TextEditingTools.AddInSettings.Manager
 
             // The root attribute overrides [XmlRoot] on T, so serialization and deserialization
             // must use the same part name or reading fails.
-            var xmlSerializer = new XmlSerializer(typeof(T), new XmlRootAttribute(m_addInSettingsPartName));
+            var xmlSerializer = Serializers.GetOrAdd(m_addInSettingsPartName, name => new XmlSerializer(typeof(T), new XmlRootAttribute(name)));
 
             using (var writer = new StringWriter())
             {
@@ -202,7 +207,7 @@ namespace Bradavex.Welrodor.TextEditingTools.AddInSettings.Manager
 
             // Must use the same root override as Serialize; XML whose root differs from
             // m_addInSettingsPartName is rejected by XmlSerializer.
-            var xmlSerializer = new XmlSerializer(typeof(T), new XmlRootAttribute(m_addInSettingsPartName));
+            var xmlSerializer = Serializers.GetOrAdd(m_addInSettingsPartName, name => new XmlSerializer(typeof(T), new XmlRootAttribute(name)));
 
             using (var reader = new StringReader(addInSettingXml))
             {
