@@ -45,7 +45,11 @@ namespace Bradavex.Welrodor.Tests
                 Thread.Sleep(100);
             Assert.Equal(paths.Concat(new[] { "END" }), File.ReadAllLines(report));
 
+            // A restorer that cannot be started: the lexicon is switched and Word stays open.
+            Registry.SetValue(restorerKey.FullKey, AppSettings.SESSION_REGISTRY_VALUE_NAME, Path.Combine(folder, "Chybi.exe"));
+            application.Documents.Open(paths[0]);
             ribbon.StaroceskySpellchecker_Callback(control, false);
+            Assert.Equal(1, application.Documents.Count);
             Assert.Null(Registry.GetValue(lexiconKey.FullKey, AppSettings.LEXICO_REGISTRY_VALUE_NAME, null));
             Assert.False(ribbon.StaroceskySpellcheckerGetPressed_Callback(control));
         }

@@ -83,10 +83,13 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Ribbon
                 Logger.Error(string.Format("The session restorer is not installed ({0}\\{1}); Word is not restarted.", AppSettings.SESSION_RESTORER_REGISTRY_KEY, AppSettings.SESSION_REGISTRY_VALUE_NAME));
                 return;
             }
-            ISessionRestoreService sessionRestoreService = new SessionRestoreService();
+            var sessionRestoreService = new SessionRestoreService();
             sessionRestoreService.Execute(m_application, new FileInfo(executable));
             sessionRestoreService.Finish();
-            m_application.Quit();
+            // A restorer that did not start would not bring Word back, so Word stays open, as when
+            // none is installed.
+            if (sessionRestoreService.Started)
+                m_application.Quit();
         }
     }
 }

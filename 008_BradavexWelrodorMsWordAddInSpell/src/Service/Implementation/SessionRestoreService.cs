@@ -23,6 +23,11 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
 
         private StreamWriter utf8Writer;
 
+        /// <summary>
+        /// True once Execute has started the helper; Finish then sends it END.
+        /// </summary>
+        public bool Started => m_started;
+
         public SessionRestoreService()
         {
             OnInit();
@@ -77,7 +82,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
             if (!processStarted)
             {
                 Logger.Error(string.Format("SessionRestore process wasnt started (Maybe it was reused.). {0}", processStartInfo.ToString()));
-                
+                return;
             }
             // The writer is created only here, so Execute must run before AddDocumentToRestore or
             // Finish. Lines may stay buffered until Finish closes the writer.
