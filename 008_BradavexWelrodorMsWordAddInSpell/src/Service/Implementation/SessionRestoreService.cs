@@ -111,6 +111,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
             utf8Writer.WriteLine("END");
             utf8Writer.Close();
             utf8Writer.Dispose();
+            m_process.Dispose();
             m_finished = true;
         }
     }
