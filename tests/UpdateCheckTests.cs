@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading;
 using Bradavex.Welrodor.Software.Updating;
@@ -43,11 +44,22 @@ namespace Bradavex.Welrodor.Tests
         }
 
         [Fact]
-        public void MissingServerReachesErrorCallback()
+        public void MissingServerOrUnreadableFeedReachesErrorCallback()
         {
             var (info, chyba) = Zkontrolovat();
             Assert.Null(info);
             Assert.True(Assert.IsType<FileDownloadResult>(chyba).Error);
+
+            // A feed without its version element.
+            var slozka = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(slozka, "eEdice"));
+            File.WriteAllText(Path.Combine(slozka, "eEdice", "feed.xml"), "<feed><name>eEdice</name></feed>");
+            using (new UpdateFeedServer(slozka))
+            {
+                (info, chyba) = Zkontrolovat();
+                Assert.Null(info);
+                Assert.IsAssignableFrom<Exception>(chyba);
+            }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Bradavex.Welrodor.Software.Updating
 		/// </summary>
 		/// <param name="updateCallback">Callback volaný v případě úspěšného stažení informací o verzi.</param>
 		/// <param name="errorCallback">Callback volaný v případě nezdaru.</param>
-		/// <remarks>Callback <paramref name="errorCallback"/> dostává FileDownloadResult.</remarks>
+		/// <remarks>Callback <paramref name="errorCallback"/> dostává FileDownloadResult, nebo výjimku, když stažený feed nejde přečíst.</remarks>
 		public void GetFeed(Action<ISoftwareInfo> updateCallback, Action<object> errorCallback)
 		{
 			// Each call downloads into a fresh temporary file, which the callback deletes once the
@@ -29,24 +29,36 @@ namespace Bradavex.Welrodor.Software.Updating
 			feedDownload.AddCallback(result =>
 			{
 				// Only a download that neither failed nor timed out is parsed; anything else goes
-				// to errorCallback with the raw result.
+				// to errorCallback with the raw result, and a feed that cannot be read with the
+				// exception.
 				if (!result.Error && !result.Timeout)
 				{
-					var document          = XDocument.Load(result.FileInfo.FullName);
+					SoftwareInfo softwareInfo = null;
+					try
+					{
+						var document          = XDocument.Load(result.FileInfo.FullName);
 
-					SoftwareVersion currentVersion;
-					// The TryParse result is ignored, so a malformed currentVersion attribute
-					// reaches the caller as 0.0.0.0.
-					SoftwareVersion.TryParse(ReadVersion(document), out currentVersion);
+						SoftwareVersion currentVersion;
+						// The TryParse result is ignored, so a malformed currentVersion attribute
+						// reaches the caller as 0.0.0.0.
+						SoftwareVersion.TryParse(ReadVersion(document), out currentVersion);
 
-					// DateTime.Parse uses the current culture, so the feed date must be written in
-					// a form that culture reads.
-					var releaseDate = DateTime.Parse(ReadReleaseDate(document));
+						// DateTime.Parse uses the current culture, so the feed date must be written in
+						// a form that culture reads.
+						var releaseDate = DateTime.Parse(ReadReleaseDate(document));
 
-					var name        = document.Root.Descendants("name").FirstOrDefault().Value;
-					var description = document.Root.Descendants("version").FirstOrDefault().Descendants("description").FirstOrDefault().Value;
+						var name        = document.Root.Descendants("name").FirstOrDefault().Value;
+						var description = document.Root.Descendants("version").FirstOrDefault().Descendants("description").FirstOrDefault().Value;
 
-					updateCallback(new SoftwareInfo(name, currentVersion, releaseDate, description));
+						softwareInfo = new SoftwareInfo(name, currentVersion, releaseDate, description);
+					}
+					catch (Exception exception)
+					{
+						errorCallback(exception);
+					}
+
+					if (softwareInfo != null)
+						updateCallback(softwareInfo);
 				}
 				else
 				{
