@@ -40,6 +40,7 @@ namespace Bradavex.Welrodor.Tests
             var psalms = books.Single(b => b.Label == "Ž");
             Assert.Equal("118", psalms.Chapters[117].Label);
             Assert.Equal("176", psalms.Chapters[117].Verses.Last().Label);
+            Assert.Equal(176, psalms.Chapters[117].Verses.Last().Number);
             var john = books.Single(b => b.Label == "J");
             Assert.StartsWith("Nový zákon\r\n", john.Supertip);
             Assert.Equal(36, john.Chapters[2].Verses.Count);
@@ -93,6 +94,16 @@ namespace Bradavex.Welrodor.Tests
             var styles = document.Styles.Cast<Style>().ToList();
             Assert.Equal(WdStyleType.wdStyleTypeCharacter, styles.Single(s => s.NameLocal == "poznamka").Type);
             Assert.Equal(WdStyleType.wdStyleTypeParagraph, styles.Single(s => s.NameLocal == "Edicni_komentar").Type);
+        }
+
+        [Fact]
+        public void CheckingValuesListTheNamesOfTheGroupOfThatType()
+        {
+            var manager = new CheckingValuesManager("Bradavex.Welrodor.Editing.eEdice", "Resources.eEdice.resources.styles.xml");
+            manager.LoadResources();
+
+            Assert.Equal("Hypertextový odkaz", manager.GetValues("character").First());
+            Assert.Empty(manager.GetValues("table"));
         }
 
         [Fact]
