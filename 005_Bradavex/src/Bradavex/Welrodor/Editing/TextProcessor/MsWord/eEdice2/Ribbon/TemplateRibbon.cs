@@ -1612,7 +1612,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         private void SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
         {
             SemanticCommentsSettingsGetPressedCallbackValue = false;
-            RibbonUI.InvalidateControl(control.Id);
         }
 
         private void SemanticCommentsHighlightInTextGetEnabled_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
@@ -1809,7 +1808,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 string keyLabel = m_keyMap.FindByKeys(triggerKey).CzechKeyboardLabel;
                 m_paragraphStyleGetScreentipCallbackValue = "Aplikuje zadaný styl na odstavce (" + controlKeyLabel + " + " + keyLabel + ")";
             }
-            RibbonUI.InvalidateControl(control.Id);
         }
 
         private void CharacterStyleGetScreentip_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
@@ -1830,7 +1828,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 string keyLabel = m_keyMap.FindByKeys(triggerKey).CzechKeyboardLabel;
                 m_paragraphStyleGetScreentipCallbackValue = "Aplikuje zadaný styl na text (" + controlKeyLabel + " + " + keyLabel + ")";
             }
-            RibbonUI.InvalidateControl(control.Id);
         }
 
         private void ToolsGetScreentip_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
@@ -1851,7 +1848,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 string keyLabel = m_keyMap.FindByKeys(triggerKey).CzechKeyboardLabel;
                 m_toolsGetScreentipCallbackValue = "Klávesová zkratka: " + controlKeyLabel + " + " + keyLabel;
             }
-            RibbonUI.InvalidateControl(control.Id);
         }
 
         private void PaginaceNabidkaDropdownGetSelectedItemID_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
