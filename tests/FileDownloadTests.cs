@@ -50,6 +50,17 @@ namespace Bradavex.Welrodor.Tests
                 Assert.Empty(odhlaseny.Udalosti);
                 Assert.Equal("instalátor", File.ReadAllText(cil.FullName));
             }
+
+            // A server that never answers: the timeout alone is reported, not the aborted download.
+            var mlcici = new TcpListener(IPAddress.Loopback, Port);
+            mlcici.Start();
+            var bezOdpovedi = new N40.FileDownload(new Uri($"http://localhost:{Port}/setup.msi"), cil);
+            var cekajici = new Pozorovatel();
+            bezOdpovedi.Subscribe(cekajici);
+            bezOdpovedi.DownloadAsync(1000);
+            Thread.Sleep(3000);
+            mlcici.Stop();
+            Assert.Equal(new[] { nameof(TimeoutException) }, cekajici.Udalosti);
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace Bradavex.Welrodor.Net40.WebClient
 		private readonly Uri m_uri;
 		private readonly FileInfo m_fileInfo;
 		private readonly ApartmentState m_apartmentState;
+		private int m_ended;
 		public FileDownload(Uri uri, FileInfo fileInfo, ApartmentState apartmentState = ApartmentState.STA)
 		{
 			if (uri == null)
@@ -112,7 +113,8 @@ namespace Bradavex.Welrodor.Net40.WebClient
 		private void FileDownloaded(FileDownloadResult fileDownloadResult)
 		{
 			// Stops the timer so it cannot abort this thread and report a timeout after the file
-			// has arrived.
+			// has arrived; a timer that ended first has the only say.
+			if (!EndFirst()) return;
 			m_timeoutThread.Abort();
 			// Observers run on the download thread, not on the caller's thread.
 			foreach (var observer in m_observers)
@@ -133,9 +135,10 @@ namespace Bradavex.Welrodor.Net40.WebClient
 		private void ErrorOccured(Exception exception)
 		{
 			// The timeout thread reports its own error through here, and aborting itself would
-			// stop it before observers are told.
+			// stop it before observers are told. It has ended first before it aborted the download.
 			if (Thread.CurrentThread != m_timeoutThread)
 			{
+				if (!EndFirst()) return;
 				m_timeoutThread.Abort();
 			}
 			foreach (var observer in m_observers)
@@ -143,11 +146,18 @@ namespace Bradavex.Welrodor.Net40.WebClient
 				observer.OnError(exception);
 			}
 		}
+		/// <summary>
+		/// True only for the first of the two threads to end; that one stops the other and reports,
+		/// so a download that ends as the time limit runs out gives one result.
+		/// </summary>
+		private bool EndFirst() => Interlocked.Exchange(ref m_ended, 1) == 0;
+
 		private void StartTimeout(int timeoutInMiliseconds)
 		{
 			m_timeoutThread = new Thread(() =>
 			{
 				Thread.Sleep(timeoutInMiliseconds);
+				if (!EndFirst()) return;
 				m_downloadThread.Abort();
 
 				var message = string.Format("Download timeout ({0}) miliseconds", timeoutInMiliseconds);
