@@ -14,7 +14,7 @@ namespace Bradavex.Welrodor.Tests
     public partial class Eedice2Tests
     {
         /// <summary>
-        /// TemplateRibbon's public methods, read from a reflection-only copy of 005: under Mono, reading them from the loaded
+        /// TemplateRibbon's public methods, read from a reflection-only copy of eEdice2: under Mono, reading them from the loaded
         /// assembly loads the class, which fails on its WPF-typed fields and leaves the type unusable for the other tests.
         /// </summary>
         private static string[] TemplateRibbonSignatures()

@@ -131,7 +131,7 @@ namespace Bradavex.Welrodor.Tests
             AddComment(document, "gama", "Ad autor", "znovu");
 
             var manager = new SemanticCommentOverviewManager(document);
-            // TemplateManager finds 002 by name; the runner's application base is not the tests' folder.
+            // TemplateManager finds Bradavex.Welrodor.Editing.eEdice by name; the runner's application base is not the tests' folder.
             Assembly.ReflectionOnlyLoadFrom(typeof(Editing.eEdice.Managers.CustomSettingsManager).Assembly.Location);
             string directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(directory);

@@ -1,5 +1,5 @@
 // Stand-in for Word and Office (not their interop assemblies). The first commit's declarations in
-// 005_Bradavex/src/Microsoft carry [TypeIdentifier], which marks types embedded from a real interop
+// Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2/src/Microsoft carry [TypeIdentifier], which marks types embedded from a real interop
 // assembly: other assemblies then look for that assembly (error CS1748). Within these namespaces
 // the attribute name binds to the plain marker below instead, so the declarations become the
 // stand-in's own types and stay unchanged.

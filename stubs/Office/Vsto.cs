@@ -1,7 +1,7 @@
 // Stand-in for Word (not Word itself): what an add-in's start subscribes to beyond the object model
 // the add-ins' code calls: the Application events Word raises when a document is created or opened
 // and when a document window is activated (their delegates are the first commit's declarations in
-// 005_Bradavex/src/Microsoft), and Document.Activate, by which a host brings a document's window to
+// Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2/src/Microsoft), and Document.Activate, by which a host brings a document's window to
 // the front.
 namespace Microsoft.Office.Interop.Word
 {
