@@ -58,11 +58,11 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
         /// <summary>
         /// The limit is in milliseconds, so the default 3600 is 3.6 seconds, not an hour.
         /// </summary>
-        public void DownloadToTempAsync(int timeoutInMilisonds = 3600)
+        public void DownloadToTempAsync(int timeoutInMilliseconds = 3600)
         {
             // The timeout thread starts first so the limit also covers starting the download
             // thread; it reads m_downloadThread only after its sleep ends.
-            StartTimeout(timeoutInMilisonds);
+            StartTimeout(timeoutInMilliseconds);
             StartDownload();
         }
 

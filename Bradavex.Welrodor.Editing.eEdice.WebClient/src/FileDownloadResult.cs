@@ -66,8 +66,7 @@ namespace Bradavex.Welrodor.Editing.eEdice.WebClient
             public static FileDownloadResult Create(bool cancelled, bool error, string message, FileInfo fileInfo,
                 Uri uri)
             {
-                var fileDownloadResult = new FileDownloadResult(cancelled, error, message, fileInfo, uri);
-                return fileDownloadResult;
+                return new FileDownloadResult(cancelled, error, message, fileInfo, uri);
             }
         }
     }
