@@ -33,11 +33,11 @@ namespace Bradavex.Welrodor.Net40.WebClient
 			m_apartmentState = apartmentState;
 			m_observers = new List<IObserver<FileDownloadResult>>();
 		}
-		public void DownloadAsync(int timeoutInMilisonds = 20000)
+		public void DownloadAsync(int timeoutInMilliseconds = 20000)
 		{
 			// The timeout thread starts first because the success and error paths abort
 			// m_timeoutThread, which must already exist.
-			StartTimeout(timeoutInMilisonds);
+			StartTimeout(timeoutInMilliseconds);
 			StartDownload();
 		}
 
@@ -152,15 +152,15 @@ namespace Bradavex.Welrodor.Net40.WebClient
 		/// </summary>
 		private bool EndFirst() => Interlocked.Exchange(ref m_ended, 1) == 0;
 
-		private void StartTimeout(int timeoutInMiliseconds)
+		private void StartTimeout(int timeoutInMilliseconds)
 		{
 			m_timeoutThread = new Thread(() =>
 			{
-				Thread.Sleep(timeoutInMiliseconds);
+				Thread.Sleep(timeoutInMilliseconds);
 				if (!EndFirst()) return;
 				m_downloadThread.Abort();
 
-				var message = string.Format("Download timeout ({0}) miliseconds", timeoutInMiliseconds);
+				var message = string.Format("Download timeout ({0}) miliseconds", timeoutInMilliseconds);
 				var exception = new TimeoutException(message);
 				ErrorOccured(exception);
 			});
