@@ -24,11 +24,11 @@ namespace Bradavex.Welrodor.TextEditingTools.AddInSettings.Manager
         /// The given name becomes both the XML root element name and the lookup key, so settings
         /// written under one name are invisible to an instance using another.
         /// </summary>
-        public AddInSettings(string addInSetttingsPartName)
+        public AddInSettings(string addInSettingsPartName)
         {
-            Guard.ArgumentNotNullOrEmpty(nameof(addInSetttingsPartName), addInSetttingsPartName, Logger);
+            Guard.ArgumentNotNullOrEmpty(nameof(addInSettingsPartName), addInSettingsPartName, Logger);
 
-            m_addInSettingsPartName = addInSetttingsPartName;
+            m_addInSettingsPartName = addInSettingsPartName;
         }
 
         /// <summary>
