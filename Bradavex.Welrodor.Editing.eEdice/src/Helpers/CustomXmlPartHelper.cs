@@ -23,9 +23,9 @@ namespace Bradavex.Welrodor.Editing.eEdice.Helpers
             }
 
             var ns = (XNamespace)"http://www.transcriptions.example/schemata/prepisy.xsd";
-            var xDoc = XDocument.Parse(customXMLPart.DocumentElement.XML).Root;
+            var root = XDocument.Parse(customXMLPart.DocumentElement.XML).Root;
 
-            var item = xDoc.Descendants(ns + elementName).FirstOrDefault();
+            var item = root.Descendants(ns + elementName).FirstOrDefault();
             if (item == null)
             {
                 return notFoundMessageFormat;
@@ -84,16 +84,14 @@ namespace Bradavex.Welrodor.Editing.eEdice.Helpers
         /// </summary>
         public static bool SaveCustomXmlPart(Word.Document document, string xmlPartId, XDocument xDocument, string @namespace)
         {
-            bool returnValue = false;
             var xmlPart = GetCustomXmlPart(document, xmlPartId, @namespace);
             if (xmlPart != null)
             {
                 xmlPart.Delete();
             }
             AddCustomXmlPart(document, xDocument, @namespace);
-            returnValue = true;
 
-            return returnValue;
+            return true;
         }
 
     }
