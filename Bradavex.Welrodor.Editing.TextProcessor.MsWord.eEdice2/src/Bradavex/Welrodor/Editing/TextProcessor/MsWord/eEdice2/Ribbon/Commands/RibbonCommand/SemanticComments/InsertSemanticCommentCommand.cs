@@ -1,7 +1,6 @@
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Windows;
-using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Template;
 using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.EeContentControl;
 using static Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification.Inserting.Factory;
@@ -32,8 +31,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             TemplateRibbon.LastCommentItem ??= TemplateRibbon.SemanticCommentItemManager.GetDefaultItem();
             TemplateRibbon.LastCommentItem.CopySelection = true;
             try {
-                IInsertCommentsAndContentControls defaultopertation = Create(TemplateRibbon.WordApplication);
-                defaultopertation.InsertSemanticComment(TemplateRibbon.LastCommentItem);
+                Create(TemplateRibbon.WordApplication).InsertSemanticComment(TemplateRibbon.LastCommentItem);
             } catch (ArgumentNullException) {
                 MessageBox.Show("Nepodařilo se vložit sémantický komentář. (NullReferenceException)", @"Chyba - Vložit sémantický komentář");
                 return;
