@@ -38,10 +38,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
             }
             // Invalidating makes Word query these controls' callbacks again, so their state
             // reflects the newly inserted comment.
-            InvalidateSemmanticCommentsDependendControls();
+            InvalidateSemanticCommentsDependentControls();
         }
 
-        private void InvalidateSemmanticCommentsDependendControls() {
+        private void InvalidateSemanticCommentsDependentControls() {
             TemplateRibbon.RibbonUI.InvalidateControl("ZnakyVlozitSemantickeKomentareNabidka");
             TemplateRibbon.RibbonUI.InvalidateControl("GenerateSemanticCommentsDocument");
             TemplateRibbon.RibbonUI.InvalidateControl("ReloadSemanticCommentsTexts");
