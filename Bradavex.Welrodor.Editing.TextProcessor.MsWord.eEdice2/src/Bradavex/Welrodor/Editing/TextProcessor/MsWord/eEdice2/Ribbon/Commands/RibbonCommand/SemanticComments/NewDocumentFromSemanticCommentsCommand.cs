@@ -12,7 +12,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         /// comment's reference page until a folio is found or the pages run out. The result is
         /// shown in a message box.
         /// </summary>
-        public void T(MSWord.Comments comments) {
+        public void ShowFoliosOfComments(MSWord.Comments comments) {
             foreach (MSWord.Comment c in comments) {
                 // Fields are updated first so that the field result read below is current.
                 UpdateFields(c);
@@ -91,7 +91,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         /// commands perform.
         /// </summary>
         public TemplateRibbon Execute() {
-            T(TemplateRibbon.WordApplication.ActiveDocument.Comments);
+            ShowFoliosOfComments(TemplateRibbon.WordApplication.ActiveDocument.Comments);
             return TemplateRibbon;
         }
 
