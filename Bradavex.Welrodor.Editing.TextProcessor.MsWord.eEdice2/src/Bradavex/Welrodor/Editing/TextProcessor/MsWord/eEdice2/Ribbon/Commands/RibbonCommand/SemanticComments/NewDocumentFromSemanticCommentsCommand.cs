@@ -29,19 +29,19 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
                 c.Reference.Select();
                 // Page on which the end of the comment's reference mark lies. The search starts on
                 // this page.
-                int pocetStranek = (int)TemplateRibbon.WordApplication.Selection.Information[MSWord.WdInformation.wdActiveEndPageNumber];
+                int pageNumber = (int)TemplateRibbon.WordApplication.Selection.Information[MSWord.WdInformation.wdActiveEndPageNumber];
                 // The first search range ends at the start of the field result rather than at a
                 // page boundary.
-                MSWord.Range rangeARetezec = GetPageRange(fieldCharField.Result, pocetStranek);
+                MSWord.Range searchRange = GetPageRange(fieldCharField.Result, pageNumber);
                 string foundFolio = "";
                 // The do-while searches the starting range once before the page counter is
                 // checked. Each later pass moves one page back, e.g. starting at page 5 it
                 // continues with 4, 3, 2, 1.
                 do {
-                    foundFolio = FindLastFolio(rangeARetezec);
-                    pocetStranek--;
-                    rangeARetezec = GetPageRange(pocetStranek);
-                } while (foundFolio.Length == 0 && pocetStranek > 0);
+                    foundFolio = FindLastFolio(searchRange);
+                    pageNumber--;
+                    searchRange = GetPageRange(pageNumber);
+                } while (foundFolio.Length == 0 && pageNumber > 0);
 
 
                 MessageBox.Show("Found: " + foundFolio);
