@@ -12,7 +12,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         /// comment's reference page until a folio is found or the pages run out. The result is
         /// shown in a message box.
         /// </summary>
-        public void T(MSWord.Comments comments) {
+        public void ShowFoliosOfComments(MSWord.Comments comments) {
             foreach (MSWord.Comment c in comments) {
                 // Fields are updated first so that the field result read below is current.
                 UpdateFields(c);
@@ -29,19 +29,19 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
                 c.Reference.Select();
                 // Page on which the end of the comment's reference mark lies. The search starts on
                 // this page.
-                int pocetStranek = (int)TemplateRibbon.WordApplication.Selection.Information[MSWord.WdInformation.wdActiveEndPageNumber];
+                int pageNumber = (int)TemplateRibbon.WordApplication.Selection.Information[MSWord.WdInformation.wdActiveEndPageNumber];
                 // The first search range ends at the start of the field result rather than at a
                 // page boundary.
-                MSWord.Range rangeARetezec = GetPageRange(fieldCharField.Result, pocetStranek);
+                MSWord.Range searchRange = GetPageRange(fieldCharField.Result, pageNumber);
                 string foundFolio = "";
                 // The do-while searches the starting range once before the page counter is
                 // checked. Each later pass moves one page back, e.g. starting at page 5 it
                 // continues with 4, 3, 2, 1.
                 do {
-                    foundFolio = FindLastFolio(rangeARetezec);
-                    pocetStranek--;
-                    rangeARetezec = GetPageRange(pocetStranek);
-                } while (foundFolio.Length == 0 && pocetStranek > 0);
+                    foundFolio = FindLastFolio(searchRange);
+                    pageNumber--;
+                    searchRange = GetPageRange(pageNumber);
+                } while (foundFolio.Length == 0 && pageNumber > 0);
 
 
                 MessageBox.Show("Found: " + foundFolio);
@@ -91,7 +91,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands
         /// commands perform.
         /// </summary>
         public TemplateRibbon Execute() {
-            T(TemplateRibbon.WordApplication.ActiveDocument.Comments);
+            ShowFoliosOfComments(TemplateRibbon.WordApplication.ActiveDocument.Comments);
             return TemplateRibbon;
         }
 
