@@ -21,7 +21,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
         private bool m_finished;
         private bool m_started;
 
-        private StreamWriter utf8Writer;
+        private StreamWriter m_utf8Writer;
 
         /// <summary>
         /// True once Execute has started the helper; Finish then sends it END.
@@ -86,10 +86,10 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
             }
             // The writer is created only here, so Execute must run before AddDocumentToRestore or
             // Finish. Lines may stay buffered until Finish closes the writer.
-            utf8Writer = new StreamWriter(m_process.StandardInput.BaseStream, Encoding.UTF8);
+            m_utf8Writer = new StreamWriter(m_process.StandardInput.BaseStream, Encoding.UTF8);
             foreach (Document document in application.Documents)
             {
-                utf8Writer.WriteLine(string.Format("\"{0}\"", document.FullName));
+                m_utf8Writer.WriteLine(string.Format("\"{0}\"", document.FullName));
             }
         }
 
@@ -99,7 +99,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
         public void AddDocumentToRestore(string documentPath)
         {
             if (m_finished) Logger.Warn("SessionRestorer service was already finished.");
-            utf8Writer.WriteLine(string.Format("\"{0}\"", documentPath));
+            m_utf8Writer.WriteLine(string.Format("\"{0}\"", documentPath));
         }
 
         public void Finish()
@@ -108,9 +108,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Spellchecker.Service.Implementation
                 return;
             // END tells the helper that no more paths follow; Close then flushes the buffered
             // lines.
-            utf8Writer.WriteLine("END");
-            utf8Writer.Close();
-            utf8Writer.Dispose();
+            m_utf8Writer.WriteLine("END");
+            m_utf8Writer.Close();
+            m_utf8Writer.Dispose();
             m_process.Dispose();
             m_finished = true;
         }
