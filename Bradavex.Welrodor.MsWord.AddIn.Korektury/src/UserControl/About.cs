@@ -42,7 +42,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
         {
             m_registryReaderService = registryReaderService ?? new NullRegistryReaderService();
             m_dialogService = dialogService ?? new NullDialogService();
-            m_addInNameService = addInNameService ?? new NullAddInNameSevice();
+            m_addInNameService = addInNameService ?? new NullAddInNameService();
             // InitializeComponent must run before Name and Version are touched, since those labels
             // are created from the XAML here.
             InitializeComponent();
