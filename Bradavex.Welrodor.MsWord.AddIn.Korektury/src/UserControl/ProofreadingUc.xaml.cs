@@ -491,9 +491,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         private void ListItemMouseLeftButtonUp_OnHandler(object sender, MouseButtonEventArgs e)
         {
-            var tvListViewItem = sender as ListViewItem;
+            var listViewItem = sender as ListViewItem;
 
-            var typingError = tvListViewItem?.Content as TypingError;
+            var typingError = listViewItem?.Content as TypingError;
             // A click on the same item as last time advances the sequence. A click on a different
             // item restarts at its first occurrence.
             if (m_clickedItemId == typingError?.Id)
@@ -525,8 +525,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // The active custom dictionary is passed so the suggestions take the user's own
             // dictionary into account.
-            var m_custom_dictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
-            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: m_custom_dictionary);
+            var customDictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
+            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: customDictionary);
 
             StatusLabel.Content = string.Empty;
             foreach (SpellingSuggestion suggestion in mySuggestions)
@@ -665,8 +665,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             var menu = e.OriginalSource as ContextMenu;
             var typingError = menu.DataContext as TypingError;
 
-            var m_custom_dictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
-            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: m_custom_dictionary);
+            var customDictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
+            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: customDictionary);
 
             // Menu item 0 is the fixed "Nahradit..." entry. Items 1–4 receive up to four
             // suggestions, and j counts how many slots were filled.
