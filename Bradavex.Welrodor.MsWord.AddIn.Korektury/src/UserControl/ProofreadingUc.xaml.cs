@@ -52,7 +52,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         private double m_progressBarOnePercentValue;
 
-        private Thread m_newWindowThread;
+        private Thread m_searchThread;
 
         private ListHeader m_listHeader;
         private int m_clickedItemId;
@@ -378,7 +378,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             // The search runs on its own thread so the pane stays responsive. Every UI change from
             // that thread goes through Dispatcher.BeginInvoke, because WPF controls may only be
             // touched on the thread that owns them.
-            m_newWindowThread = new Thread(() =>
+            m_searchThread = new Thread(() =>
             {
                 try
                 {
@@ -425,11 +425,11 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // The apartment state must be set before Start, because Word's COM objects are used
             // from this thread. Setting it after the thread has started throws.
-            m_newWindowThread.SetApartmentState(ApartmentState.STA);
+            m_searchThread.SetApartmentState(ApartmentState.STA);
             // A background thread does not keep the process alive if Word shuts down while the
             // search is still running.
-            m_newWindowThread.IsBackground = true;
-            m_newWindowThread.Start();
+            m_searchThread.IsBackground = true;
+            m_searchThread.Start();
 
             // While the search runs, the same button acts as a cancel button. The old handler is
             // removed before the new one is added so that only one handler is attached at a time.
@@ -446,7 +446,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
         {
             // Aborting the thread also runs its finally block, which re-enables Word's screen
             // updating.
-            m_newWindowThread.Abort();
+            m_searchThread.Abort();
             UpdateProgressBar(0);
             StatusLabel.Content = @"Kontrola překlepů byla úspěšně zrušena";
 
