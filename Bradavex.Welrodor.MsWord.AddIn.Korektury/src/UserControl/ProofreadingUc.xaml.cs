@@ -395,7 +395,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
                         CheckButton.Content = "Zkontroluj";
                         CheckButton.Click += CheckButton_OnClick;
-                        CheckButton.Click -= CheckButtonOnClick;
+                        CheckButton.Click -= CancelCheckOnClick;
                         ProgressBar.Visibility = Visibility.Collapsed;
                     }));
                 }
@@ -410,7 +410,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
                         CheckButton.Content = "Zkontroluj";
                         CheckButton.Click += CheckButton_OnClick;
-                        CheckButton.Click -= CheckButtonOnClick;
+                        CheckButton.Click -= CancelCheckOnClick;
                         ProgressBar.Visibility = Visibility.Collapsed;
                     }));
                 }
@@ -435,14 +435,14 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             // removed before the new one is added so that only one handler is attached at a time.
             CheckButton.Click -= CheckButton_OnClick;
             CheckButton.Content = "Zrušit";
-            CheckButton.Click += CheckButtonOnClick;
+            CheckButton.Click += CancelCheckOnClick;
             // The bar is hidden here on the UI thread. The worker shows it again through the
             // dispatcher once it actually starts.
             ProgressBar.Visibility = Visibility.Collapsed;
             m_errorsChecked = true;
         }
 
-        private void CheckButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
+        private void CancelCheckOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
             // Aborting the thread also runs its finally block, which re-enables Word's screen
             // updating.
@@ -451,7 +451,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             StatusLabel.Content = @"Kontrola překlepů byla úspěšně zrušena";
 
             CheckButton.Click += CheckButton_OnClick;
-            CheckButton.Click -= CheckButtonOnClick;
+            CheckButton.Click -= CancelCheckOnClick;
             CheckButton.Content = "Zkontroluj";
             ProgressBar.Visibility = Visibility.Collapsed;
             // Handled stops the click from bubbling further once the handlers have been swapped
