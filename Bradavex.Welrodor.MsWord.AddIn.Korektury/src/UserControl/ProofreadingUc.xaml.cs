@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
@@ -229,7 +228,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // ItemsSource is a non-generic IEnumerable, so the items are cast element by element
             // to TypingError.
-            var items = ((IEnumerable)TypingErrorListView.ItemsSource).Cast<object>().Cast<TypingError>();
+            var items = TypingErrorListView.ItemsSource.Cast<TypingError>();
 
             IOrderedEnumerable<TypingError> sortedList;
             switch (sortBy)
@@ -332,8 +331,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             IList<TypingError> errorList = new List<TypingError>();
             foreach (var item in items)
             {
-                var typError = item as TypingError;
-                errorList.Add(typError);
+                errorList.Add(item as TypingError);
             }
 
             if (m_exportService.Export(viewModel, errorList))
