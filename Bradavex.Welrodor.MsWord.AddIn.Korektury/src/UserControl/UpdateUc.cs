@@ -368,8 +368,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         public void Dispose()
         {
-            foreach (var unsubscriptor in m_listenerUnsubscribers)
-                unsubscriptor.Dispose();
+            foreach (var unsubscriber in m_listenerUnsubscribers)
+                unsubscriber.Dispose();
         }
     }
 }
