@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
@@ -52,7 +51,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         private double m_progressBarOnePercentValue;
 
-        private Thread m_newWindowThread;
+        private Thread m_searchThread;
 
         private ListHeader m_listHeader;
         private int m_clickedItemId;
@@ -229,7 +228,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // ItemsSource is a non-generic IEnumerable, so the items are cast element by element
             // to TypingError.
-            var items = ((IEnumerable)TypingErrorListView.ItemsSource).Cast<object>().Cast<TypingError>();
+            var items = TypingErrorListView.ItemsSource.Cast<TypingError>();
 
             IOrderedEnumerable<TypingError> sortedList;
             switch (sortBy)
@@ -332,8 +331,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             IList<TypingError> errorList = new List<TypingError>();
             foreach (var item in items)
             {
-                var typError = item as TypingError;
-                errorList.Add(typError);
+                errorList.Add(item as TypingError);
             }
 
             if (m_exportService.Export(viewModel, errorList))
@@ -378,7 +376,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             // The search runs on its own thread so the pane stays responsive. Every UI change from
             // that thread goes through Dispatcher.BeginInvoke, because WPF controls may only be
             // touched on the thread that owns them.
-            m_newWindowThread = new Thread(() =>
+            m_searchThread = new Thread(() =>
             {
                 try
                 {
@@ -395,7 +393,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
                         CheckButton.Content = "Zkontroluj";
                         CheckButton.Click += CheckButton_OnClick;
-                        CheckButton.Click -= CheckButtonOnClick;
+                        CheckButton.Click -= CancelCheckOnClick;
                         ProgressBar.Visibility = Visibility.Collapsed;
                     }));
                 }
@@ -410,7 +408,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
                         CheckButton.Content = "Zkontroluj";
                         CheckButton.Click += CheckButton_OnClick;
-                        CheckButton.Click -= CheckButtonOnClick;
+                        CheckButton.Click -= CancelCheckOnClick;
                         ProgressBar.Visibility = Visibility.Collapsed;
                     }));
                 }
@@ -425,33 +423,33 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // The apartment state must be set before Start, because Word's COM objects are used
             // from this thread. Setting it after the thread has started throws.
-            m_newWindowThread.SetApartmentState(ApartmentState.STA);
+            m_searchThread.SetApartmentState(ApartmentState.STA);
             // A background thread does not keep the process alive if Word shuts down while the
             // search is still running.
-            m_newWindowThread.IsBackground = true;
-            m_newWindowThread.Start();
+            m_searchThread.IsBackground = true;
+            m_searchThread.Start();
 
             // While the search runs, the same button acts as a cancel button. The old handler is
             // removed before the new one is added so that only one handler is attached at a time.
             CheckButton.Click -= CheckButton_OnClick;
             CheckButton.Content = "Zrušit";
-            CheckButton.Click += CheckButtonOnClick;
+            CheckButton.Click += CancelCheckOnClick;
             // The bar is hidden here on the UI thread. The worker shows it again through the
             // dispatcher once it actually starts.
             ProgressBar.Visibility = Visibility.Collapsed;
             m_errorsChecked = true;
         }
 
-        private void CheckButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
+        private void CancelCheckOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
             // Aborting the thread also runs its finally block, which re-enables Word's screen
             // updating.
-            m_newWindowThread.Abort();
+            m_searchThread.Abort();
             UpdateProgressBar(0);
             StatusLabel.Content = @"Kontrola překlepů byla úspěšně zrušena";
 
             CheckButton.Click += CheckButton_OnClick;
-            CheckButton.Click -= CheckButtonOnClick;
+            CheckButton.Click -= CancelCheckOnClick;
             CheckButton.Content = "Zkontroluj";
             ProgressBar.Visibility = Visibility.Collapsed;
             // Handled stops the click from bubbling further once the handlers have been swapped
@@ -491,9 +489,9 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
         private void ListItemMouseLeftButtonUp_OnHandler(object sender, MouseButtonEventArgs e)
         {
-            var tvListViewItem = sender as ListViewItem;
+            var listViewItem = sender as ListViewItem;
 
-            var typingError = tvListViewItem?.Content as TypingError;
+            var typingError = listViewItem?.Content as TypingError;
             // A click on the same item as last time advances the sequence. A click on a different
             // item restarts at its first occurrence.
             if (m_clickedItemId == typingError?.Id)
@@ -525,8 +523,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
 
             // The active custom dictionary is passed so the suggestions take the user's own
             // dictionary into account.
-            var m_custom_dictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
-            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: m_custom_dictionary);
+            var customDictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
+            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: customDictionary);
 
             StatusLabel.Content = string.Empty;
             foreach (SpellingSuggestion suggestion in mySuggestions)
@@ -665,8 +663,8 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             var menu = e.OriginalSource as ContextMenu;
             var typingError = menu.DataContext as TypingError;
 
-            var m_custom_dictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
-            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: m_custom_dictionary);
+            var customDictionary = m_document.Application.CustomDictionaries.ActiveCustomDictionary;
+            SpellingSuggestions mySuggestions = m_document.Application.GetSpellingSuggestions(typingError?.Word, CustomDictionary: customDictionary);
 
             // Menu item 0 is the fixed "Nahradit..." entry. Items 1–4 receive up to four
             // suggestions, and j counts how many slots were filled.
