@@ -196,7 +196,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core
                 }
             }
 
-            if (style.Type == WdStyleType.wdStyleTypeCharacter && rangeInfo.IsCollapsed && rangeInfo.IsAtEndOfParagrapgh)
+            if (style.Type == WdStyleType.wdStyleTypeCharacter && rangeInfo.IsCollapsed && rangeInfo.IsAtEndOfParagraph)
             {
                 // At a paragraph end, the range is extended and selected so the character style
                 // takes effect past the insertion point.

@@ -23,7 +23,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
         /// </summary>
         public bool IsProtectedForForms { get; set; }
 
-        public bool IsAtEndOfParagrapgh { get; set; }
+        public bool IsAtEndOfParagraph { get; set; }
 
         /// <summary>
         /// Reads the styles, position and protection of the range. The character style of a
@@ -38,10 +38,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
                 IsCollapsed = IsCollapsedInternal(range),
                 IsProtectedForForms = IsProtectedForFormsInternal(range),
             };
-            GetPagragraphInfo(range, ref info);
+            GetParagraphInfo(range, ref info);
             info.CharacterStyleName = (range.CharacterStyle as Style)?.NameLocal;
             info.IsCharacterStyleMixed = IsCharacterStyleMixedInternal(range) || IsCharacterStyleMixedCheck(range, info.CharacterStyleName);
-            info.IsAtEndOfParagrapgh = range.End >= range.Paragraphs.Last.Range.End - 1;
+            info.IsAtEndOfParagraph = range.End >= range.Paragraphs.Last.Range.End - 1;
             return info;
         }
 
@@ -81,7 +81,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
             return (CountParagraphs(range) > 1);
         }
 
-        private static void GetPagragraphInfo(Range range, ref RangeInfo info)
+        private static void GetParagraphInfo(Range range, ref RangeInfo info)
         {
             Style style = null;
 
