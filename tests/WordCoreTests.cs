@@ -222,11 +222,11 @@ namespace Bradavex.Welrodor.Tests
             var view = document.ActiveWindow.View;
             var pane = SpecialPane.Factory.Create(word);
 
-            pane.ShowHorizonvalCommentsPane();
+            pane.ShowHorizontalCommentsPane();
             Assert.Equal(1, document.ActiveWindow.Panes.Count);
 
             document.Comments.Add(document.Range(0, 4));
-            pane.ShowHorizonvalCommentsPane();
+            pane.ShowHorizontalCommentsPane();
             Assert.Equal(WdSpecialPane.wdPaneComments, document.ActiveWindow.Panes[2].View.SplitSpecial);
 
             pane.HideSemanticComments();

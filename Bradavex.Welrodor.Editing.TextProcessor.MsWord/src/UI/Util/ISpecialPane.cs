@@ -11,6 +11,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util
         void HideSpecialPane();
         void ShowVerticalRevisionsPane();
         void ShowHorizontalRevisionsPane();
-        void ShowHorizonvalCommentsPane();
+        void ShowHorizontalCommentsPane();
     }
 }

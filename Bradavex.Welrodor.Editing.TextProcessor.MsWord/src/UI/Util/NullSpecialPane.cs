@@ -42,10 +42,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util
             ShowMessageBox("Nepodařilo se zobrazit panel revizí.");
         }
 
-        /// <summary>
-        /// Name kept as declared by ISpecialPane, so the misspelling must match the interface.
-        /// </summary>
-        public void ShowHorizonvalCommentsPane()
+        public void ShowHorizontalCommentsPane()
         {
             Logger.Error("Cannot show horizontal comments pane. SpecialPane is uninitialized.");
             ShowMessageBox("Nepodařilo se zobrazit panel komentářů.");

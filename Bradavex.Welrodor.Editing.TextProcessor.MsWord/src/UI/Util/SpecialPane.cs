@@ -115,7 +115,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util
             m_activeWindowView.SplitSpecial = WdSpecialPane.wdPaneRevisionsHoriz;
         }
 
-        public void ShowHorizonvalCommentsPane()
+        public void ShowHorizontalCommentsPane()
         {
             // With no comments the call does nothing, so no empty comments pane is opened.
             if (m_activeDocumentComments.Count > 0)

@@ -3117,7 +3117,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             }
             else
             {
-                Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).ShowHorizonvalCommentsPane();
+                Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).ShowHorizontalCommentsPane();
                 ShowCommentsViewGetEnabled_CallbackValue = true;
             }
 
