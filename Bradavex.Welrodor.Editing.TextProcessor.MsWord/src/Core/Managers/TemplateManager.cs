@@ -23,11 +23,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.Managers
         {
             // GetTempFileName already creates an empty file, which File.Create overwrites.
             m_fileName = System.IO.Path.GetTempFileName();
-            Assembly assemlby = Assembly.ReflectionOnlyLoad(AssemblyName);
+            Assembly assembly = Assembly.ReflectionOnlyLoad(AssemblyName);
             // The resource must be embedded under the assembly name, a dot and the resource name,
             // e.g. "Lib" and "Tpl.dotx" give "Lib.Tpl.dotx".
             string fullNameResource = AssemblyName + "." + ResourceName;
-            using (Stream input = assemlby.GetManifestResourceStream(fullNameResource))
+            using (Stream input = assembly.GetManifestResourceStream(fullNameResource))
             {
                 using (Stream output = File.Create(m_fileName))
                 {

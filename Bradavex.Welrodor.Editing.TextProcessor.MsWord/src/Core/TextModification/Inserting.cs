@@ -336,11 +336,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             Guard.ArgumentNotNullOrEmpty(nameof(author), author, Logger);
             Guard.ArgumentNotNullOrEmpty(nameof(initial), initial, Logger);
 
-            Comments commenst = DocumentComments(document);
+            Comments comments = DocumentComments(document);
             Comment comment = null;
             try
             {
-                comment = commenst.Add(range);
+                comment = comments.Add(range);
                 comment.Author = author;
                 comment.Initial = initial;
             }
