@@ -86,8 +86,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 
             int start;
             Range textRange;
-            object unit = WdCollapseDirection.wdCollapseStart;
-            selection.Collapse(ref unit);
+            object direction = WdCollapseDirection.wdCollapseStart;
+            selection.Collapse(ref direction);
             start = selection.Start;
 
             selection.Text = text;
@@ -98,8 +98,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             textRange.Start = start;
             textRange.End = start + text.Length;
 
-            unit = WdCollapseDirection.wdCollapseEnd;
-            selection.Collapse(ref unit);
+            direction = WdCollapseDirection.wdCollapseEnd;
+            selection.Collapse(ref direction);
 
             return textRange;
         }
@@ -126,8 +126,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
 
             int start;
             Range textRange;
-            object unit = WdCollapseDirection.wdCollapseStart;
-            selection.Collapse(ref unit);
+            object direction = WdCollapseDirection.wdCollapseStart;
+            selection.Collapse(ref direction);
             start = selection.Start;
 
             // add special character
@@ -137,8 +137,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             textRange.Start = start;
             textRange.End = start + text.Length;
 
-            unit = WdCollapseDirection.wdCollapseEnd;
-            selection.Collapse(ref unit);
+            direction = WdCollapseDirection.wdCollapseEnd;
+            selection.Collapse(ref direction);
 
             return textRange;
         }
@@ -194,8 +194,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
                 object uri = formattedText.Uri;
                 range.Hyperlinks.Add(range, ref uri, ref _missing, ref _missing, ref _missing, ref _missing);
             }
-            object isBackward = WdCollapseDirection.wdCollapseEnd;
-            textSelection.Collapse(ref isBackward);
+            object direction = WdCollapseDirection.wdCollapseEnd;
+            textSelection.Collapse(ref direction);
         }
 
         /// <summary>

@@ -270,10 +270,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Core.TextModification
             // document end is reached and max is taken there.
             while ((currentText.End < int.MaxValue) || (!currentText.Sections[1].ProtectedForForms))
             {
-                int dokFinish = currentText.End;
+                int previousEnd = currentText.End;
                 currentText.Start += 1;
                 currentText.End += 1;
-                if (currentText.End == dokFinish)
+                if (currentText.End == previousEnd)
                 {
                     max = currentText.End - 1;
                     break;
