@@ -138,7 +138,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
             foreach (Range character in range.Characters)
             {
                 // A character with no character style counts as a mismatch.
-                if ((dynamic)character.CharacterStyle == null
+                if (character.CharacterStyle == null
                     || ((Style)character.CharacterStyle).NameLocal != currentStyleName)
                 {
                     return (true);
