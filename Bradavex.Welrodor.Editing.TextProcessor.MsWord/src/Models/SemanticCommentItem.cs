@@ -34,7 +34,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Models
             {
                 // A label already ending in ':' after trailing whitespace is kept as is, with no
                 // extra space: "Ad:" gives " Ad:".
-                if (Label.TrimEnd(Array.Empty<char>()).EndsWith(":"))
+                if (Label.TrimEnd().EndsWith(":"))
                 {
                     m_labelForInserting = Label;
                 }
