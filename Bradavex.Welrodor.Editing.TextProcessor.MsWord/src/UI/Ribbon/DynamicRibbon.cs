@@ -67,11 +67,11 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Ribbon
             {
                 while (xmlReader.Read())
                 {
-                    string id_from_xml = xmlReader.GetAttribute(ATTRIBUTE_ID_NAME);
-                    if(id_from_xml != null)
+                    string idFromXml = xmlReader.GetAttribute(ATTRIBUTE_ID_NAME);
+                    if(idFromXml != null)
                     {
                         // The id is matched ignoring case, so "Tab1" finds id="tab1".
-                        if (!string.IsNullOrEmpty(id_from_xml) && id_from_xml.Equals(id, StringComparison.OrdinalIgnoreCase)) {        
+                        if (!string.IsNullOrEmpty(idFromXml) && idFromXml.Equals(id, StringComparison.OrdinalIgnoreCase)) {        
                             result = xmlReader.ReadOuterXml();
                         }
                     }
