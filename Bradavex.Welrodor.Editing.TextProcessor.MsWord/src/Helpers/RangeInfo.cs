@@ -19,7 +19,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers
         public int Start { get; set; }
         public int End { get; set; }
         /// <summary>
-        /// True if one or more sections in the range are protected for fields.
+        /// True if one or more sections in the range are protected for forms.
         /// </summary>
         public bool IsProtectedForForms { get; set; }
 
