@@ -1,10 +1,10 @@
 namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Format
 {
-    public sealed class Dvaatricittka : Apertura
+    public sealed class Dvaatricitka : Apertura
     {
         /// <summary>
         /// Relies entirely on the Apertura parameterless constructor.
         /// </summary>
-        public Dvaatricittka() : base() { }
+        public Dvaatricitka() : base() { }
     }
 }
