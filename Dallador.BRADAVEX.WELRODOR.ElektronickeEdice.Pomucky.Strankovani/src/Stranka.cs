@@ -11,7 +11,6 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
     public abstract class Stranka : IEquatable<Stranka>
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
-        public static ILogger Logger1 => Logger;
 
         /// <summary>
         /// Vrací výchozí instanci <see cref="Stranka"/> pro požadovaný <see cref="FormatKnihy"/>.
@@ -36,7 +35,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                     return new Apertura("A1r", formatKnihy);
                 default:
                     ArgumentOutOfRangeException s = new ArgumentOutOfRangeException(nameof(formatKnihy));
-                    Logger1.Error(s, "Neznámý formát knihy.");
+                    Logger.Error(s, "Neznámý formát knihy.");
                     throw s;
             }
         }
