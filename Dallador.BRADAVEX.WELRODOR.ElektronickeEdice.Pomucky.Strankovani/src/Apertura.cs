@@ -92,13 +92,13 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             switch (formatKnihy)
             {
                 case FormatKnihy.List:
-                    var ex = new ArgumentOutOfRangeException(nameof(formatKnihy), "List není podporovaný formát u apertury. Využijte třídu Pagina.");
-                    Logger.Error(ex, "List není podporovaný formát u apertury. Využijte třídu Pagina.");
-                    throw ex;
+                    var exList = new ArgumentOutOfRangeException(nameof(formatKnihy), "List není podporovaný formát u apertury. Využijte třídu Pagina.");
+                    Logger.Error(exList, "List není podporovaný formát u apertury. Využijte třídu Pagina.");
+                    throw exList;
                 case FormatKnihy.Folio:
-                    var ex1 = new ArgumentOutOfRangeException(nameof(formatKnihy), "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
-                    Logger.Error(ex1, "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
-                    throw ex1;
+                    var exFolio = new ArgumentOutOfRangeException(nameof(formatKnihy), "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
+                    Logger.Error(exFolio, "Folio není podporovaný formát u apertury. Využijte třídu Folio.");
+                    throw exFolio;
                 case FormatKnihy.Kvart:
                     nasobek = 4;
                     break;

@@ -34,9 +34,9 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                 case FormatKnihy.Ctyriadvacitka:
                     return new Apertura("A1r", formatKnihy);
                 default:
-                    ArgumentOutOfRangeException s = new ArgumentOutOfRangeException(nameof(formatKnihy));
-                    Logger.Error(s, "Neznámý formát knihy.");
-                    throw s;
+                    ArgumentOutOfRangeException ex = new ArgumentOutOfRangeException(nameof(formatKnihy));
+                    Logger.Error(ex, "Neznámý formát knihy.");
+                    throw ex;
             }
         }
 
