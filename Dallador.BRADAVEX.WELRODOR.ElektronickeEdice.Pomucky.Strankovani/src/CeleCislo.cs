@@ -213,18 +213,16 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         /// </summary>
         public static CeleCislo operator ++(CeleCislo cislo)
         {
-            var novaInstance = cislo;
-            var nount = novaInstance.Hodnota + 1;
-            novaInstance.Hodnota = nount;
-            return new CeleCislo(nount, cislo.JeRadove, cislo.FormatCisla);
+            var novaHodnota = cislo.Hodnota + 1;
+            cislo.Hodnota = novaHodnota;
+            return new CeleCislo(novaHodnota, cislo.JeRadove, cislo.FormatCisla);
         }
 
         public static CeleCislo operator --(CeleCislo cislo)
         {
-            var novaInstance = cislo;
-            var nount = novaInstance.Hodnota - 1;
-            novaInstance.Hodnota = nount;
-            return new CeleCislo(nount, cislo.JeRadove, cislo.FormatCisla);
+            var novaHodnota = cislo.Hodnota - 1;
+            cislo.Hodnota = novaHodnota;
+            return new CeleCislo(novaHodnota, cislo.JeRadove, cislo.FormatCisla);
         }
 
         /// <summary>
