@@ -185,9 +185,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
             }
 
             // The multiplier is passed explicitly so a custom value survives the step.
-            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
-
-            return apertura;
+            return new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
         }
 
         /// <summary>
@@ -215,9 +213,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                 pismenaApertury = new PismenaApertury(predchoziPismena);
             }
 
-            var apertura = new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
-
-            return apertura;
+            return new Apertura(pismenaApertury, cisloApertury, stranaListu, Doplneni, FormatKnihy, NasobitelPosloupnosti);
         }
 
         /// <summary>

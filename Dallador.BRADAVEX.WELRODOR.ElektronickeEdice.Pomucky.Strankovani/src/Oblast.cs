@@ -175,8 +175,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         public Oblast(
 			string strOznaceni)
         {
-	        Stranka stranka = Stranka.DejStranku(strOznaceni);
-			this.Stranka = stranka;
+			this.Stranka = Stranka.DejStranku(strOznaceni);
             NastavitOznaceni();
         }
         
@@ -195,8 +194,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
 			string strOznaceni, 
 			FormatKnihy fkFormatKnihy)
         {
-	        Stranka stranka = Stranka.DejStranku(strOznaceni, fkFormatKnihy);
-			this.Stranka = stranka;
+			this.Stranka = Stranka.DejStranku(strOznaceni, fkFormatKnihy);
             NastavitOznaceni();
         }
 

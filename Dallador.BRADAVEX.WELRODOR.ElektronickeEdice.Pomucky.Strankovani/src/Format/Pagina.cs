@@ -79,14 +79,12 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
 
         public override Stranka Nasledujici()
         {
-            var stranka = Cislo;
-            return new Pagina((int) stranka + 1, NasobitelPosloupnosti, Cislo.FormatCisla);
+            return new Pagina((int) Cislo + 1, NasobitelPosloupnosti, Cislo.FormatCisla);
         }
 
         public override Stranka Predchozi()
         {
-            var stranka = Cislo;
-            return new Pagina((int) stranka - 1, NasobitelPosloupnosti, Cislo.FormatCisla);
+            return new Pagina((int) Cislo - 1, NasobitelPosloupnosti, Cislo.FormatCisla);
         }
 
         /// <summary>
