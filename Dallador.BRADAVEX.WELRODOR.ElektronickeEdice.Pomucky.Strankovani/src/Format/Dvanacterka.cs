@@ -9,7 +9,6 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
         /// </summary>
         public Dvanacterka(string oznaceni) : base(oznaceni, FormatKnihy.Dvanacterka)
         {
-            Oznaceni = Oznaceni;
         }
 
         public Dvanacterka(string oznaceni, byte nasobitelPosloupnosti) : base(oznaceni, FormatKnihy.Dvanacterka, nasobitelPosloupnosti)
