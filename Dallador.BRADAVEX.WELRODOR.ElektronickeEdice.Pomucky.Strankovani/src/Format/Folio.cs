@@ -55,10 +55,10 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
             if (mc.Count > 1)
                 throw new ArgumentException("Text obsahuje více než jednu foliaci", "strOznaceni");
             var gc = mc[0].Groups;
-            Cislo = new CeleCislo(gc["cislo"].Value);
+            Cislo = new CeleCislo(gc[Strankovani.OznaceniOblasti.Cislo].Value);
             // An empty doplneni group leaves Doplneni unset.
-            if (!string.IsNullOrEmpty(gc["doplneni"].Value)) Doplneni = gc["doplneni"].Value;
-            StranaListu = new StranaListu(gc["strana"].Value);
+            if (!string.IsNullOrEmpty(gc[Strankovani.OznaceniOblasti.Doplneni].Value)) Doplneni = gc[Strankovani.OznaceniOblasti.Doplneni].Value;
+            StranaListu = new StranaListu(gc[Strankovani.OznaceniOblasti.Strana].Value);
         }
 
         /// <summary>

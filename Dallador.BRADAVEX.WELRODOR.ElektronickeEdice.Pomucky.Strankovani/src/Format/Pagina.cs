@@ -57,8 +57,8 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani.Forma
             if (mc.Count > 1)
                 throw new ArgumentException();
             var gc = mc[0].Groups;
-            Cislo = new CeleCislo(gc["cislo"].Value);
-            Doplneni = gc["doplneni"].Value;
+            Cislo = new CeleCislo(gc[Strankovani.OznaceniOblasti.Cislo].Value);
+            Doplneni = gc[Strankovani.OznaceniOblasti.Doplneni].Value;
         }
 
         /// <summary>
