@@ -146,21 +146,21 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         /// </summary>
         public Oblast Vpred()
         {
-            Stranka strNovaStranka = Stranka.DejStranku(this.Stranka.Oznaceni, this.Stranka.FormatKnihy);
-            Sloupec slnovySloupec = this.Sloupec;
+            Stranka stNovaStranka = Stranka.DejStranku(this.Stranka.Oznaceni, this.Stranka.FormatKnihy);
+            Sloupec slNovySloupec = this.Sloupec;
 
             if (this.Sloupec != null)
             {
-                slnovySloupec = this.Sloupec.Nasledujici();
-                if (slnovySloupec.JePrvni)
-                    strNovaStranka = strNovaStranka.Nasledujici();
+                slNovySloupec = this.Sloupec.Nasledujici();
+                if (slNovySloupec.JePrvni)
+                    stNovaStranka = stNovaStranka.Nasledujici();
             }
             else
             {
-                strNovaStranka = strNovaStranka.Nasledujici();
+                stNovaStranka = stNovaStranka.Nasledujici();
             }
 
-            return new Oblast(strNovaStranka, slnovySloupec);
+            return new Oblast(stNovaStranka, slNovySloupec);
         }
 
         public Oblast()
@@ -211,20 +211,20 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
         /// </summary>
         public Oblast Vzad()
         {
-            Stranka strNovaStranka = Stranka.DejStranku(this.Stranka.Oznaceni, this.Stranka.FormatKnihy);
-            Sloupec slnovySloupec = this.Sloupec;
+            Stranka stNovaStranka = Stranka.DejStranku(this.Stranka.Oznaceni, this.Stranka.FormatKnihy);
+            Sloupec slNovySloupec = this.Sloupec;
             if (this.Sloupec != null)
             {
-                slnovySloupec = this.Sloupec.Predchozi();
-                if (slnovySloupec.JePosledni)
-                    strNovaStranka = strNovaStranka.Predchozi();
+                slNovySloupec = this.Sloupec.Predchozi();
+                if (slNovySloupec.JePosledni)
+                    stNovaStranka = stNovaStranka.Predchozi();
             }
             else
             {
-                strNovaStranka = strNovaStranka.Predchozi();
+                stNovaStranka = stNovaStranka.Predchozi();
             }
 
-            return new Oblast(strNovaStranka, slnovySloupec);
+            return new Oblast(stNovaStranka, slNovySloupec);
         }
 
         public bool
