@@ -69,7 +69,7 @@ namespace Dallador.BRADAVEX.WELRODOR.ElektronickeEdice.Pomucky.Strankovani
                     throw new NotImplementedException();
             }
 
-            return $"{strVystup + (jeRadove ? "." : string.Empty)}";
+            return strVystup + (jeRadove ? "." : string.Empty);
         }
 
         /// <summary>Hodnota celého čísla</summary>
