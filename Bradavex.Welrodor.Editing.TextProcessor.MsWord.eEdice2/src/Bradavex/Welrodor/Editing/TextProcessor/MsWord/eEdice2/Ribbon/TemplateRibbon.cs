@@ -91,12 +91,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string ShowCommentsViewGetLabel_CallbackValue = "---";
+        private string m_showCommentsViewGetLabelCallbackValue = "---";
 
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private bool ShowCommentsViewGetEnabled_CallbackValue;
+        private bool m_showCommentsViewGetEnabledCallbackValue;
 
         /// <summary>
         /// Contains callback return value.
@@ -261,7 +261,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private System.Drawing.Bitmap ZnackovaniMenuGetShowImage_CallbackValue;
+        private System.Drawing.Bitmap m_znackovaniMenuGetShowImageCallbackValue;
 
         /// <summary>
         /// The logger instance for logging in this class.
@@ -354,9 +354,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private IViewEntryRepository m_viewEntryRepository;
         private ICommandRepository m_commandRepository;
-        private IStaticTextsRepository _staticTextsRepository;
+        private IStaticTextsRepository m_staticTextsRepository;
 
-        private string _dedicationsMenuXml = "";
+        private string m_dedicationsMenuXml = "";
         private System.Windows.Window m_checkForUpdateWindow;
         private System.Windows.Window m_backgroundCheckForUpdateWindow;
         private System.Windows.Window m_addInSettingsWindow;
@@ -451,7 +451,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public string GetDedicationsMenu_Callback(IRibbonControl control)
         {
             GetDedicationsMenu_CallbackImplementation(control);
-            return _dedicationsMenuXml;
+            return m_dedicationsMenuXml;
         }
 
         public void InsertDedication_Callback(IRibbonControl control)
@@ -547,13 +547,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public string ShowCommentsViewGetLabel_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ShowCommentsViewGetLabel_CallbackImplementation(control);
-            return ShowCommentsViewGetLabel_CallbackValue;
+            return m_showCommentsViewGetLabelCallbackValue;
         }
 
         public bool ShowCommentsViewGetEnabled_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ShowCommentsViewGetEnabled_CallbackImplementation(control);
-            return ShowCommentsViewGetEnabled_CallbackValue;
+            return m_showCommentsViewGetEnabledCallbackValue;
         }
 
         public bool ShowCommentsViewGetPressed_Callback(Microsoft.Office.Core.IRibbonControl control)
@@ -888,7 +888,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public Bitmap ZnackovaniMenuGetShowImage_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ZnackovaniMenuGetShowImage_CallbackImplementation(control);
-            return ZnackovaniMenuGetShowImage_CallbackValue;
+            return m_znackovaniMenuGetShowImageCallbackValue;
         }
 
         #endregion Callbacks
@@ -1106,15 +1106,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             if (IsPaneCommentsOpen())
             {
-                ShowCommentsViewGetLabel_CallbackValue = Resources.Label_HideComments;
+                m_showCommentsViewGetLabelCallbackValue = Resources.Label_HideComments;
                 return;
             }
-            ShowCommentsViewGetLabel_CallbackValue = Resources.Label_ShowComments;
+            m_showCommentsViewGetLabelCallbackValue = Resources.Label_ShowComments;
         }
 
         private void ShowCommentsViewGetEnabled_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
         {
-            ShowCommentsViewGetEnabled_CallbackValue = HasActiveDocumentComments();
+            m_showCommentsViewGetEnabledCallbackValue = HasActiveDocumentComments();
         }
 
         private void ShowCommentsViewGetPressed_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
@@ -2022,10 +2022,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
             if (isCurrentStyle)
             {
-                ZnackovaniMenuGetShowImage_CallbackValue = LoadImage_Callback("checkStyle");
+                m_znackovaniMenuGetShowImageCallbackValue = LoadImage_Callback("checkStyle");
                 return;
             }
-            ZnackovaniMenuGetShowImage_CallbackValue = null;
+            m_znackovaniMenuGetShowImageCallbackValue = null;
         }
 
         #endregion Callback implementations
@@ -2065,7 +2065,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // turned into a Uri.
             m_commandRepository = new CommandRepository(new CommandContext(new Uri(m_stringResourceProvider.Value("ShortcutProps.xml"))));
             m_viewEntryRepository = new ViewEntryRepository(new ViewEntryContext(new Uri(m_stringResourceProvider.Value("ViewProps.xml"))));
-            _staticTextsRepository = new StaticTextsRepository(new StaticTextsContext(new Uri(m_stringResourceProvider.Value("StaticTexts"))));
+            m_staticTextsRepository = new StaticTextsRepository(new StaticTextsContext(new Uri(m_stringResourceProvider.Value("StaticTexts"))));
         }
 
         private void CreateDefaultManagers()
@@ -2168,7 +2168,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             m_loadImageCallbackValue?.Dispose();
             m_viewEntryRepository?.Dispose();
             m_commandRepository?.Dispose();
-            _staticTextsRepository?.Dispose();
+            m_staticTextsRepository?.Dispose();
             m_aboutWindow?.Close();
             m_addInSettingsWindow?.Close();
             m_checkForUpdateWindow?.Close();
@@ -3003,10 +3003,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private void GetDedicationsMenu_CallbackImplementation(IRibbonControl control)
         {
-            if (string.IsNullOrEmpty(_dedicationsMenuXml))
+            if (string.IsNullOrEmpty(m_dedicationsMenuXml))
             {
                 // The menu is built once, for dynamicMenu, in the customUI namespace, and cached
-                // in _dedicationsMenuXml. Texts added to the repository later do not appear until
+                // in m_dedicationsMenuXml. Texts added to the repository later do not appear until
                 // the cache is empty again.
                 var ns = ((XNamespace)"http://schemas.microsoft.com/office/2006/01/customui");
                 var menu = new XElement(ns + "menu",
@@ -3014,12 +3014,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 // Buttons are numbered 1, 2, 3 in repository order. The tag is the text id that
                 // InsertDedication looks up.
                 var counter = 1;
-                foreach (var id in _staticTextsRepository.GetTextIds())
+                foreach (var id in m_staticTextsRepository.GetTextIds())
                 {
                     // Only repository texts whose id starts with "dedication_" appear in the menu.
                     if (id.StartsWith("dedication_"))
                     {
-                        var dedication = _staticTextsRepository.GetTextById(id);
+                        var dedication = m_staticTextsRepository.GetTextById(id);
                         menu.Add(new XElement(ns + "button",
                                     new XAttribute("id", String.Format("eEdice_pup_Tools_mnu_Dedication_{0}", counter)),
                                     new XAttribute("label", "vložit dedikaci: " + dedication.Label),
@@ -3034,7 +3034,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
                 try
                 {
-                    _dedicationsMenuXml = menu.ToString();
+                    m_dedicationsMenuXml = menu.ToString();
                 }
                 catch (Exception exception)
                 {
@@ -3113,12 +3113,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             if (IsPaneCommentsOpen())
             {
                 Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).HideSpecialPane();
-                ShowCommentsViewGetEnabled_CallbackValue = false;
+                m_showCommentsViewGetEnabledCallbackValue = false;
             }
             else
             {
                 Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).ShowHorizonvalCommentsPane();
-                ShowCommentsViewGetEnabled_CallbackValue = true;
+                m_showCommentsViewGetEnabledCallbackValue = true;
             }
 
             RibbonUI.InvalidateControl(control.Id);
@@ -3942,7 +3942,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public void InsertDedication(string tag)
         {
-            var dedication = _staticTextsRepository.GetTextById(tag);
+            var dedication = m_staticTextsRepository.GetTextById(tag);
             if (dedication == null)
             {
                 System.Windows.Forms.MessageBox.Show($"Dedikaci s identifikátorem {tag} se nepodařilo načíst.", "Chyba - Vložit dedikaci");
