@@ -323,10 +323,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         private int m_verseNumber = 1;
 
         private const string RIBBON_XML_SOURCE_DYNAMIC = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
-        private const string RESOURCE_ASSEMBLY_NAMEE_EDICE = "Bradavex.Welrodor.Editing.eEdice";
+        private const string RESOURCE_ASSEMBLY_NAME_E_EDICE = "Bradavex.Welrodor.Editing.eEdice";
         private const string E_EDICE_RESOURCES_STYLES_NAME = "Resources.eEdice.resources.styles.xml";
         private const string E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME = "Resources.eEdice.resources.semantic-comment-items.xml";
-        private const string E_EDICE_BIBLE_BOOKS_METADA = "Resources.eEdice.bible.books.metadata.xml";
+        private const string E_EDICE_BIBLE_BOOKS_METADATA_NAME = "Resources.eEdice.bible.books.metadata.xml";
         private readonly DynamicRibbon m_dynamicRibbon;
 
         #endregion
@@ -697,7 +697,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public bool SemanticCommentsSettingsGetPressed_Callback(IRibbonControl control)
         {
-            SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(control);
+            SemanticCommentsSettingsGetPressed_CallbackImplementation(control);
             return SemanticCommentsSettingsGetPressedCallbackValue;
         }
 
@@ -1292,10 +1292,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             head.Inlines.Add(new System.Windows.Documents.Run("Přehled změn"));
                             head.Margin = new Thickness(0);
                             fd.Blocks.Add(head);
-                            var releseNotes = new System.Windows.Documents.Paragraph();
-                            releseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
-                            releseNotes.Margin = new Thickness(0);
-                            fd.Blocks.Add(releseNotes);
+                            var releaseNotes = new System.Windows.Documents.Paragraph();
+                            releaseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
+                            releaseNotes.Margin = new Thickness(0);
+                            fd.Blocks.Add(releaseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
                             content.SetUpdateAvaliable();
@@ -1609,7 +1609,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             RibbonUI.InvalidateControl(control.Id);
         }
 
-        private void SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
+        private void SemanticCommentsSettingsGetPressed_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
         {
             SemanticCommentsSettingsGetPressedCallbackValue = false;
         }
@@ -2070,10 +2070,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private void CreateDefaultManagers()
         {
-            m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAMEE_EDICE,
+            m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAME_E_EDICE,
                 E_EDICE_RESOURCES_STYLES_NAME,
                 E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME,
-                E_EDICE_BIBLE_BOOKS_METADA);
+                E_EDICE_BIBLE_BOOKS_METADATA_NAME);
             m_keyMap = KeyMap.Factory.Create();
             m_shortcutManager = new ShortcutManager(m_commandRepository, m_keyMap, this);
             m_ribbonVisibilityManager = new RibbonVisibilityManager(m_viewEntryRepository, m_ribbonStylesProvider);
@@ -2378,10 +2378,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             m_bible = new BibleStructureItem();
             if (m_resourceManager == null)
-                m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAMEE_EDICE,
+                m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAME_E_EDICE,
                     E_EDICE_RESOURCES_STYLES_NAME,
                     E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME,
-                    E_EDICE_BIBLE_BOOKS_METADA);
+                    E_EDICE_BIBLE_BOOKS_METADATA_NAME);
             var bible = m_resourceManager.BibleMetadataManager;
             m_bible.Book = bible.BibleStructure.Books[0];
             m_bible.Chapter = bible.BibleStructure.Books[0].Chapters[0];
@@ -2523,7 +2523,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 return;
             }
             string selectedText = WordApplication.Selection.Text;
-            string emendationText = PrapeareEmendation(selectedText);
+            string emendationText = PrepareEmendation(selectedText);
             UndoRecord undoRecord = WordApplication.Application.UndoRecord;
             undoRecord.StartCustomRecord(Resources.InsertEmendation_Caption);
             // The emendation copy is inserted right after the selection and then styled as a
@@ -2534,7 +2534,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             undoRecord.EndCustomRecord();
         }
 
-        private string PrapeareEmendation(string text)
+        private string PrepareEmendation(string text)
         {
             if (text == null)
                 return null;
@@ -2637,10 +2637,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             head.Inlines.Add(new System.Windows.Documents.Run("Přehled změn"));
                             head.Margin = new Thickness(0);
                             fd.Blocks.Add(head);
-                            var releseNotes = new System.Windows.Documents.Paragraph();
-                            releseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
-                            releseNotes.Margin = new Thickness(0);
-                            fd.Blocks.Add(releseNotes);
+                            var releaseNotes = new System.Windows.Documents.Paragraph();
+                            releaseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
+                            releaseNotes.Margin = new Thickness(0);
+                            fd.Blocks.Add(releaseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
                             content.SetUpdateAvaliable();  //generate link to download site
@@ -3531,7 +3531,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             x.Start = atBeginning ? 0 : x.Start - 1;
             var lastCharStr = x.Text;
             var lastCharIsSpace = lastCharStr == null || lastCharStr.TrimEnd(wordSep).Length == 0;
-            var worSelectionfLast = x.Words[1];
+            var lastCharWord = x.Words[1];
             x.Start = x.Start + 1;
             x.End = x.End + 1;
             var nextCharStr = x.Text;
@@ -3544,7 +3544,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 // pokud lastCharStr obsahuje právě jeden slovo, nastaví styl i jemu
                 if (!System.Char.IsPunctuation(lastCharStr[0]))
                 {
-                    WordApplication.ApplyStyle(tag, worSelectionfLast);
+                    WordApplication.ApplyStyle(tag, lastCharWord);
                 }
                 // nastavi zadany styl nacelo framze
                 WordApplication.ApplyStyle(tag, wordSelf);
@@ -3895,8 +3895,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             foreach (string charHex in charsHex)
             {
                 int charDec = Convert.ToInt32(charHex, 16);
-                char charUnicod = Convert.ToChar(charDec);
-                text.Append(charUnicod);
+                char charUnicode = Convert.ToChar(charDec);
+                text.Append(charUnicode);
             }
             try
             {
