@@ -2382,10 +2382,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                     E_EDICE_RESOURCES_STYLES_NAME,
                     E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME,
                     E_EDICE_BIBLE_BOOKS_METADATA_NAME);
-            var bible = m_resourceManager.BibleMetadataManager;
-            m_bible.Book = bible.BibleStructure.Books[0];
-            m_bible.Chapter = bible.BibleStructure.Books[0].Chapters[0];
-            m_bible.Verse = bible.BibleStructure.Books[0].Chapters[0].Verses[0];
+            var bibleMetadataManager = m_resourceManager.BibleMetadataManager;
+            m_bible.Book = bibleMetadataManager.BibleStructure.Books[0];
+            m_bible.Chapter = bibleMetadataManager.BibleStructure.Books[0].Chapters[0];
+            m_bible.Verse = bibleMetadataManager.BibleStructure.Books[0].Chapters[0].Verses[0];
 
             return m_bible.Book.Label + " " + m_bible.Chapter.Label + " " + m_bible.Verse.Label;
         }
@@ -3100,9 +3100,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             // The loop checks every pane of the active window for the special comments pane, which
             // appears as a separate split pane.
-            foreach (var window in WordApplication.Application.ActiveWindow.Panes)
+            foreach (Pane pane in WordApplication.Application.ActiveWindow.Panes)
             {
-                if (((Pane)window).View.SplitSpecial == WdSpecialPane.wdPaneComments)
+                if (pane.View.SplitSpecial == WdSpecialPane.wdPaneComments)
                     return true;
             }
             return false;
@@ -3265,13 +3265,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 Dialogs.ShowMessage(msg, null, "Verš", DialogType.Warning);
                 return false;
             }
-            string tmpText = Convert.ToString(m_verseNumber);
+            string verseNumberText = Convert.ToString(m_verseNumber);
             try
             {
                 // The three inserts happen in this order: the number, a space in the verse-number
                 // style, and a space in standard font. Typing after the mark then continues in
                 // standard font rather than in the number style.
-                InsertFormattedText(new FormattedTextInfo(tmpText, Resources.StyleName_CisloVersePoezie));
+                InsertFormattedText(new FormattedTextInfo(verseNumberText, Resources.StyleName_CisloVersePoezie));
                 InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_CisloVersePoezie));
                 InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_Standardni_pismo));
             }
@@ -3887,7 +3887,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // The character style in effect before the insert is captured first. It is then
             // reapplied to the inserted character, which would otherwise take whatever style the
             // insert routine gives it.
-            string tmp = GetCurrentCharacterStyleName();
+            string previousCharacterStyleName = GetCurrentCharacterStyleName();
             // The tag lists hexadecimal UTF-16 code units joined by '+', and each part becomes one
             // char. Values above FFFF cannot be converted by Convert.ToChar.
             var charsHex = tag.Split(new char[] { '+' }, StringSplitOptions.RemoveEmptyEntries);
@@ -3902,7 +3902,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             {
                 Inserting.Factory.Create(WordApplication).InsertSpecialCharacter(text.ToString()).Select();
 
-                SetCharacterStyle(tmp);
+                SetCharacterStyle(previousCharacterStyleName);
                 CurrentSelection.Collapse(Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseEnd);
             }
             catch (ArgumentNullException)
