@@ -2114,13 +2114,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public bool IsCurrentSelectionProtected()
         {
-            var wordApplication = WordApplication;
             // The default is "protected". If Word throws while the range is read, the insert
             // buttons end up disabled rather than enabled.
             bool isProtected = true;
             try
             {
-                Range range = wordApplication?.Selection?.Range;
+                Range range = WordApplication?.Selection?.Range;
                 if (range != null)
                 {
                     // Calculate is called before the protection test so that field results inside
@@ -2309,10 +2308,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <param name="bibleStructureItem">BibleStructureItem</param>
         private void SetData(BibleStructureItem bibleStructureItem)
         {
-            string tmp = null;
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleBookIndex, bibleStructureItem.Book.Index.ToString(), tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleChapterIndex, bibleStructureItem.Chapter.Index.ToString(), tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleVerseIndex, bibleStructureItem.Verse.Index.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleBookIndex, bibleStructureItem.Book.Index.ToString(), null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleChapterIndex, bibleStructureItem.Chapter.Index.ToString(), null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleVerseIndex, bibleStructureItem.Verse.Index.ToString(), null);
             m_settingsManager.CustomSettingsManager.SaveData();
         }
 
@@ -2969,9 +2967,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private void SetData(PaginationHelper pagebreakNumber)
         {
-            string tmp = null;
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationValue, pagebreakNumber.Oznaceni, tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationType, pagebreakNumber.FormatKnihy.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationValue, pagebreakNumber.Oznaceni, null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationType, pagebreakNumber.FormatKnihy.ToString(), null);
             m_settingsManager.CustomSettingsManager.SaveData();
         }
 
@@ -3996,8 +3993,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             // Run names map to style names. "text" maps to the standard font, and any other run
             // name is used as the style name as it is.
-            var z = paragraph.Runs.Select(r => new FormattedTextInfo(r.Content, RunMapping.ContainsKey(r.Name) ? RunMapping[r.Name] : r.Name, null, r.Uri)).ToList();
-            var textInfo = z.ToList();
+            var textInfo = paragraph.Runs.Select(r => new FormattedTextInfo(r.Content, RunMapping.ContainsKey(r.Name) ? RunMapping[r.Name] : r.Name, null, r.Uri)).ToList();
             var notesEndParagraph = GetEditionNotesEnd();
             // This records whether the anchor is the last paragraph of the document. After
             // InsertParagraphAfter, the caret must then be moved into the new paragraph
