@@ -76,7 +76,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string m_editBoxGetTextCallbackValue = "1r";
+        private string m_editBoxGetTextCallbackValue = DEFAULT_PAGINATION_VALUE;
 
         /// <summary>
         /// Contains callback return value.
@@ -216,7 +216,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = "PaginaceNabidkaFolio";
+        private string m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = DEFAULT_PAGINATION_SELECTED_ID;
 
         /// <summary>
         /// Contains callback return value.
@@ -320,7 +320,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private string m_visibleTaskPane;
 
-        private int m_verseNumber = 1;
+        private int m_verseNumber = DEFAULT_VERSE_NUMBER;
 
         private const string RIBBON_XML_SOURCE_DYNAMIC = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
         private const string RESOURCE_ASSEMBLY_NAME_E_EDICE = "Bradavex.Welrodor.Editing.eEdice";
@@ -1881,7 +1881,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 default:
                     m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = DEFAULT_PAGINATION_SELECTED_ID;
                     m_editBoxGetTextCallbackValue = DEFAULT_PAGINATION_VALUE;
-                    m_formatKnihy = PaginationFormatKnihy.Folio;
+                    m_formatKnihy = DEFAULT_PAGINATION_FORMAT;
                     break;
             }
         }
@@ -2784,7 +2784,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// </summary>
         public string ResetPaginationNumberToDefault()
         {
-            m_formatKnihy = PaginationFormatKnihy.Folio;
+            m_formatKnihy = DEFAULT_PAGINATION_FORMAT;
             m_pageNumber = PaginationHelper.DejVychoziStranku(m_formatKnihy);
             m_paginationRibbonValue = m_pageNumber.Oznaceni;
             SaveNextPaginationNumber(WordApplication.ActiveDocument);
@@ -3304,7 +3304,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// </summary>
         public int ResetVerseNumberToDefault()
         {
-            m_verseNumber = 1;
+            m_verseNumber = DEFAULT_VERSE_NUMBER;
             return m_verseNumber;
         }
 
