@@ -3924,7 +3924,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             foreach (Paragraph paragraph in paragraphs)
             {
                 string nameLocal = paragraph.get_Style().NameLocal;
-                if (nameLocal == "Edicni_komentar" || nameLocal == dedicationStyleName)
+                if (nameLocal == "Edicni_komentar" || nameLocal == DEDICATION_STYLE_NAME)
                 {
                     notesEndParagraph = paragraph;
                 }
@@ -4015,12 +4015,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             CurrentSelection.Collapse(Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseStart);
             // The dedication paragraph style is applied before the runs are inserted, so each run
             // only adds its own character style.
-            WordApplication.ApplyStyle(dedicationStyleName);
+            WordApplication.ApplyStyle(DEDICATION_STYLE_NAME);
             InsertFormattedText(textInfo);
             WordApplication.UpdateSelection();
         }
 
-        private const string dedicationStyleName = "Grantova_podpora";
+        private const string DEDICATION_STYLE_NAME = "Grantova_podpora";
         #endregion Controls setup
     }
 }
