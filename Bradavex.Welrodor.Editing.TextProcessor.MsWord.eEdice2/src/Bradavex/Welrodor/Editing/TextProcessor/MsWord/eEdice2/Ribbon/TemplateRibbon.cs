@@ -2502,7 +2502,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // characters followed by "…".
             var reShort = $"{name}{new string(' ', maxLength > name.Length ? maxLength - name.Length : 0)}";
             if (reShort.Length > maxLength)
-                reShort = $"{reShort.Substring(0, maxLength - 1)}{"…"}";
+                reShort = $"{reShort.Substring(0, maxLength - 1)}…";
 
             return reShort;
         }
@@ -2543,7 +2543,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // a whole paragraph is selected, is replaced by a plain space.
             if (Char.IsWhiteSpace(text[lastIndex]))
             {
-                return $"{text.Substring(0, lastIndex)}{" "}";
+                return $"{text.Substring(0, lastIndex)} ";
             }
             return text;
         }
@@ -2737,9 +2737,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // own styled space. After a letter it is glued directly to the word.
             if (String.IsNullOrWhiteSpace(searchedPreviousChar) && !String.IsNullOrEmpty(searchedPreviousChar))
             {
-                textInfo.Add(new FormattedTextInfo($" ", Resources.StyleName_Foliace));
+                textInfo.Add(new FormattedTextInfo(" ", Resources.StyleName_Foliace));
             }
-            textInfo.Add(new FormattedTextInfo($" ", Resources.StyleName_Standardni_pismo));
+            textInfo.Add(new FormattedTextInfo(" ", Resources.StyleName_Standardni_pismo));
 
             try
             {
@@ -3269,8 +3269,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 // style, and a space in standard font. Typing after the mark then continues in
                 // standard font rather than in the number style.
                 InsertFormattedText(new FormattedTextInfo(verseNumberText, Resources.StyleName_CisloVersePoezie));
-                InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_CisloVersePoezie));
-                InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_Standardni_pismo));
+                InsertFormattedText(new FormattedTextInfo(" ", Resources.StyleName_CisloVersePoezie));
+                InsertFormattedText(new FormattedTextInfo(" ", Resources.StyleName_Standardni_pismo));
             }
             catch (SelectionProtectedException)
             {
@@ -3950,7 +3950,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
             if (notesEndParagraph == null)
             {
-                System.Windows.Forms.MessageBox.Show($"Vložte prosím do dokumentu nejdřív odstavec stylem pro ediční poznámku, aby bylo možné vložit dedikaci za ni.", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Vložte prosím do dokumentu nejdřív odstavec stylem pro ediční poznámku, aby bylo možné vložit dedikaci za ni.", "Chyba - Vložit dedikaci");
                 return;
             }
 
@@ -3969,12 +3969,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             }
             catch (ArgumentNullException)
             {
-                System.Windows.Forms.MessageBox.Show($"Nepodařilo se vložit dedikaci. (ArgumentNullException)", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Nepodařilo se vložit dedikaci. (ArgumentNullException)", "Chyba - Vložit dedikaci");
                 return;
             }
             catch (System.Runtime.InteropServices.COMException)
             {
-                System.Windows.Forms.MessageBox.Show($"Nepodařilo se vložit dedikaci. (COMException)", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Nepodařilo se vložit dedikaci. (COMException)", "Chyba - Vložit dedikaci");
                 return;
             }
             finally
