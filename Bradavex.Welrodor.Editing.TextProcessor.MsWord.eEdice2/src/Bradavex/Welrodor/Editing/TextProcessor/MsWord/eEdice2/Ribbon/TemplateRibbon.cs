@@ -2892,7 +2892,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Decreses the pagination number.
+        /// Decreases the pagination number.
         /// </summary>
         public string DecrementPaginationNumber()
         {
@@ -3125,7 +3125,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         #region VerseNumbering
 
-        /// <summary>Name of dropdown</summary>
+        /// <summary>Id of the verse number edit box</summary>
         public const string VerseNumberControlId = "VersCislo";
 
         /// <summary>
@@ -3245,7 +3245,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             undo.EndCustomRecord();
 
             // Hlídá změnu čísla verše v klasickém prostředí. Při hromadném číslování je potřeba, aby se
-            // nezvyšovalo číslo v nastvení po vkládání každé značky verše, ale až po vložení všech značek verše
+            // nezvyšovalo číslo v nastavení po vkládání každé značky verše, ale až po vložení všech značek verše
             Globals.ThisAddIn.UpdateVerseNumber = true;
             RibbonUI.InvalidateControl(VerseNumberControlId);
         }
@@ -3425,7 +3425,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Save last text of <see cref="IRibbonDropDown"/> on edit field.
+        /// Takes the text typed into the verse or page number edit box.
         /// </summary>
         /// <param name="control"><see cref="IRibbonControl"/> editBoxCislo.</param>
         /// <param name="text">New text in edit field.</param>
@@ -3708,7 +3708,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Inserts seqmente of text with apply style of text.
+        /// Inserts a segment of text in its style.
         /// </summary>
         /// <param name="textInfo">Text and style to insert.</param>
         private void InsertFormattedText(FormattedTextInfo textInfo)
