@@ -76,7 +76,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string m_editBoxGetTextCallbackValue = "1r";
+        private string m_editBoxGetTextCallbackValue = DEFAULT_PAGINATION_VALUE;
 
         /// <summary>
         /// Contains callback return value.
@@ -91,12 +91,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string ShowCommentsViewGetLabel_CallbackValue = "---";
+        private string m_showCommentsViewGetLabelCallbackValue = "---";
 
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private bool ShowCommentsViewGetEnabled_CallbackValue;
+        private bool m_showCommentsViewGetEnabledCallbackValue;
 
         /// <summary>
         /// Contains callback return value.
@@ -216,7 +216,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private string m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = "PaginaceNabidkaFolio";
+        private string m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = DEFAULT_PAGINATION_SELECTED_ID;
 
         /// <summary>
         /// Contains callback return value.
@@ -261,7 +261,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <summary>
         /// Contains callback return value.
         /// </summary>
-        private System.Drawing.Bitmap ZnackovaniMenuGetShowImage_CallbackValue;
+        private System.Drawing.Bitmap m_znackovaniMenuGetShowImageCallbackValue;
 
         /// <summary>
         /// The logger instance for logging in this class.
@@ -320,13 +320,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private string m_visibleTaskPane;
 
-        private int m_verseNumber = 1;
+        private int m_verseNumber = DEFAULT_VERSE_NUMBER;
 
         private const string RIBBON_XML_SOURCE_DYNAMIC = "Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Resources.TemplateRibbonDynamic.xml";
-        private const string RESOURCE_ASSEMBLY_NAMEE_EDICE = "Bradavex.Welrodor.Editing.eEdice";
+        private const string RESOURCE_ASSEMBLY_NAME_E_EDICE = "Bradavex.Welrodor.Editing.eEdice";
         private const string E_EDICE_RESOURCES_STYLES_NAME = "Resources.eEdice.resources.styles.xml";
         private const string E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME = "Resources.eEdice.resources.semantic-comment-items.xml";
-        private const string E_EDICE_BIBLE_BOOKS_METADA = "Resources.eEdice.bible.books.metadata.xml";
+        private const string E_EDICE_BIBLE_BOOKS_METADATA_NAME = "Resources.eEdice.bible.books.metadata.xml";
         private readonly DynamicRibbon m_dynamicRibbon;
 
         #endregion
@@ -354,9 +354,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private IViewEntryRepository m_viewEntryRepository;
         private ICommandRepository m_commandRepository;
-        private IStaticTextsRepository _staticTextsRepository;
+        private IStaticTextsRepository m_staticTextsRepository;
 
-        private string _dedicationsMenuXml = "";
+        private string m_dedicationsMenuXml = "";
         private System.Windows.Window m_checkForUpdateWindow;
         private System.Windows.Window m_backgroundCheckForUpdateWindow;
         private System.Windows.Window m_addInSettingsWindow;
@@ -451,7 +451,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public string GetDedicationsMenu_Callback(IRibbonControl control)
         {
             GetDedicationsMenu_CallbackImplementation(control);
-            return _dedicationsMenuXml;
+            return m_dedicationsMenuXml;
         }
 
         public void InsertDedication_Callback(IRibbonControl control)
@@ -547,13 +547,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public string ShowCommentsViewGetLabel_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ShowCommentsViewGetLabel_CallbackImplementation(control);
-            return ShowCommentsViewGetLabel_CallbackValue;
+            return m_showCommentsViewGetLabelCallbackValue;
         }
 
         public bool ShowCommentsViewGetEnabled_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ShowCommentsViewGetEnabled_CallbackImplementation(control);
-            return ShowCommentsViewGetEnabled_CallbackValue;
+            return m_showCommentsViewGetEnabledCallbackValue;
         }
 
         public bool ShowCommentsViewGetPressed_Callback(Microsoft.Office.Core.IRibbonControl control)
@@ -697,7 +697,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public bool SemanticCommentsSettingsGetPressed_Callback(IRibbonControl control)
         {
-            SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(control);
+            SemanticCommentsSettingsGetPressed_CallbackImplementation(control);
             return SemanticCommentsSettingsGetPressedCallbackValue;
         }
 
@@ -888,7 +888,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         public Bitmap ZnackovaniMenuGetShowImage_Callback(Microsoft.Office.Core.IRibbonControl control)
         {
             ZnackovaniMenuGetShowImage_CallbackImplementation(control);
-            return ZnackovaniMenuGetShowImage_CallbackValue;
+            return m_znackovaniMenuGetShowImageCallbackValue;
         }
 
         #endregion Callbacks
@@ -1106,15 +1106,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             if (IsPaneCommentsOpen())
             {
-                ShowCommentsViewGetLabel_CallbackValue = Resources.Label_HideComments;
+                m_showCommentsViewGetLabelCallbackValue = Resources.Label_HideComments;
                 return;
             }
-            ShowCommentsViewGetLabel_CallbackValue = Resources.Label_ShowComments;
+            m_showCommentsViewGetLabelCallbackValue = Resources.Label_ShowComments;
         }
 
         private void ShowCommentsViewGetEnabled_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
         {
-            ShowCommentsViewGetEnabled_CallbackValue = HasActiveDocumentComments();
+            m_showCommentsViewGetEnabledCallbackValue = HasActiveDocumentComments();
         }
 
         private void ShowCommentsViewGetPressed_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
@@ -1292,10 +1292,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             head.Inlines.Add(new System.Windows.Documents.Run("Přehled změn"));
                             head.Margin = new Thickness(0);
                             fd.Blocks.Add(head);
-                            var releseNotes = new System.Windows.Documents.Paragraph();
-                            releseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
-                            releseNotes.Margin = new Thickness(0);
-                            fd.Blocks.Add(releseNotes);
+                            var releaseNotes = new System.Windows.Documents.Paragraph();
+                            releaseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
+                            releaseNotes.Margin = new Thickness(0);
+                            fd.Blocks.Add(releaseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
                             content.SetUpdateAvaliable();
@@ -1609,7 +1609,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             RibbonUI.InvalidateControl(control.Id);
         }
 
-        private void SemanticCommentsSettingsGetPressed_Callback_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
+        private void SemanticCommentsSettingsGetPressed_CallbackImplementation(Microsoft.Office.Core.IRibbonControl control)
         {
             SemanticCommentsSettingsGetPressedCallbackValue = false;
         }
@@ -1881,7 +1881,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 default:
                     m_paginaceNabidkaDropdownGetSelectedItemIdCallbackValue = DEFAULT_PAGINATION_SELECTED_ID;
                     m_editBoxGetTextCallbackValue = DEFAULT_PAGINATION_VALUE;
-                    m_formatKnihy = PaginationFormatKnihy.Folio;
+                    m_formatKnihy = DEFAULT_PAGINATION_FORMAT;
                     break;
             }
         }
@@ -2022,10 +2022,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
             if (isCurrentStyle)
             {
-                ZnackovaniMenuGetShowImage_CallbackValue = LoadImage_Callback("checkStyle");
+                m_znackovaniMenuGetShowImageCallbackValue = LoadImage_Callback("checkStyle");
                 return;
             }
-            ZnackovaniMenuGetShowImage_CallbackValue = null;
+            m_znackovaniMenuGetShowImageCallbackValue = null;
         }
 
         #endregion Callback implementations
@@ -2065,15 +2065,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // turned into a Uri.
             m_commandRepository = new CommandRepository(new CommandContext(new Uri(m_stringResourceProvider.Value("ShortcutProps.xml"))));
             m_viewEntryRepository = new ViewEntryRepository(new ViewEntryContext(new Uri(m_stringResourceProvider.Value("ViewProps.xml"))));
-            _staticTextsRepository = new StaticTextsRepository(new StaticTextsContext(new Uri(m_stringResourceProvider.Value("StaticTexts"))));
+            m_staticTextsRepository = new StaticTextsRepository(new StaticTextsContext(new Uri(m_stringResourceProvider.Value("StaticTexts"))));
         }
 
         private void CreateDefaultManagers()
         {
-            m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAMEE_EDICE,
+            m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAME_E_EDICE,
                 E_EDICE_RESOURCES_STYLES_NAME,
                 E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME,
-                E_EDICE_BIBLE_BOOKS_METADA);
+                E_EDICE_BIBLE_BOOKS_METADATA_NAME);
             m_keyMap = KeyMap.Factory.Create();
             m_shortcutManager = new ShortcutManager(m_commandRepository, m_keyMap, this);
             m_ribbonVisibilityManager = new RibbonVisibilityManager(m_viewEntryRepository, m_ribbonStylesProvider);
@@ -2114,13 +2114,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public bool IsCurrentSelectionProtected()
         {
-            var wordApplication = WordApplication;
             // The default is "protected". If Word throws while the range is read, the insert
             // buttons end up disabled rather than enabled.
             bool isProtected = true;
             try
             {
-                Range range = wordApplication?.Selection?.Range;
+                Range range = WordApplication?.Selection?.Range;
                 if (range != null)
                 {
                     // Calculate is called before the protection test so that field results inside
@@ -2168,7 +2167,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             m_loadImageCallbackValue?.Dispose();
             m_viewEntryRepository?.Dispose();
             m_commandRepository?.Dispose();
-            _staticTextsRepository?.Dispose();
+            m_staticTextsRepository?.Dispose();
             m_aboutWindow?.Close();
             m_addInSettingsWindow?.Close();
             m_checkForUpdateWindow?.Close();
@@ -2309,10 +2308,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// <param name="bibleStructureItem">BibleStructureItem</param>
         private void SetData(BibleStructureItem bibleStructureItem)
         {
-            string tmp = null;
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleBookIndex, bibleStructureItem.Book.Index.ToString(), tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleChapterIndex, bibleStructureItem.Chapter.Index.ToString(), tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleVerseIndex, bibleStructureItem.Verse.Index.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleBookIndex, bibleStructureItem.Book.Index.ToString(), null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleChapterIndex, bibleStructureItem.Chapter.Index.ToString(), null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_BibleVerseIndex, bibleStructureItem.Verse.Index.ToString(), null);
             m_settingsManager.CustomSettingsManager.SaveData();
         }
 
@@ -2378,14 +2376,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             m_bible = new BibleStructureItem();
             if (m_resourceManager == null)
-                m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAMEE_EDICE,
+                m_resourceManager = ResourceManager.Factory.Create(RESOURCE_ASSEMBLY_NAME_E_EDICE,
                     E_EDICE_RESOURCES_STYLES_NAME,
                     E_EDICE_RESOURCES_SEMANTIC_COMMENT_ITEMS_NAME,
-                    E_EDICE_BIBLE_BOOKS_METADA);
-            var bible = m_resourceManager.BibleMetadataManager;
-            m_bible.Book = bible.BibleStructure.Books[0];
-            m_bible.Chapter = bible.BibleStructure.Books[0].Chapters[0];
-            m_bible.Verse = bible.BibleStructure.Books[0].Chapters[0].Verses[0];
+                    E_EDICE_BIBLE_BOOKS_METADATA_NAME);
+            var bibleMetadataManager = m_resourceManager.BibleMetadataManager;
+            m_bible.Book = bibleMetadataManager.BibleStructure.Books[0];
+            m_bible.Chapter = bibleMetadataManager.BibleStructure.Books[0].Chapters[0];
+            m_bible.Verse = bibleMetadataManager.BibleStructure.Books[0].Chapters[0].Verses[0];
 
             return m_bible.Book.Label + " " + m_bible.Chapter.Label + " " + m_bible.Verse.Label;
         }
@@ -2504,7 +2502,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // characters followed by "…".
             var reShort = $"{name}{new string(' ', maxLength > name.Length ? maxLength - name.Length : 0)}";
             if (reShort.Length > maxLength)
-                reShort = $"{reShort.Substring(0, maxLength - 1)}{"…"}";
+                reShort = $"{reShort.Substring(0, maxLength - 1)}…";
 
             return reShort;
         }
@@ -2523,7 +2521,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 return;
             }
             string selectedText = WordApplication.Selection.Text;
-            string emendationText = PrapeareEmendation(selectedText);
+            string emendationText = PrepareEmendation(selectedText);
             UndoRecord undoRecord = WordApplication.Application.UndoRecord;
             undoRecord.StartCustomRecord(Resources.InsertEmendation_Caption);
             // The emendation copy is inserted right after the selection and then styled as a
@@ -2534,7 +2532,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             undoRecord.EndCustomRecord();
         }
 
-        private string PrapeareEmendation(string text)
+        private string PrepareEmendation(string text)
         {
             if (text == null)
                 return null;
@@ -2545,7 +2543,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // a whole paragraph is selected, is replaced by a plain space.
             if (Char.IsWhiteSpace(text[lastIndex]))
             {
-                return $"{text.Substring(0, lastIndex)}{" "}";
+                return $"{text.Substring(0, lastIndex)} ";
             }
             return text;
         }
@@ -2637,10 +2635,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             head.Inlines.Add(new System.Windows.Documents.Run("Přehled změn"));
                             head.Margin = new Thickness(0);
                             fd.Blocks.Add(head);
-                            var releseNotes = new System.Windows.Documents.Paragraph();
-                            releseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
-                            releseNotes.Margin = new Thickness(0);
-                            fd.Blocks.Add(releseNotes);
+                            var releaseNotes = new System.Windows.Documents.Paragraph();
+                            releaseNotes.Inlines.Add(new System.Windows.Documents.Run(result.Description));
+                            releaseNotes.Margin = new Thickness(0);
+                            fd.Blocks.Add(releaseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
                             content.SetUpdateAvaliable();  //generate link to download site
@@ -2739,9 +2737,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // own styled space. After a letter it is glued directly to the word.
             if (String.IsNullOrWhiteSpace(searchedPreviousChar) && !String.IsNullOrEmpty(searchedPreviousChar))
             {
-                textInfo.Add(new FormattedTextInfo($" ", Resources.StyleName_Foliace));
+                textInfo.Add(new FormattedTextInfo(" ", Resources.StyleName_Foliace));
             }
-            textInfo.Add(new FormattedTextInfo($" ", Resources.StyleName_Standardni_pismo));
+            textInfo.Add(new FormattedTextInfo(" ", Resources.StyleName_Standardni_pismo));
 
             try
             {
@@ -2786,7 +2784,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// </summary>
         public string ResetPaginationNumberToDefault()
         {
-            m_formatKnihy = PaginationFormatKnihy.Folio;
+            m_formatKnihy = DEFAULT_PAGINATION_FORMAT;
             m_pageNumber = PaginationHelper.DejVychoziStranku(m_formatKnihy);
             m_paginationRibbonValue = m_pageNumber.Oznaceni;
             SaveNextPaginationNumber(WordApplication.ActiveDocument);
@@ -2894,7 +2892,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Decreses the pagination number.
+        /// Decreases the pagination number.
         /// </summary>
         public string DecrementPaginationNumber()
         {
@@ -2969,9 +2967,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private void SetData(PaginationHelper pagebreakNumber)
         {
-            string tmp = null;
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationValue, pagebreakNumber.Oznaceni, tmp);
-            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationType, pagebreakNumber.FormatKnihy.ToString(), tmp);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationValue, pagebreakNumber.Oznaceni, null);
+            m_settingsManager.CustomSettingsManager.SetValue(Resources.CustomProperty_PaginationType, pagebreakNumber.FormatKnihy.ToString(), null);
             m_settingsManager.CustomSettingsManager.SaveData();
         }
 
@@ -3003,10 +3000,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         private void GetDedicationsMenu_CallbackImplementation(IRibbonControl control)
         {
-            if (string.IsNullOrEmpty(_dedicationsMenuXml))
+            if (string.IsNullOrEmpty(m_dedicationsMenuXml))
             {
                 // The menu is built once, for dynamicMenu, in the customUI namespace, and cached
-                // in _dedicationsMenuXml. Texts added to the repository later do not appear until
+                // in m_dedicationsMenuXml. Texts added to the repository later do not appear until
                 // the cache is empty again.
                 var ns = ((XNamespace)"http://schemas.microsoft.com/office/2006/01/customui");
                 var menu = new XElement(ns + "menu",
@@ -3014,12 +3011,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 // Buttons are numbered 1, 2, 3 in repository order. The tag is the text id that
                 // InsertDedication looks up.
                 var counter = 1;
-                foreach (var id in _staticTextsRepository.GetTextIds())
+                foreach (var id in m_staticTextsRepository.GetTextIds())
                 {
                     // Only repository texts whose id starts with "dedication_" appear in the menu.
                     if (id.StartsWith("dedication_"))
                     {
-                        var dedication = _staticTextsRepository.GetTextById(id);
+                        var dedication = m_staticTextsRepository.GetTextById(id);
                         menu.Add(new XElement(ns + "button",
                                     new XAttribute("id", String.Format("eEdice_pup_Tools_mnu_Dedication_{0}", counter)),
                                     new XAttribute("label", "vložit dedikaci: " + dedication.Label),
@@ -3034,7 +3031,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
                 try
                 {
-                    _dedicationsMenuXml = menu.ToString();
+                    m_dedicationsMenuXml = menu.ToString();
                 }
                 catch (Exception exception)
                 {
@@ -3100,9 +3097,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             // The loop checks every pane of the active window for the special comments pane, which
             // appears as a separate split pane.
-            foreach (var window in WordApplication.Application.ActiveWindow.Panes)
+            foreach (Pane pane in WordApplication.Application.ActiveWindow.Panes)
             {
-                if (((Pane)window).View.SplitSpecial == WdSpecialPane.wdPaneComments)
+                if (pane.View.SplitSpecial == WdSpecialPane.wdPaneComments)
                     return true;
             }
             return false;
@@ -3113,12 +3110,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             if (IsPaneCommentsOpen())
             {
                 Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).HideSpecialPane();
-                ShowCommentsViewGetEnabled_CallbackValue = false;
+                m_showCommentsViewGetEnabledCallbackValue = false;
             }
             else
             {
                 Bradavex.Welrodor.Editing.TextProcessor.MsWord.UI.Util.SpecialPane.Factory.Create(WordApplication).ShowHorizontalCommentsPane();
-                ShowCommentsViewGetEnabled_CallbackValue = true;
+                m_showCommentsViewGetEnabledCallbackValue = true;
             }
 
             RibbonUI.InvalidateControl(control.Id);
@@ -3128,7 +3125,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         #region VerseNumbering
 
-        /// <summary>Name of dropdown</summary>
+        /// <summary>Id of the verse number edit box</summary>
         public const string VerseNumberControlId = "VersCislo";
 
         /// <summary>
@@ -3248,7 +3245,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             undo.EndCustomRecord();
 
             // Hlídá změnu čísla verše v klasickém prostředí. Při hromadném číslování je potřeba, aby se
-            // nezvyšovalo číslo v nastvení po vkládání každé značky verše, ale až po vložení všech značek verše
+            // nezvyšovalo číslo v nastavení po vkládání každé značky verše, ale až po vložení všech značek verše
             Globals.ThisAddIn.UpdateVerseNumber = true;
             RibbonUI.InvalidateControl(VerseNumberControlId);
         }
@@ -3265,15 +3262,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 Dialogs.ShowMessage(msg, null, "Verš", DialogType.Warning);
                 return false;
             }
-            string tmpText = Convert.ToString(m_verseNumber);
+            string verseNumberText = Convert.ToString(m_verseNumber);
             try
             {
                 // The three inserts happen in this order: the number, a space in the verse-number
                 // style, and a space in standard font. Typing after the mark then continues in
                 // standard font rather than in the number style.
-                InsertFormattedText(new FormattedTextInfo(tmpText, Resources.StyleName_CisloVersePoezie));
-                InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_CisloVersePoezie));
-                InsertFormattedText(new FormattedTextInfo($" ", Resources.StyleName_Standardni_pismo));
+                InsertFormattedText(new FormattedTextInfo(verseNumberText, Resources.StyleName_CisloVersePoezie));
+                InsertFormattedText(new FormattedTextInfo(" ", Resources.StyleName_CisloVersePoezie));
+                InsertFormattedText(new FormattedTextInfo(" ", Resources.StyleName_Standardni_pismo));
             }
             catch (SelectionProtectedException)
             {
@@ -3307,7 +3304,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         /// </summary>
         public int ResetVerseNumberToDefault()
         {
-            m_verseNumber = 1;
+            m_verseNumber = DEFAULT_VERSE_NUMBER;
             return m_verseNumber;
         }
 
@@ -3428,7 +3425,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Save last text of <see cref="IRibbonDropDown"/> on edit field.
+        /// Takes the text typed into the verse or page number edit box.
         /// </summary>
         /// <param name="control"><see cref="IRibbonControl"/> editBoxCislo.</param>
         /// <param name="text">New text in edit field.</param>
@@ -3531,7 +3528,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             x.Start = atBeginning ? 0 : x.Start - 1;
             var lastCharStr = x.Text;
             var lastCharIsSpace = lastCharStr == null || lastCharStr.TrimEnd(wordSep).Length == 0;
-            var worSelectionfLast = x.Words[1];
+            var lastCharWord = x.Words[1];
             x.Start = x.Start + 1;
             x.End = x.End + 1;
             var nextCharStr = x.Text;
@@ -3544,7 +3541,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                 // pokud lastCharStr obsahuje právě jeden slovo, nastaví styl i jemu
                 if (!System.Char.IsPunctuation(lastCharStr[0]))
                 {
-                    WordApplication.ApplyStyle(tag, worSelectionfLast);
+                    WordApplication.ApplyStyle(tag, lastCharWord);
                 }
                 // nastavi zadany styl nacelo framze
                 WordApplication.ApplyStyle(tag, wordSelf);
@@ -3711,7 +3708,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         }
 
         /// <summary>
-        /// Inserts seqmente of text with apply style of text.
+        /// Inserts a segment of text in its style.
         /// </summary>
         /// <param name="textInfo">Text and style to insert.</param>
         private void InsertFormattedText(FormattedTextInfo textInfo)
@@ -3887,7 +3884,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             // The character style in effect before the insert is captured first. It is then
             // reapplied to the inserted character, which would otherwise take whatever style the
             // insert routine gives it.
-            string tmp = GetCurrentCharacterStyleName();
+            string previousCharacterStyleName = GetCurrentCharacterStyleName();
             // The tag lists hexadecimal UTF-16 code units joined by '+', and each part becomes one
             // char. Values above FFFF cannot be converted by Convert.ToChar.
             var charsHex = tag.Split(new char[] { '+' }, StringSplitOptions.RemoveEmptyEntries);
@@ -3895,14 +3892,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             foreach (string charHex in charsHex)
             {
                 int charDec = Convert.ToInt32(charHex, 16);
-                char charUnicod = Convert.ToChar(charDec);
-                text.Append(charUnicod);
+                char charUnicode = Convert.ToChar(charDec);
+                text.Append(charUnicode);
             }
             try
             {
                 Inserting.Factory.Create(WordApplication).InsertSpecialCharacter(text.ToString()).Select();
 
-                SetCharacterStyle(tmp);
+                SetCharacterStyle(previousCharacterStyleName);
                 CurrentSelection.Collapse(Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseEnd);
             }
             catch (ArgumentNullException)
@@ -3927,7 +3924,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             foreach (Paragraph paragraph in paragraphs)
             {
                 string nameLocal = paragraph.get_Style().NameLocal;
-                if (nameLocal == "Edicni_komentar" || nameLocal == dedicationStyleName)
+                if (nameLocal == "Edicni_komentar" || nameLocal == DEDICATION_STYLE_NAME)
                 {
                     notesEndParagraph = paragraph;
                 }
@@ -3942,7 +3939,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
         public void InsertDedication(string tag)
         {
-            var dedication = _staticTextsRepository.GetTextById(tag);
+            var dedication = m_staticTextsRepository.GetTextById(tag);
             if (dedication == null)
             {
                 System.Windows.Forms.MessageBox.Show($"Dedikaci s identifikátorem {tag} se nepodařilo načíst.", "Chyba - Vložit dedikaci");
@@ -3953,7 +3950,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
 
             if (notesEndParagraph == null)
             {
-                System.Windows.Forms.MessageBox.Show($"Vložte prosím do dokumentu nejdřív odstavec stylem pro ediční poznámku, aby bylo možné vložit dedikaci za ni.", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Vložte prosím do dokumentu nejdřív odstavec stylem pro ediční poznámku, aby bylo možné vložit dedikaci za ni.", "Chyba - Vložit dedikaci");
                 return;
             }
 
@@ -3972,12 +3969,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             }
             catch (ArgumentNullException)
             {
-                System.Windows.Forms.MessageBox.Show($"Nepodařilo se vložit dedikaci. (ArgumentNullException)", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Nepodařilo se vložit dedikaci. (ArgumentNullException)", "Chyba - Vložit dedikaci");
                 return;
             }
             catch (System.Runtime.InteropServices.COMException)
             {
-                System.Windows.Forms.MessageBox.Show($"Nepodařilo se vložit dedikaci. (COMException)", "Chyba - Vložit dedikaci");
+                System.Windows.Forms.MessageBox.Show("Nepodařilo se vložit dedikaci. (COMException)", "Chyba - Vložit dedikaci");
                 return;
             }
             finally
@@ -3996,8 +3993,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
         {
             // Run names map to style names. "text" maps to the standard font, and any other run
             // name is used as the style name as it is.
-            var z = paragraph.Runs.Select(r => new FormattedTextInfo(r.Content, RunMapping.ContainsKey(r.Name) ? RunMapping[r.Name] : r.Name, null, r.Uri)).ToList();
-            var textInfo = z.ToList();
+            var textInfo = paragraph.Runs.Select(r => new FormattedTextInfo(r.Content, RunMapping.ContainsKey(r.Name) ? RunMapping[r.Name] : r.Name, null, r.Uri)).ToList();
             var notesEndParagraph = GetEditionNotesEnd();
             // This records whether the anchor is the last paragraph of the document. After
             // InsertParagraphAfter, the caret must then be moved into the new paragraph
@@ -4019,12 +4015,12 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
             CurrentSelection.Collapse(Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseStart);
             // The dedication paragraph style is applied before the runs are inserted, so each run
             // only adds its own character style.
-            WordApplication.ApplyStyle(dedicationStyleName);
+            WordApplication.ApplyStyle(DEDICATION_STYLE_NAME);
             InsertFormattedText(textInfo);
             WordApplication.UpdateSelection();
         }
 
-        private const string dedicationStyleName = "Grantova_podpora";
+        private const string DEDICATION_STYLE_NAME = "Grantova_podpora";
         #endregion Controls setup
     }
 }
