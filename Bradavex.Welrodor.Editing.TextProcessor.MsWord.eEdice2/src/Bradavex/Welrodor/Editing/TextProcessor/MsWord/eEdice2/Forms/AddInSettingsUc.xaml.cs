@@ -40,10 +40,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
 
         // View Tab variables
-        private ObservableCollection<ViewEntry> m_avaliableStyleCollection;
+        private ObservableCollection<ViewEntry> m_availableStyleCollection;
 
         // Shortcuts Tab variables
-        private ObservableCollection<CommandField> m_avaliableShortcutCollection;
+        private ObservableCollection<CommandField> m_availableShortcutCollection;
         private CommandField m_selectedCommandField;
 
 
@@ -89,9 +89,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// </summary>
         private void InitViewData()
         {
-            m_avaliableStyleCollection = new ObservableCollection<ViewEntry>(m_ribbonVisibilityManager.LoadRibbonStyles());
+            m_availableStyleCollection = new ObservableCollection<ViewEntry>(m_ribbonVisibilityManager.LoadRibbonStyles());
 
-            ViewListView.ItemsSource = m_avaliableStyleCollection;
+            ViewListView.ItemsSource = m_availableStyleCollection;
 
             // Grouping is applied only when the default view is a CollectionView; otherwise the
             // list stays flat.
@@ -202,7 +202,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         {
             SetModified(true);
 
-            foreach (var entry in m_avaliableStyleCollection)
+            foreach (var entry in m_availableStyleCollection)
             {
                 entry.Checked = true;
 
@@ -227,7 +227,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         {
             SetModified(true);
 
-            foreach (var entry in m_avaliableStyleCollection)
+            foreach (var entry in m_availableStyleCollection)
             {
                 entry.Checked = false;
 
@@ -248,15 +248,15 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         private void InitShortcutTab()
         {
             // Building the shortcut collection
-            m_avaliableShortcutCollection = new ObservableCollection<CommandField>();
+            m_availableShortcutCollection = new ObservableCollection<CommandField>();
             foreach (Command command in m_shortcutManager.LoadCommands())
             {
-                m_avaliableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
+                m_availableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
             }
 
-            m_avaliableShortcutCollection.Sort();
+            m_availableShortcutCollection.Sort();
 
-            ShortcutListView.ItemsSource = m_avaliableShortcutCollection;
+            ShortcutListView.ItemsSource = m_availableShortcutCollection;
 
             if (!(CollectionViewSource.GetDefaultView(ShortcutListView.ItemsSource) is CollectionView view))
                 return;
@@ -358,7 +358,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         {
             // Style visibility is saved before the shortcuts. If either save throws, the modified
             // flag stays set.
-            m_ribbonVisibilityManager.SaveHiddenElements(m_avaliableStyleCollection.ToList());
+            m_ribbonVisibilityManager.SaveHiddenElements(m_availableStyleCollection.ToList());
 
             m_shortcutManager.SaveCommands();
 
@@ -571,13 +571,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                 m_shortcutManager.UpdateCommand(update);
 
                 // Not pretty, but its the simplest way
-                m_avaliableShortcutCollection.Clear();
+                m_availableShortcutCollection.Clear();
                 foreach (Command command in m_shortcutManager.LoadCommands())
                 {
-                    m_avaliableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
+                    m_availableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
                 }
 
-                m_avaliableShortcutCollection.Sort();
+                m_availableShortcutCollection.Sort();
 
                 SetModified(true);
             }
@@ -613,13 +613,13 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             m_shortcutManager.UpdateCommand(update);
 
             // Not pretty, but its the simplest way
-            m_avaliableShortcutCollection.Clear();
+            m_availableShortcutCollection.Clear();
             foreach (Command command in m_shortcutManager.LoadCommands())
             {
-                m_avaliableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
+                m_availableShortcutCollection.Add(new CommandField(command, m_shortcutManager.KeyMap));
             }
 
-            m_avaliableShortcutCollection.Sort();
+            m_availableShortcutCollection.Sort();
 
             SetModified(true);
         }
