@@ -143,28 +143,28 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             if (entry?.Parent == null)
                 return;
 
-            bool isPotencialCheckAll = true;
-            bool isPotencialUncheckAll = true;
+            bool isNoneChecked = true;
+            bool isAllChecked = true;
 
-            // Despite its name, parentEntry iterates over the siblings of the clicked item. When
+            // siblingEntry iterates over the siblings of the clicked item (itself included). When
             // every sibling is checked, the parent is checked; when none is, the parent is
             // unchecked. A mixed state leaves the parent unchanged.
-            foreach (ViewEntry parentEntry in entry.Parent.SubItems)
+            foreach (ViewEntry siblingEntry in entry.Parent.SubItems)
             {
-                if (parentEntry.Checked && isPotencialCheckAll)
-                    isPotencialCheckAll = false;
+                if (siblingEntry.Checked && isNoneChecked)
+                    isNoneChecked = false;
 
-                if (!parentEntry.Checked && isPotencialUncheckAll)
-                    isPotencialUncheckAll = false;
+                if (!siblingEntry.Checked && isAllChecked)
+                    isAllChecked = false;
             }
 
-            if (isPotencialUncheckAll)
+            if (isAllChecked)
             {
                 entry.Parent.Checked = true;
                 ViewListView.Items.Refresh();
             }
 
-            if (isPotencialCheckAll)
+            if (isNoneChecked)
             {
                 entry.Parent.Checked = false;
                 ViewListView?.Items?.Refresh();
