@@ -547,7 +547,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             // Any prefix other than "Ctrl" is treated as Ctrl+Alt. A ControlKey of 1 means Ctrl
             // and 5 means Ctrl+Alt; DisableShortcut_Click uses 0 for no modifier. Adding a new
             // prefix here would silently map it to 5.
-            update.ControlKey = tagArray[0].Equals("Ctrl") ? 1 : 5;
+            update.ControlKey = tagArray[0].Equals("Ctrl") ? (int)ControlKey.Control : (int)ControlKey.ControlAlt;
             // The stored trigger is the KeyMap entry's Keys value, not the raw WPF Key that was
             // pressed. The lookup must hit the same entry the key handler found, so both sides
             // have to use the same KeyMap.
