@@ -40,7 +40,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             SnoozeBtn.Visibility = Visibility.Collapsed;
         }
 
-        public void SetUpdateAvaliable()
+        public void SetUpdateAvailable()
         {
             Logger.Debug("Setting CheckForUpdates dialog to UPDATE_AVALIABLE state.");
             Spinner.Visibility = Visibility.Collapsed;

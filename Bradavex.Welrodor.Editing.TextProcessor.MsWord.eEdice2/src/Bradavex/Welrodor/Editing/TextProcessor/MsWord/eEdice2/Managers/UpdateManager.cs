@@ -58,7 +58,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
                         checkForUpdatesUserControl.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                         checkForUpdatesUserControl.VersionDescriptionText.Document = flowDocument;
 
-                        checkForUpdatesUserControl.SetUpdateAvaliable();
+                        checkForUpdatesUserControl.SetUpdateAvailable();
 
                         // Show is not modal, so checking does not block Word while the window is open.
                         window.Show();

@@ -1298,7 +1298,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             fd.Blocks.Add(releseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
-                            content.SetUpdateAvaliable();
+                            content.SetUpdateAvailable();
                         }));
                     }
                     else
@@ -2643,7 +2643,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon
                             fd.Blocks.Add(releseNotes);
                             content.VersionDescriptionText.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto;
                             content.VersionDescriptionText.Document = fd;
-                            content.SetUpdateAvaliable();  //generate link to download site
+                            content.SetUpdateAvailable();  //generate link to download site
                         }));
                         m_shortcutManager.DeactivateShortcuts();
                         // The window is shown through the add-in's Dispatcher because it was
