@@ -31,7 +31,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// Empty for a new type. In edit mode it holds the Id of the type being edited, so saving
         /// keeps that Id.
         /// </summary>
-        private string editCommentId = string.Empty;
+        private string m_editCommentId = string.Empty;
 
         private readonly Microsoft.Office.Interop.Word.Document m_document;
         private readonly IUserDefinedSemanticCommentManager m_userDefinedSemanticCommentManager;
@@ -71,7 +71,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             m_document = document;
 
-            editCommentId = id;
+            m_editCommentId = id;
 
             InitializeComponent();
 
@@ -127,7 +127,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// </summary>
         private void CreateButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
-            var type = new UserDefinedSemanticCommentType() {Name = NameTextBox.Text, Abbr = AbbrTextBox.Text, Description = DescriptionTextBox.Text, Id = editCommentId};
+            var type = new UserDefinedSemanticCommentType() {Name = NameTextBox.Text, Abbr = AbbrTextBox.Text, Description = DescriptionTextBox.Text, Id = m_editCommentId};
             if (type.Validate() == MsWord.Helpers.ValidationResult.Success) {
                 m_userDefinedSemanticCommentManager.Remove(m_document, type, false);
                 m_userDefinedSemanticCommentManager.Add(m_document, type);
