@@ -167,8 +167,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             // Recomposes to FormC so any remaining combining sequences become single characters
             // again.
-            var resultStr = sb.ToString().Normalize(NormalizationForm.FormC);
-            return resultStr;
+            return sb.ToString().Normalize(NormalizationForm.FormC);
 
         }
 
