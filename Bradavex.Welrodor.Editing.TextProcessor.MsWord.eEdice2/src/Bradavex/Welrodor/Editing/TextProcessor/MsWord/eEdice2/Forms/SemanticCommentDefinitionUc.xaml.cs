@@ -92,7 +92,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                     return;
                 }
 
-                AbbrHint.Content = $"Zbývá {9 - AbbrTextBox.Text.Length}/9 znaků";
+                AbbrHint.Content = $"Zbývá {UserDefinedSemanticCommentType.MaxAbbrLength - AbbrTextBox.Text.Length}/9 znaků";
             };
 
             // In edit mode every name change regenerates the abbreviation and enables Save. No
@@ -100,8 +100,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             NameTextBox.TextChanged += (sender, args) => {
                 var text = CreateAbbr(NameTextBox.Text);
                 // Cut to 9 so the generated value matches the box's MaxLength of 9.
-                if (text.Length > 9) {
-                    text = text.Substring(0, 9);
+                if (text.Length > UserDefinedSemanticCommentType.MaxAbbrLength) {
+                    text = text.Substring(0, UserDefinedSemanticCommentType.MaxAbbrLength);
                 }
 
                 AbbrTextBox.Text = text;
@@ -178,8 +178,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         private void NameTextBoxOnTextChanged(object sender, TextChangedEventArgs textChangedEventArgs)
         {
             var text = CreateAbbr(NameTextBox.Text);
-            if (text.Length > 9) {
-                text = text.Substring(0, 9);
+            if (text.Length > UserDefinedSemanticCommentType.MaxAbbrLength) {
+                text = text.Substring(0, UserDefinedSemanticCommentType.MaxAbbrLength);
             }
 
             if (!m_abbrUserEdited) {
@@ -220,7 +220,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                 AbbrHint.Content = "Zbývá 9/9 znaků";
             }
             else {
-                AbbrHint.Content = $"Zbývá {9 - AbbrTextBox.Text.Length}/9 znaků";
+                AbbrHint.Content = $"Zbývá {UserDefinedSemanticCommentType.MaxAbbrLength - AbbrTextBox.Text.Length}/9 znaků";
             }
 
             if (m_userDefinedSemanticCommentManager.AbbrExists(AbbrTextBox.Text.Trim(' '))) {
