@@ -21,7 +21,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// <summary>
         /// Holds at most 10 types, matching the cap enforced in UpdateList.
         /// </summary>
-        private readonly List<UserDefinedSemanticCommentType> items = new List<UserDefinedSemanticCommentType>(10);
+        private readonly List<UserDefinedSemanticCommentType> m_items = new List<UserDefinedSemanticCommentType>(10);
         private readonly Microsoft.Office.Interop.Word.Document m_document;
         private readonly UserDefinedSemanticCommentManager m_manager;
 
@@ -32,7 +32,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             InitializeComponent();
 
-            CommentTypes.ItemsSource = items;
+            CommentTypes.ItemsSource = m_items;
 
             UpdateList();
         }
@@ -44,14 +44,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         private void UpdateList()
         {
             m_manager?.Refresh(m_document);
-            items.Clear();
+            m_items.Clear();
             for (int i = 0; i < 10; i++) {
                 var c = m_manager.GetCommentType(i);
                 if (c == null) {
                     break;
                 }
 
-                items.Add(c);
+                m_items.Add(c);
             }
 
             // The list raises no change notifications, so the view has to be refreshed by hand
@@ -59,7 +59,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             CollectionViewSource.GetDefaultView(CommentTypes.ItemsSource).Refresh();
 
             // Ten types is the maximum, so adding a new one is disabled at that count.
-            if (items.Count == 10) {
+            if (m_items.Count == 10) {
                 NewBtn.IsEnabled = false;
             }
             else {
@@ -67,7 +67,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             }
 
             // An empty list shows the placeholder text in the same grid cell instead.
-            if (items.Count == 0) {
+            if (m_items.Count == 0) {
                 CommentTypes.Visibility = Visibility.Hidden;
                 NoItemsInfo.Visibility = Visibility.Visible;
             }
