@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NLog;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.Properties.Impl;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel;
-using CommandGlob = Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel.Command;
 
 namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
 {
@@ -16,7 +15,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Contexts
     public class CommandContext : IDataContext
     {
         private readonly string _filePath;
-        public ISet<CommandGlob> Commands { get; private set; } = new HashSet<CommandGlob>();
+        public ISet<Command> Commands { get; private set; } = new HashSet<Command>();
 
         public CommandContext(Uri fileUri)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Ribbon.Commands;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel;
-using CommandGlob = Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.SettingsModel.Command;
 using Bradavex.Welrodor.Editing.TextProcessor.MsWord.Helpers;
 using NLog;
 
@@ -14,7 +13,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
     /// </summary>
     public class CommandField : ICommandBradavexFactory, IComparable
     {
-        private readonly CommandGlob m_command;
+        private readonly Command m_command;
         protected const string ErrorMessage = "Vyskytla se chyba v konfiguraci klávesových zkratek.";
         private readonly IKeyMap m_keyMap;
         
@@ -23,7 +22,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
             m_keyMap = keyMap;
             // Name, category and tag come from the first custom attribute of the type, so that
             // attribute must be a CommandInfo or the cast throws.
-            m_command = new CommandGlob
+            m_command = new Command
             {
                 Category = ((CommandInfo)type.GetCustomAttributes(false)[0]).Category,
                 ControlKey = (int)controlKey,
@@ -35,7 +34,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
             };
         }
 
-        public CommandField(CommandGlob command, IKeyMap keyMap)
+        public CommandField(Command command, IKeyMap keyMap)
         {
             m_command = command;
             m_keyMap = keyMap;
@@ -78,7 +77,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
             }
         }
 
-        public CommandGlob GetXmlSerializableCommand()
+        public Command GetXmlSerializableCommand()
         {
             return m_command;
         }
