@@ -18,7 +18,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Repositories
 
         void UpdateCommand(Command command);
 
-        void DeleteCommand(string commandTag);
+        void DeleteCommand(string commandType);
 
         void Save();
     }
