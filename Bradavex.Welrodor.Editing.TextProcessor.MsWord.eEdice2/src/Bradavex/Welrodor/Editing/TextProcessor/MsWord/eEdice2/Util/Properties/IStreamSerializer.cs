@@ -7,6 +7,6 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.Properties
         /// <summary>
         /// The target stream is passed in and a stream is returned.
         /// </summary>
-        Stream Serialize(T xmlTypeAnotated, Stream stream);
+        Stream Serialize(T xmlTypeAnnotated, Stream stream);
     }
 }

@@ -5,9 +5,9 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Util.Properties
 {
     public class XmlStreamSerializer<T> : IStreamSerializer<T>
     {
-        public Stream Serialize(T xmlTypeAnotated, Stream stream)
+        public Stream Serialize(T xmlTypeAnnotated, Stream stream)
         {
-            new XmlSerializer(typeof(T)).Serialize(stream, xmlTypeAnotated);
+            new XmlSerializer(typeof(T)).Serialize(stream, xmlTypeAnnotated);
             return stream;
         }
     }
