@@ -29,10 +29,10 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms.ShortCuts
 
             if (controlKeys.Count == 2)
             {
-                object param3 = controlKeys[1];
-                object param4 = triggerKeyWd;
-                object param2 = Type.Missing;
-                return application.BuildKeyCode(controlKeys[0], ref param3, ref param4, ref param2);
+                object param2 = controlKeys[1];
+                object param3 = triggerKeyWd;
+                object param4 = Type.Missing;
+                return application.BuildKeyCode(controlKeys[0], ref param2, ref param3, ref param4);
             }
 
             if (controlKeys.Count == 1)
