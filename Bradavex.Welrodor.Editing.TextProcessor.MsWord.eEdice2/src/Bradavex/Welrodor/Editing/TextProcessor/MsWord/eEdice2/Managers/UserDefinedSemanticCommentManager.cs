@@ -139,17 +139,17 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
       {
         // Edit matches the cache by Id, trimming only the cached side, while Remove matches by
         // abbreviation; SingleOrDefault throws if two cached types share the Id.
-        UserDefinedSemanticCommentType removedSemanticCommentType = m_commentTypes.SingleOrDefault(ct => ct.Id.Trim(' ').Equals(userDefinedSemanticCommentType.Id));
-        if (removedSemanticCommentType == null)
+        UserDefinedSemanticCommentType semanticCommentTypeToEdit = m_commentTypes.SingleOrDefault(ct => ct.Id.Trim(' ').Equals(userDefinedSemanticCommentType.Id));
+        if (semanticCommentTypeToEdit == null)
         {
           return null;
         }
 
         var questionBoxUc = new QuestionBoxUc(
           "Úprava typu sémantického komentáře",
-          removedSemanticCommentType.Name,
+          semanticCommentTypeToEdit.Name,
           "Dokument obsahuje sémantické komentáře",
-          new Run("Dokument obsahuje sémantické komentáře typu " + removedSemanticCommentType.Name.Replace(" ", "\u00A0")+ ". Přejete si tyto komentáře také upravit?"),
+          new Run("Dokument obsahuje sémantické komentáře typu " + semanticCommentTypeToEdit.Name.Replace(" ", "\u00A0")+ ". Přejete si tyto komentáře také upravit?"),
           "Upravit komentáře");
 
         // Only a true result continues; closing the question box or answering no leaves the type
