@@ -392,8 +392,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
 
       // Sorting by name sets the order of the index used by GetCommentType, GetVisible, GetLabel
       // and GetDescription.
-      var orderedMCommentTypes = m_commentTypes.OrderBy(ct => ct.Name);
-      m_commentTypes = orderedMCommentTypes.ToList();
+      m_commentTypes = m_commentTypes.OrderBy(ct => ct.Name).ToList();
     }
 
     public bool NameExists(string name)
