@@ -133,14 +133,14 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Managers
                 // The styles part has to exist before its Styles element is read on the next line.
                 AddStylesPartToPackage(mainPart);
 
-                Styles sourceStyles = mainPart.StyleDefinitionsPart.Styles;
-                Styles targetStyles = ExtractStyles();
+                Styles documentStyles = mainPart.StyleDefinitionsPart.Styles;
+                Styles templateStyles = ExtractStyles();
 
-                foreach (OpenXmlElement targetStyle in targetStyles.ChildElements)
+                foreach (OpenXmlElement templateStyle in templateStyles.ChildElements)
                 {
                     // Each element is cloned because an element can belong to only one tree;
                     // appending the original would tie it to the template's Styles.
-                    sourceStyles.AppendChild(targetStyle.Clone() as OpenXmlElement);
+                    documentStyles.AppendChild(templateStyle.Clone() as OpenXmlElement);
                 }
 
                 Body body = mainPart.Document.AppendChild(new Body());
