@@ -31,7 +31,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// Empty for a new type. In edit mode it holds the Id of the type being edited, so saving
         /// keeps that Id.
         /// </summary>
-        private string editCommentId = string.Empty;
+        private string m_editCommentId = string.Empty;
 
         private readonly Microsoft.Office.Interop.Word.Document m_document;
         private readonly IUserDefinedSemanticCommentManager m_userDefinedSemanticCommentManager;
@@ -71,7 +71,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             m_document = document;
 
-            editCommentId = id;
+            m_editCommentId = id;
 
             InitializeComponent();
 
@@ -92,7 +92,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                     return;
                 }
 
-                AbbrHint.Content = $"Zbývá {9 - AbbrTextBox.Text.Length}/9 znaků";
+                AbbrHint.Content = $"Zbývá {UserDefinedSemanticCommentType.MaxAbbrLength - AbbrTextBox.Text.Length}/9 znaků";
             };
 
             // In edit mode every name change regenerates the abbreviation and enables Save. No
@@ -100,8 +100,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
             NameTextBox.TextChanged += (sender, args) => {
                 var text = CreateAbbr(NameTextBox.Text);
                 // Cut to 9 so the generated value matches the box's MaxLength of 9.
-                if (text.Length > 9) {
-                    text = text.Substring(0, 9);
+                if (text.Length > UserDefinedSemanticCommentType.MaxAbbrLength) {
+                    text = text.Substring(0, UserDefinedSemanticCommentType.MaxAbbrLength);
                 }
 
                 AbbrTextBox.Text = text;
@@ -127,7 +127,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         /// </summary>
         private void CreateButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
-            var type = new UserDefinedSemanticCommentType() {Name = NameTextBox.Text, Abbr = AbbrTextBox.Text, Description = DescriptionTextBox.Text, Id = editCommentId};
+            var type = new UserDefinedSemanticCommentType() {Name = NameTextBox.Text, Abbr = AbbrTextBox.Text, Description = DescriptionTextBox.Text, Id = m_editCommentId};
             if (type.Validate() == MsWord.Helpers.ValidationResult.Success) {
                 m_userDefinedSemanticCommentManager.Remove(m_document, type, false);
                 m_userDefinedSemanticCommentManager.Add(m_document, type);
@@ -167,8 +167,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
 
             // Recomposes to FormC so any remaining combining sequences become single characters
             // again.
-            var resultStr = sb.ToString().Normalize(NormalizationForm.FormC);
-            return resultStr;
+            return sb.ToString().Normalize(NormalizationForm.FormC);
 
         }
 
@@ -179,8 +178,8 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
         private void NameTextBoxOnTextChanged(object sender, TextChangedEventArgs textChangedEventArgs)
         {
             var text = CreateAbbr(NameTextBox.Text);
-            if (text.Length > 9) {
-                text = text.Substring(0, 9);
+            if (text.Length > UserDefinedSemanticCommentType.MaxAbbrLength) {
+                text = text.Substring(0, UserDefinedSemanticCommentType.MaxAbbrLength);
             }
 
             if (!m_abbrUserEdited) {
@@ -221,7 +220,7 @@ namespace Bradavex.Welrodor.Editing.TextProcessor.MsWord.eEdice2.Forms
                 AbbrHint.Content = "Zbývá 9/9 znaků";
             }
             else {
-                AbbrHint.Content = $"Zbývá {9 - AbbrTextBox.Text.Length}/9 znaků";
+                AbbrHint.Content = $"Zbývá {UserDefinedSemanticCommentType.MaxAbbrLength - AbbrTextBox.Text.Length}/9 znaků";
             }
 
             if (m_userDefinedSemanticCommentManager.AbbrExists(AbbrTextBox.Text.Trim(' '))) {
