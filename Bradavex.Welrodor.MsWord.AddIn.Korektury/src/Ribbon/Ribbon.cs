@@ -162,7 +162,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.Ribbon
                     window.Closed += (sender, args) => content.Dispose();
                     if (isNewer)
                     {
-                        content.SetUpdateAvaliable();
+                        content.SetUpdateAvailable();
                         content.Data(string.Format("Je k dispozici nová verze {0}.\nAktuální verze je {1}.\nNová verze: ",
                             appName, installedVersion), result.Version.ToString());
                         content.VersionDescriptionText.Document = new System.Windows.Documents.FlowDocument(

@@ -70,7 +70,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl
             HideUiElement(VersionDescriptionText);
         }
 
-        public void SetUpdateAvaliable()
+        public void SetUpdateAvailable()
         {
             Logger.Debug(string.Format("Setting {0} dialog to UPDATE_AVALIABLE state.", "UpdateUc"));
             HideUiElement(SpinnerLabel);

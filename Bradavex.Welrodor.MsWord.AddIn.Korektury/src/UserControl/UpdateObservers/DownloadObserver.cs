@@ -50,7 +50,7 @@ namespace Bradavex.Welrodor.MsWord.AddIn.Korektury.UserControl.UpdateObservers
             {
                 MessageBox.Show("Instalační balíček se nepodařilo stáhnout. Zkuste to prosím znovu později.",
                     "Chyba aktualizace");
-                m_updateUc.SetUpdateAvaliable();
+                m_updateUc.SetUpdateAvailable();
             }));
         }
 
